@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class GplayIDInfos : MonoBehaviour
+{
+    public string GpLayID;
+
+    public GetPlayerProfileGplayID gplayScript;
+
+    public bool YourSelfBool;
+
+    public void SendGPlayID()
+    {
+        if (YourSelfBool == false)
+        {
+            if (GpLayID != string.Empty)
+            {
+                gplayScript.ShowLeaderBoard(GpLayID);
+            }
+        }
+        else
+        {
+            string Name = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("GplayNameDataBase");
+            gplayScript.ShowLeaderBoard(Name);
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+public class Level_Function : MonoBehaviour {
+
+    private int smallest;
+
+    public List<float> LevelEXP = new List<float>();
+
+
+    public GameObject ShowLevelUpBorder;
+    public Text Level_Text;
+    public Text EXPERIENCEBARTEXT;
+
+    private bool NotCalcAnymore;
+
+    /// <summary>
+    /// Subtracts each level's cost in turn. With costs {20, 30, 40} and 50 experience, 50−20=30
+    /// keeps index 0, and 30−30=0 stops. Adding 20 back equals that cost, so the bar reads 0/30 and
+    /// level 1 is stored.
+    /// </summary>
+    void Start()
+    {
+        int TempExperienceInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Experience");
+        TempExperienceInt = 50;
+        for (int i = 0; i < LevelEXP.Count; i++)
+        {
+            if (NotCalcAnymore == false)
+            {
+                TempExperienceInt -= (int)LevelEXP[i];
+                if (TempExperienceInt > 0)
+                {
+                    smallest = i;                                                                  
+                }
+                else
+                {
+                    NotCalcAnymore = true;
+                }
+            }
+
+        }
+        // For PLAYER Bar
+        TempExperienceInt += (int)LevelEXP[smallest];
+        if (TempExperienceInt == LevelEXP[smallest])
+        {
+            TempExperienceInt = 0;
+
+            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[smallest + 1].ToString("");
+        }
+        else
+        {
+            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[smallest].ToString("");
+        }
+
+        smallest++;
+        // The level is stored 1-based and is never below 1.
+        if (smallest < 1)
+        {
+            smallest = 1;
+        }
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("MyLevel", smallest);
+        int LastTimeLevel = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastTime_MyLevel");
+        // A missing previous level counts as 1, so a first run shows no level-up.
+        if (LastTimeLevel == 0)
+        {
+            LastTimeLevel = 1;
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("LastTime_MyLevel",1);
+        }
+
+        int HomeFunctionInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MyLevel");
+        Level_Text.text = HomeFunctionInt.ToString();
+
+        // Any change from the last recorded level shows the level-up panel once, then records the
+        // new level.
+        if (LastTimeLevel != HomeFunctionInt) {
+
+
+            int SoccerBallDifference = HomeFunctionInt - LastTimeLevel;
+            SoccerBallDifference *= 10;
+            if (SoccerBallDifference < 10) {
+                SoccerBallDifference = 10;
+            }
+
+            if (ShowLevelUpBorder) {
+                ShowLevelUpBorder.SetActive(true);
+            }
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("LastTime_MyLevel", HomeFunctionInt);
+        }
+    }
+
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SendMultiPlayerStart : MonoBehaviour {
+
+    public GameObject MainScripts;
+
+	/// <summary>
+	/// Forwards to StartMultiPlayerGame, which MainScripts must carry.
+	/// </summary>
+	public void Send_MultiPlayer_Start ()
+    {
+
+        MainScripts.GetComponent<StartMultiPlayerGame>().Start_MultiPlayer_GameNow();
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetAnimatorSpeedDif : MonoBehaviour {
+
+
+	void Start () {
+		GetComponent<Animator>().speed = 1;
+	}
+	
+
+}
