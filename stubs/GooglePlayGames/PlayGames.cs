@@ -1,0 +1,186 @@
+// Stand-in for the Google Play Games plug-in: PlayGamesPlatform takes its client from the game's own
+// GooglePlayGames.PlayGamesClientFactory; NativeClient (with AndroidClient) signs in the local player,
+// whose id and name come from the settings (StandIn/Settings.cs); DummyClient, the editor's, never does.
+using System;
+using System.Reflection;
+using GooglePlayGames.BasicApi;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace GooglePlayGames
+{
+    public class PlayGamesPlatform
+    {
+        static PlayGamesPlatform instance;
+        static PlayGamesClientConfiguration configuration = PlayGamesClientConfiguration.DefaultConfiguration;
+        readonly IPlayGamesClient client;
+        readonly PlayGamesLocalUser user;
+
+        PlayGamesPlatform(PlayGamesClientConfiguration config)
+        {
+            MethodInfo factory = null;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType("GooglePlayGames.PlayGamesClientFactory");
+                if (t != null) factory = t.GetMethod("GetPlatformPlayGamesClient", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (factory != null) break;
+            }
+            client = factory != null ? (IPlayGamesClient)factory.Invoke(null, new object[] { config }) : new DummyClient();
+            user = new PlayGamesLocalUser(this);
+        }
+
+        public static bool DebugLogEnabled { get; set; }
+
+        public static PlayGamesPlatform Instance
+        {
+            get { return instance ?? (instance = new PlayGamesPlatform(configuration)); }
+        }
+
+        public static void InitializeInstance(PlayGamesClientConfiguration config)
+        {
+            configuration = config;
+            instance = new PlayGamesPlatform(config);
+        }
+
+        public static PlayGamesPlatform Activate()
+        {
+            Social.Active = Instance;
+            return Instance;
+        }
+
+        internal static void Reset()
+        {
+            instance = null;
+            configuration = PlayGamesClientConfiguration.DefaultConfiguration;
+            Native.NativeClient.SignedIn = false;
+            Social.Active = null;
+        }
+
+        internal IPlayGamesClient Client { get { return client; } }
+
+        public ILocalUser localUser { get { return user; } }
+
+        public bool IsAuthenticated() { return client.IsAuthenticated(); }
+        public string GetUserId() { return client.GetUserId(); }
+        public string GetUserDisplayName() { return client.GetUserDisplayName(); }
+        public string GetUserImageUrl() { return client.GetUserImageUrl(); }
+        public void SignOut() { client.SignOut(); }
+    }
+
+    class PlayGamesLocalUser : ILocalUser
+    {
+        readonly PlayGamesPlatform platform;
+
+        internal PlayGamesLocalUser(PlayGamesPlatform platform) { this.platform = platform; }
+
+        public void Authenticate(Action<bool> callback) { platform.Client.Authenticate(callback); }
+
+        public bool authenticated { get { return platform.IsAuthenticated(); } }
+    }
+
+    /// <summary>The platform side of a native client.</summary>
+    public interface IClientImpl
+    {
+    }
+}
+
+namespace GooglePlayGames.BasicApi
+{
+    public interface IPlayGamesClient
+    {
+        void Authenticate(Action<bool> callback);
+        bool IsAuthenticated();
+        void SignOut();
+        string GetUserId();
+        string GetUserDisplayName();
+        string GetUserImageUrl();
+    }
+
+    public struct PlayGamesClientConfiguration
+    {
+        public static readonly PlayGamesClientConfiguration DefaultConfiguration = new Builder().Build();
+
+        internal bool SavedGames;
+
+        public class Builder
+        {
+            bool savedGames;
+
+            public Builder EnableSavedGames() { savedGames = true; return this; }
+
+            public PlayGamesClientConfiguration Build() { return new PlayGamesClientConfiguration { SavedGames = savedGames }; }
+        }
+    }
+
+    /// <summary>The editor's client: nobody signs in.</summary>
+    public class DummyClient : IPlayGamesClient
+    {
+        public void Authenticate(Action<bool> callback) { callback?.Invoke(false); }
+        public bool IsAuthenticated() { return false; }
+        public void SignOut() { }
+        public string GetUserId() { return "DummyID"; }
+        public string GetUserDisplayName() { return "Player"; }
+        public string GetUserImageUrl() { return null; }
+    }
+}
+
+namespace GooglePlayGames.Native
+{
+    /// <summary>The phone's client: signing in signs in the local player of the settings.</summary>
+    public class NativeClient : IPlayGamesClient
+    {
+        /// <summary>The phone's account stays signed in for every client, until SignOut.</summary>
+        internal static bool SignedIn;
+
+        public NativeClient(PlayGamesClientConfiguration configuration, IClientImpl clientImpl) { }
+
+        public void Authenticate(Action<bool> callback)
+        {
+            SignedIn = true;
+            Debug.Log("Play Games: signed in " + UnityEngine.StandIn.Settings.PlayerName + " (" + UnityEngine.StandIn.Settings.PlayerId + ")");
+            callback?.Invoke(true);
+        }
+
+        public bool IsAuthenticated() { return SignedIn; }
+        public void SignOut() { SignedIn = false; }
+        public string GetUserId() { return SignedIn ? UnityEngine.StandIn.Settings.PlayerId : null; }
+        public string GetUserDisplayName() { return SignedIn ? UnityEngine.StandIn.Settings.PlayerName : null; }
+        public string GetUserImageUrl() { return null; }
+    }
+}
+
+namespace GooglePlayGames.Android
+{
+    public class AndroidClient : IClientImpl
+    {
+    }
+}
+
+namespace GooglePlayGames.OurUtils
+{
+    public static class Logger
+    {
+        public static void d(string msg)
+        {
+            if (PlayGamesPlatform.DebugLogEnabled) Debug.Log(" *** [Play Games Plugin] DEBUG: " + msg);
+        }
+    }
+}
+
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+    public class Participant
+    {
+    }
+
+    public interface RealTimeMultiplayerListener
+    {
+        void OnRoomSetupProgress(float percent);
+        void OnRoomConnected(bool success);
+        void OnLeftRoom();
+        void OnParticipantLeft(Participant participant);
+        void OnPeersConnected(string[] participantIds);
+        void OnPeersDisconnected(string[] participantIds);
+        void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data);
+    }
+}
