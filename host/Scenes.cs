@@ -18,6 +18,7 @@ namespace Host
             switch (name)
             {
                 case "PreloadScene": return PreloadScene;
+                case "MainMenu": return MainMenuScene.Build;
                 default: return null;
             }
         }

@@ -25,7 +25,6 @@ public class Level_Function : MonoBehaviour {
     void Start()
     {
         int TempExperienceInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Experience");
-        TempExperienceInt = 50;
         for (int i = 0; i < LevelEXP.Count; i++)
         {
             if (NotCalcAnymore == false)

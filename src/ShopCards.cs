@@ -74,7 +74,7 @@ public class ShopCards : MonoBehaviour {
         // slot 1.
         CardCounter += 1;
 
-        levelInt = ObscuredPrefs.GetInt("Level");
+        levelInt = ObscuredPrefs.GetInt("MyLevel");
         // Level 1 maps to index 0 of the percentage lists, and a level of 0 or an unset value is
         // clamped to index 0 as well. Each list needs an entry for every index the player level
         // can reach.

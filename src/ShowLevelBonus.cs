@@ -9,7 +9,7 @@ public class ShowLevelBonus : MonoBehaviour
 
     void Start()
     {
-        int GetLevel = ObscuredPrefs.GetInt("Level");
+        int GetLevel = ObscuredPrefs.GetInt("MyLevel");
         // Bonus is ten percent per level: level 3 shows + 30%.
         LevelBonusText.text = "Level " + GetLevel.ToString() + "  Bonus: + " + (GetLevel * 10).ToString() + "%";
     }

@@ -30,7 +30,7 @@ public class StartMultiPlayerGame : MonoBehaviour {
 	/// </summary>
 	public void Stadium2()
 	{
-		int YourBestLevel=ObscuredPrefs.GetInt("Level");
+		int YourBestLevel=ObscuredPrefs.GetInt("MyLevel");
 		int HomeInt= ObscuredPrefs.GetInt("Home");
 		int Ch_T_Play = ObscuredPrefs.GetInt("CH_T_Play");	
 		

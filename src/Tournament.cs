@@ -377,7 +377,7 @@ public class Tournament : MonoBehaviour {
 			Debug.Log("Tournament 3");
 		}
 		
-		int CurrentLevel = ObscuredPrefs.GetInt("Level");
+		int CurrentLevel = ObscuredPrefs.GetInt("MyLevel");
 		// Tours unlock at levels 3, 5 and 7.
 		if(CurrentLevel >= 3){
 			UnlockLevelText[0].gameObject.SetActive(false);
@@ -440,12 +440,12 @@ public class Tournament : MonoBehaviour {
 			Tournament = 1;
 			TournamentList[Tournament - 1].GetComponent<Animator>().SetTrigger("Pressed");
 			// Suppresses the locked message once, for new players.
-			if(ObscuredPrefs.GetInt ("Level") < 2){	//Don't show floatext, if player in lower than level 2!
+			if(ObscuredPrefs.GetInt ("MyLevel") < 2){	//Don't show floatext, if player in lower than level 2!
 				NoFloatingTextBool = true;
 			}
 		}
 		
-		int PlayerLevel = ObscuredPrefs.GetInt ("Level");
+		int PlayerLevel = ObscuredPrefs.GetInt ("MyLevel");
 		
 		// Shows the fee and price of the tapped tour even when it is locked.
 		EntryFeeGems.text = GoldEntryFeeInt[Tournament].ToString();
@@ -573,7 +573,7 @@ public class Tournament : MonoBehaviour {
 				else{
 					
 					// With no stored selection, tour 1 is stored and started if the level allows.
-					int PlayerLevel = ObscuredPrefs.GetInt("Level");
+					int PlayerLevel = ObscuredPrefs.GetInt("MyLevel");
 					if(PlayerLevel >= 3){
 						ObscuredPrefs.SetInt("GetLastSelectedTournament",1);
 						ObscuredPrefs.SetInt("TournamentStarted"+"1",1);

@@ -4,19 +4,8 @@ namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-    }
-
-    public class Material : Object
-    {
-        public Color color { get; set; } = Color.white;
-    }
-
-    public class Texture : Object
-    {
-    }
-
-    public class Sprite : Object
-    {
+        public Vector2 anchoredPosition { get; set; }
+        public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
     }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -57,5 +46,20 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
+    }
+
+    public class Slider : Selectable
+    {
+        public float value { get; set; }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        public float value { get; set; }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public float verticalNormalizedPosition { get; set; }
     }
 }

@@ -54,6 +54,11 @@ namespace UnityEngine.StandIn
             pendingScene = -1; Building = false; ActiveScene = ""; QuitRequested = false; SceneLoaded = null;
             Time.Reset();
             PlayerPrefs.DeleteAll();
+            if (Settings.PersistentDataPath == Settings.DefaultDataPath && System.IO.Directory.Exists(Settings.DefaultDataPath))
+                System.IO.Directory.Delete(Settings.DefaultDataPath, true);
+            Input.Reset();
+            Resources.Reset();
+            Physics.Hit = null;
             Application.Reset();
             GooglePlayGames.PlayGamesPlatform.Reset();
         }
@@ -110,10 +115,13 @@ namespace UnityEngine.StandIn
                 if (Runs(mb) && started.Add(mb)) Send(mb, "Start");
             foreach (MonoBehaviour mb in live)
                 if (Runs(mb) && started.Contains(mb)) Send(mb, "Update");
+            foreach (GameObject go in objects.ToList())
+                if (!go.destroyed && !go.isPrefab && go.activeInHierarchy && go.GetComponent<Animator>() is Animator a && a.enabled) a.Tick(Time.deltaTime);
             RunInvocations();
             RunCoroutines();
             foreach (MonoBehaviour mb in Behaviours())
                 if (Runs(mb) && started.Contains(mb)) Send(mb, "OnGUI");
+            Input.EndFrame();
             EndOfFrame();
         }
 

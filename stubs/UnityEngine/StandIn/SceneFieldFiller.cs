@@ -10,6 +10,14 @@ namespace UnityEngine.StandIn
 {
     public static class SceneFieldFiller
     {
+        static readonly HashSet<(Component, string)> keptEmpty = new HashSet<(Component, string)>();
+
+        /// <summary>Fields that the scene leaves empty (set while the game runs), for the scene being built.</summary>
+        public static void KeepEmpty(Component c, params string[] fields)
+        {
+            foreach (string f in fields) keptEmpty.Add((c, f));
+        }
+
         static IEnumerable<FieldInfo> Fields(Type type)
         {
             for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
@@ -38,8 +46,18 @@ namespace UnityEngine.StandIn
                 {
                     if (!IsGameScript(c.GetType())) continue;
                     foreach (FieldInfo f in Fields(c.GetType()).Where(Serialized))
-                        if (f.GetValue(c) == null) f.SetValue(c, Value(f.FieldType, f.Name, all));
+                        if (f.GetValue(c) == null && !keptEmpty.Contains((c, f.Name))) f.SetValue(c, Value(f.FieldType, f.Name, all));
                 }
+            keptEmpty.Clear();
+        }
+
+        /// <summary>What Unity's serialization gives a prefab's script: "" for strings, empty arrays and lists.</summary>
+        internal static void Defaults(Component c)
+        {
+            if (!IsGameScript(c.GetType())) return;
+            foreach (FieldInfo f in Fields(c.GetType()).Where(Serialized))
+                if (f.GetValue(c) == null && (f.FieldType == typeof(string) || f.FieldType.IsArray || (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))))
+                    f.SetValue(c, Value(f.FieldType, f.Name, null));
         }
 
         static object Value(Type type, string name, List<GameObject> scene)

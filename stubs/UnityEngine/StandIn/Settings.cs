@@ -12,8 +12,21 @@ namespace UnityEngine.StandIn
             return string.IsNullOrEmpty(v) ? fallback : v;
         }
 
+        /// <summary>The default data folder: one for this process, emptied by Engine.Reset as on a new install.</summary>
+        internal static readonly string DefaultDataPath = Path.Combine(Path.GetTempPath(), "game-data-" + Environment.ProcessId);
+
         /// <summary>Application.persistentDataPath (GAME_DATA_PATH).</summary>
-        public static string PersistentDataPath = Env("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-data"));
+        public static string PersistentDataPath = Env("GAME_DATA_PATH", DefaultDataPath);
+
+        /// <summary>The Resources folder that ships with the game (GAME_RESOURCES; else the one beside Game.csproj).</summary>
+        public static string ResourcesPath = Env("GAME_RESOURCES", FindResources());
+
+        static string FindResources()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+                if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) return Path.Combine(d.FullName, "Resources");
+            return Path.Combine(AppContext.BaseDirectory, "Resources");
+        }
 
         /// <summary>The signed-in Google Play Games player's id (GAME_PLAYER_ID).</summary>
         public static string PlayerId = Env("GAME_PLAYER_ID", "g0000000001");

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+
+namespace Host
+{
+    /// <summary>Build index 1, MainMenu: what the scene holds and the inspector values of its scripts.</summary>
+    public static class MainMenuScene
+    {
+        /// <summary>Rows of the card grid: one for each card prefab.</summary>
+        const int CardRows = 5;
+
+        public static void Build()
+        {
+            Cards();
+            Level();
+        }
+
+        static List<T> Many<T>(string name, int count) where T : Component
+        {
+            List<T> list = new List<T>();
+            for (int i = 0; i < count; i++) list.Add(Player.Put<T>(name + i));
+            return list;
+        }
+
+        static List<GameObject> Objects<T>(string name, int count) where T : Component
+        {
+            return Many<T>(name, count).ConvertAll(c => c.gameObject);
+        }
+
+        static void Cards()
+        {
+            GameObject manager = new GameObject("CardManager");
+            manager.AddComponent<AudioSource>();
+            ExperienceScript experience = manager.AddComponent<ExperienceScript>();
+            CardLevelCheck check = manager.AddComponent<CardLevelCheck>();
+            // Entry [n]: the cards and the gold needed to go from level n to n + 1 (entry 0: a card not owned).
+            check.Common_Cards_UnlockLevel = new List<int> { 2, 2, 4, 10, 20, 50 };
+            check.Rare_Cards_UnlockLevel = new List<int> { 1, 2, 4, 10, 20 };
+            check.Epic_Cards_UnlockLevel = new List<int> { 1, 2, 4, 10 };
+            check.Legendary_Cards_UnlockLevel = new List<int> { 1, 2, 4 };
+            check.Common_Cards_Upgrade_Gold_Cost = new List<int> { 5, 5, 20, 50, 150, 400 };
+            check.Rare_Cards_Upgrade_Gold_Cost = new List<int> { 50, 50, 150, 400, 1000 };
+            check.Epic_Cards_Upgrade_Gold_Cost = new List<int> { 400, 400, 1000, 2000 };
+            check.Legendary_Cards_Upgrade_Gold_Cost = new List<int> { 5000, 5000, 20000 };
+            // Entry [n]: the experience for reaching level n.
+            check.CommonCardExperienc = new List<int> { 0, 0, 4, 5, 6, 10, 25 };
+            check.RareCardExperience = new List<int> { 0, 0, 6, 10, 25, 50 };
+            check.EpicCardExperience = new List<int> { 0, 0, 25, 50, 100 };
+            check.LegendaryCardExperience = new List<int> { 0, 0, 250, 500 };
+            check.CardCost_Common = 2;
+            check.CardCost_Rare = 20;
+            check.CardCost_Epic = 200;
+            check.CardCost_Legendary = 2000;
+            check.audioS = Player.Put<AudioSource>("UpgradeAudio");
+
+            FirstTimeScript first = manager.AddComponent<FirstTimeScript>();
+            first.PulsingClickGO = Player.Hidden("PulsingClickGO");
+            first.chestTimerScript = Player.Put<ChestTimer1>("ChestTimer");
+
+            LoadAllCards cards = manager.AddComponent<LoadAllCards>();
+            check.loadAllCard_Script = cards;
+            cards.cardlevelcheck_Script = check;
+            SceneFieldFiller.KeepEmpty(cards, "Last_CardSelectionBorders", "Current_CardSelectionBorders", "CardSelection",
+                "Last_CardSelection", "Last_HighLightingBorder", "Current_Pressed_UpgradeBtnGO", "LastUsedGoldText", "Player_Cards_Text");
+            cards.PlayerCards = Many<Image>("PlayerCard", CardRows);
+            cards.HighlightBorder = Many<Image>("HighlightBorder", CardRows);
+            cards.ALL_Bars = Many<Image>("Bar", CardRows);
+            cards.ALL_Arrows = Many<Image>("Arrow", CardRows);
+            cards.ALL_LevelText = Many<Text>("LevelText", CardRows);
+            cards.ALL_Cards_Text = Many<Text>("CardsText", CardRows);
+            cards.All_Upgrade_Gold_Text = Many<Text>("UpgradeGoldText", CardRows);
+            cards.UpgradeBtns = new List<GameObject>();
+            for (int i = 0; i < CardRows; i++)
+            {
+                cards.ALL_Bars[i].rectTransform.sizeDelta = new Vector2(200, 20);
+                ShowPlayerSelection select = cards.PlayerCards[i].gameObject.AddComponent<ShowPlayerSelection>();
+                select.loadcardsScript = cards;
+                select.CardSelectionGO = Player.Put<Image>("CardSelection" + i).gameObject;
+                select.CardSelectionGO.SetActive(false);
+                select.HighLightingBorder = Player.Put<Image>("HighLightingBorder" + i).gameObject;
+                select.HighLightingBorder.AddComponent<Animator>();
+                select.UpgradeGO = Player.Hidden("UpgradeBtn" + i);
+                select.RowGO = new GameObject("Row" + i);
+                select.PlayerCardsText = Player.Put<Text>("PlayerCardsText" + i);
+                cards.UpgradeBtns.Add(select.UpgradeGO);
+            }
+            // The specials of a card: up to 13 offensive and 7 defensive.
+            cards.SpecialOffensiv_Placeholder = Objects<Image>("SpecialOffensiv", 13);
+            cards.Special_Offesniv_Text = Many<Text>("SpecialOffensivText", 13);
+            cards.UnlockLevelText_Offensiv = Objects<Text>("UnlockLevelOffensiv", 13);
+            cards.SpecialDefensiv_Placeholder = Objects<Image>("SpecialDefensiv", 7);
+            cards.Special_Defensiv_Text = Many<Text>("SpecialDefensivText", 7);
+            cards.UnlockLevelText_Defensiv = Objects<Text>("UnlockLevelDefensiv", 7);
+            cards.SpecialInfoDUmmy = Player.Put<SpecialInfos>("SpecialInfoDummy").gameObject;
+            cards.SpecialInfoDUmmy.SetActive(false);
+            // The card models, named as the card prefabs, and the balls.
+            cards.AllMeshesGO = new List<GameObject>();
+            cards.AllMeshes_MainMenu_Char_GO = new List<GameObject>();
+            for (int i = 1; i <= CardRows; i++)
+            {
+                cards.AllMeshesGO.Add(Player.Put<SkinnedMeshRenderer>("C" + i).gameObject);
+                cards.AllMeshes_MainMenu_Char_GO.Add(Player.Put<SkinnedMeshRenderer>("C" + i).gameObject);
+            }
+            cards.BallGO = Player.Put<MeshRenderer>("BallGO").gameObject;
+            cards.BallGO_MainGO = Player.Put<MeshRenderer>("BallGO_MainGO").gameObject;
+        }
+
+        static void Level()
+        {
+            Level_Function level = Player.Put<Level_Function>("Level");
+            // The experience that each level costs.
+            level.LevelEXP = new List<float> { 20, 30, 40, 60, 80, 100, 150, 200, 300, 400, 600, 800 };
+            level.ShowLevelUpBorder = Player.Hidden("ShowLevelUpBorder");
+        }
+    }
+}

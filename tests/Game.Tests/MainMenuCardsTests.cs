@@ -1,0 +1,156 @@
+using System.Linq;
+using CodeStage.AntiCheat.ObscuredTypes;
+using GameServer;
+using Host;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MainMenuCardsTests
+    {
+        static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
+
+        static WebServices Menu()
+        {
+            WebServices server = Player.Boot();
+            Player.Play("MainMenu");
+            Engine.Step();
+            return server;
+        }
+
+        static GameObject Card(string name) { return Resources.Load("PlayerPrefabs/" + name) as GameObject; }
+
+        [Fact]
+        public void FirstLaunchSavesTheStartingCardsAndCurrenciesOnce()
+        {
+            using (Menu())
+            {
+                Assert.True(ES2.Exists("C1.txt?tag=CardExist"));
+                Assert.True(ES2.Exists("C2.txt?tag=CardExist"));
+                Assert.False(ES2.Exists("C3.txt?tag=CardExist"));
+                Assert.Equal("C1", ObscuredPrefs.GetString("CurrentPlayer"));
+                Assert.Equal(500, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(50, ObscuredPrefs.GetInt("Gems"));
+                Assert.Equal(3, ObscuredPrefs.GetInt("Pack1"));
+                Assert.Equal(10, ObscuredPrefs.GetInt("FirstEasyPacks"));
+                Assert.Equal("CLAIM", Find<ChestTimer1>().TimerText.text);
+                FirstTimeScript first = Find<FirstTimeScript>();
+                Assert.True(first.PulsingClickGO.activeSelf);
+                first.HidePulsing();
+
+                ObscuredPrefs.SetInt("Gold", 120);
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                Assert.Equal(120, ObscuredPrefs.GetInt("Gold"));
+                Assert.False(Find<FirstTimeScript>().PulsingClickGO.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void CollectionSortsOwnedCardsFirstAndSelectingShowsACard()
+        {
+            using (Menu())
+            {
+                LoadAllCards cards = Find<LoadAllCards>();
+                Assert.Equal(new[] { "C1", "C2" }, cards.AvaiblePlayers.Select(p => p.name));
+                Assert.Equal(new[] { "C3", "C4", "C5" }, cards.LockedPlayers.Select(p => p.name));
+                Assert.Equal(2, ObscuredPrefs.GetInt("CardsCollected"));
+
+                ShowPlayerSelection second = cards.PlayerCards[1].GetComponent<ShowPlayerSelection>();
+                second.SelectPlayer();
+                Assert.Equal("Leo", cards.NameText.text);
+                Assert.Equal("48", cards.PowerText.text);
+                Assert.Equal("1/2", second.PlayerCardsText.text);
+                Assert.Equal("5", second.Upgrade_Gold_Text.text);
+                Assert.Equal("C2", ObscuredPrefs.GetString("CurrentPlayer"));
+
+                ShowPlayerSelection locked = cards.PlayerCards[4].GetComponent<ShowPlayerSelection>();
+                locked.SelectPlayer();
+                Assert.Equal("-", locked.PlayerCardsText.text);
+                Assert.Equal("C2", ObscuredPrefs.GetString("CurrentPlayer"));
+                Assert.Equal(cards.BeepBeepSound, cards.GetComponent<AudioSource>().Played.Last());
+            }
+        }
+
+        [Fact]
+        public void UpgradeSpendsGoldAndCardsRaisesTheLevelAndAddsExperience()
+        {
+            using (Menu())
+            {
+                LoadAllCards cards = Find<LoadAllCards>();
+                CardLevelCheck check = Find<CardLevelCheck>();
+                check.Upgrade_Just_CardInt(Card("C1"), 2);
+                cards.PlayerCards[0].GetComponent<ShowPlayerSelection>().SelectPlayer();
+                cards.UpgradeCurrentSelectedPlayer();
+
+                Assert.Equal(495, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(1, ES2.Load<int>("C1.txt?tag=Cards"));
+                Assert.Equal(2, ES2.Load<int>("C1.txt?tag=CurrentLevel"));
+                Assert.Equal(70f, ES2.Load<float>("C1.txt?tag=Power"));
+                Assert.Equal(4, ObscuredPrefs.GetInt("Experience"));
+                Assert.Equal("70", cards.PowerText.text);
+            }
+        }
+
+        [Fact]
+        public void UpgradeWithTooLittleGoldChangesNothing()
+        {
+            using (Menu())
+            {
+                CardLevelCheck check = Find<CardLevelCheck>();
+                check.Upgrade_Just_CardInt(Card("C1"), 2);
+                ObscuredPrefs.SetInt("Gold", 4);
+                Find<LoadAllCards>().PlayerCards[0].GetComponent<ShowPlayerSelection>().SelectPlayer();
+                Find<LoadAllCards>().UpgradeCurrentSelectedPlayer();
+
+                Assert.Equal(4, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(3, ES2.Load<int>("C1.txt?tag=Cards"));
+                Assert.Equal(1, ES2.Load<int>("C1.txt?tag=CurrentLevel"));
+                Assert.Equal(0, ObscuredPrefs.GetInt("Experience"));
+                Assert.Equal(check.NotEnougGoldSound, check.audioS.Played.Last());
+            }
+        }
+
+        [Fact]
+        public void ACardsFirstSaveAndItsRarityDecideTheCardsNeeded()
+        {
+            using (Menu())
+            {
+                CardLevelCheck check = Find<CardLevelCheck>();
+                check.LoadAllCardInfos(Card("C4"));
+                Assert.Equal(0, check.CardExistInt);
+                Assert.Equal(1, ES2.Load<int>("C4.txt?tag=CurrentLevel"));
+                Assert.Equal(80f, ES2.Load<float>("C4.txt?tag=Power"));
+                Assert.Equal(check.Epic_Cards_UnlockLevel[1], check.CurrentCardsToUpgradeInt);
+
+                check.LoadAllCardJustCardInfos(Card("C3"));
+                Assert.Equal(check.Rare_Cards_UnlockLevel[0], check.CurrentCardsToUpgradeInt);
+                check.LoadAllCardJustCardInfos(Card("C5"));
+                Assert.Equal(check.Legendary_Cards_UnlockLevel[0], check.CurrentCardsToUpgradeInt);
+            }
+        }
+
+        [Fact]
+        public void LevelFollowsExperienceAndTheLevelUpShowsOnce()
+        {
+            using (Player.Boot())
+            {
+                ObscuredPrefs.SetInt("Experience", 60);
+                ObscuredPrefs.SetInt("LastTime_MyLevel", 1);
+                Player.Play("MainMenu");
+                Engine.Step();
+                Level_Function level = Find<Level_Function>();
+                Assert.Equal(2, ObscuredPrefs.GetInt("MyLevel"));
+                Assert.Equal("2", level.Level_Text.text);
+                Assert.True(level.ShowLevelUpBorder.activeSelf);
+                Assert.Equal(2, ObscuredPrefs.GetInt("LastTime_MyLevel"));
+
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                Assert.False(Find<Level_Function>().ShowLevelUpBorder.activeSelf);
+            }
+        }
+    }
+}
