@@ -15,6 +15,10 @@ namespace Host
         {
             Cards();
             Level();
+            Currencies();
+            Play();
+            Pages();
+            Settings();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component
@@ -105,6 +109,89 @@ namespace Host
             }
             cards.BallGO = Player.Put<MeshRenderer>("BallGO").gameObject;
             cards.BallGO_MainGO = Player.Put<MeshRenderer>("BallGO_MainGO").gameObject;
+        }
+
+        /// <summary>The gold, gems and money shown at the top, the first-start defaults and the counting-up gold.</summary>
+        static void Currencies()
+        {
+            GlobalGoldScript gold = Player.Put<Text>("GoldText").gameObject.AddComponent<GlobalGoldScript>();
+            Player.Put<Text>("GemsText").gameObject.AddComponent<GlobalGemsScript>();
+            globalMoney money = Player.Put<Text>("MoneyText").gameObject.AddComponent<globalMoney>();
+            FirstTimeGameStart first = Player.Put<FirstTimeGameStart>("FirstTimeGameStart");
+            first.GlobalGoldGO = gold.gameObject;
+            first.GlobalMoneyGO = money.gameObject;
+            Player.Put<FirstTimeCustomization>("FirstTimeCustomization").SlidingInGO = Player.Hidden("SlidingInGO");
+            GetGoldInterval interval = Player.Hidden("GoldInterval").AddComponent<GetGoldInterval>();
+            interval.CurrentGoldText = Player.Put<Text>("CurrentGoldText");
+            interval.CurrentGoldText.gameObject.AddComponent<Animator>();
+            interval.AddingGoldText = Player.Put<Text>("AddingGoldText");
+            interval.AddingGoldText.gameObject.AddComponent<Animator>();
+            Player.Put<GoldTextAnim>("GoldTextAnim");
+            Player.Put<UIHighScore>("HighScores");
+            Player.Put<ShowLevelBonus>("LevelBonus");
+        }
+
+        /// <summary>The play buttons, the stadium choice and Google Play Games in the menu.</summary>
+        static void Play()
+        {
+            GameObject buttons = new GameObject("LoadLevel");
+            buttons.AddComponent<AudioSource>();
+            buttons.AddComponent<PlaySingleSound>();
+            buttons.AddComponent<LoadMenuScene>().LoadingScreen = Player.Hidden("LoadingScreen");
+            buttons.AddComponent<ShowGameObject>();
+            GameModeSelection modes = buttons.AddComponent<GameModeSelection>();
+            modes.Locations = new GameObject[10];
+            for (int i = 0; i < modes.Locations.Length; i++) modes.Locations[i] = Player.Hidden("Location" + i);
+            modes.LocationUnlockGO = Player.Hidden("LocationUnlockGO");
+            LoadLevel load = buttons.AddComponent<LoadLevel>();
+            load.LockedGO = modes.LocationUnlockGO;
+            load.PopUpGO = Player.Hidden("PopUpGO");
+            load.PleaseConnectGO = Player.Hidden("PleaseConnectGO");
+            load.LoadingScreen = Player.Hidden("LoadingScreenGO");
+            load.CommercialBool = true;
+            load.CommercialGO = Player.Put<CommercialOn>("CommercialGO").gameObject;
+
+            MainGui gui = Player.Put<MainGui>("MainGui");
+            gui.LoadLeveGO = buttons;
+            gui.G_Play_Image = Player.Put<Image>("G_Play_Image");
+            gui.LoginBtnGO = Player.Hidden("LoginBtnGO");
+        }
+
+        /// <summary>The menu pages: swiping, the navigation bar, panels shown and hidden, the exit panel.</summary>
+        static void Pages()
+        {
+            GameObject pages = new GameObject("Pages");
+            SnapScript snap = pages.AddComponent<SnapScript>();
+            snap.UI_Elements = new GameObject[5];
+            for (int i = 0; i < snap.UI_Elements.Length; i++) snap.UI_Elements[i] = new GameObject("Page" + i);
+            snap.SpeedF = 10;
+            TouchScript touch = pages.AddComponent<TouchScript>();
+            touch.My_ScrollScript = snap;
+            touch.ExitGO = Player.Hidden("ExitGO");
+            snap.touchScript = touch;
+            NavigationBar bar = pages.AddComponent<NavigationBar>();
+            bar.snapScript = snap;
+            bar.SliderGO = Player.Put<Image>("NavigationSlider").gameObject;
+            DeactivateMainSwiping swiping = pages.AddComponent<DeactivateMainSwiping>();
+            swiping.scnapScript = snap;
+            swiping.scrollrect = new[] { Player.Put<ScrollRect>("CardsScrollRect"), Player.Put<ScrollRect>("ShopScrollRect") };
+            ShowAndHide panels = Player.Put<ShowAndHide>("ShowAndHide");
+            panels.Show = new[] { Player.Hidden("CustomizationPanel") };
+            panels.Hide = new[] { Player.Put<Image>("MenuPanel").gameObject };
+            panels.PlayerGO = new GameObject("MenuPlayer");
+            panels.scrollRectToDisable = Player.Put<SecondScrollRect>("SecondScrollRect");
+            Player.Put<EXITgame>("EXITgame");
+        }
+
+        /// <summary>Sound and shadow settings.</summary>
+        static void Settings()
+        {
+            Player.Put<AudioSource>("LoopSound(Clone)");
+            Sounds_OFF_ON sounds = Player.Put<Sounds_OFF_ON>("Sounds");
+            sounds.AudioSouces = Many<AudioSource>("EffectsSource", 2);
+            ShadowOnOff shadows = Player.Put<ShadowOnOff>("Shadows");
+            shadows.ShadowOnGO = Player.Hidden("ShadowOnGO");
+            shadows.ShadowOffGO = Player.Hidden("ShadowOffGO");
         }
 
         static void Level()

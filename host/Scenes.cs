@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.StandIn;
 
 namespace Host
@@ -19,9 +20,29 @@ namespace Host
             {
                 case "PreloadScene": return PreloadScene;
                 case "MainMenu": return MainMenuScene.Build;
+                case "SelectionScene": return SelectionScene;
+                case "EmptyScene": return EmptyScene;
                 default: return null;
             }
         }
+
+        /// <summary>The ball choice before a match, and the loading screen that shows the ball.</summary>
+        static void SelectionScene()
+        {
+            SelectionBall balls = Player.Put<SelectionBall>("SelectionBall");
+            balls.LockedGO = Player.Hidden("BallLockedGO");
+            GameObject loading = Player.Hidden("LoadingScreen");
+            LoadingScreenBall shown = loading.AddComponent<LoadingScreenBall>();
+            foreach (Object ball in Resources.LoadAll("SuperBalls")) shown.AllAvaibleBalls.Add((GameObject)ball);
+            GameObject buttons = new GameObject("LoadLevel");
+            buttons.AddComponent<ShowGameObject>().ShowGameObjectGO = new[] { loading };
+            LoadLevel load = buttons.AddComponent<LoadLevel>();
+            load.SelectionBallGO = balls.gameObject;
+            load.LoadingScreen = Player.Hidden("LoadingScreenGO");
+        }
+
+        /// <summary>The scene between two scenes: it loads the one kept in SceneTOSwitch.</summary>
+        static void EmptyScene() { Player.Put<TransferToRealScene>("TransferToRealScene"); }
 
         /// <summary>Build index 0: the sign-in.</summary>
         static void PreloadScene()

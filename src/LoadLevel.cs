@@ -68,7 +68,7 @@ public class LoadLevel : MonoBehaviour {
 		
 		Time.timeScale = 1;
 		if(CommercialBool == true){
-			CommercialGO.GetComponent<MyFullscreen>().ShowFullScreenVideo();}
+			CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();}
 		// Both keys are written before EmptyScene loads, so they are already in prefs when it
 		// starts.
 		ObscuredPrefs.SetString("LastMenuScene", Application.loadedLevelName);

@@ -569,7 +569,7 @@ public class MainGui : MonoBehaviour
 		int gscore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
 		Social.ReportScore(gscore, "CgkIwaLZrMYPEAIQGw", (bool success2) => { });
 
-		gscore = ObscuredPrefs.GetInt("HighscoreTargetMode");
+		gscore = ObscuredPrefs.GetInt("HighscoreTarget");
 		Social.ReportScore(gscore, "CgkIwaLZrMYPEAIQHA", (bool success) => { });
 
 		gscore = ObscuredPrefs.GetInt("HighscoreArcade");

@@ -27,7 +27,7 @@ public class UIHighScore : MonoBehaviour {
 		}else {
 			// A score that has never been saved shows as 0.
 			TimeAttackHighScoreText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreTimeAttack").ToString(string.Empty);
-			TargetScoreHighScoreText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreTargetMode").ToString(string.Empty);
+			TargetScoreHighScoreText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreTarget").ToString(string.Empty);
 			ArcadeModeHighScoreText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreArcade").ToString(string.Empty);
 			ExpertMode_HighScoreText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreExpert").ToString(string.Empty);
 		}

@@ -1,7 +1,9 @@
 // Stand-in for the Google Play Games plug-in: PlayGamesPlatform takes its client from the game's own
 // GooglePlayGames.PlayGamesClientFactory; NativeClient (with AndroidClient) signs in the local player,
-// whose id and name come from the settings (StandIn/Settings.cs); DummyClient, the editor's, never does.
+// whose id, name and picture come from the settings; achievements and scores reported are kept and
+// answered with success while signed in (StandIn/Settings.cs); DummyClient, the editor's, never does.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using GooglePlayGames.BasicApi;
 using UnityEngine;
@@ -53,6 +55,9 @@ namespace GooglePlayGames
             instance = null;
             configuration = PlayGamesClientConfiguration.DefaultConfiguration;
             Native.NativeClient.SignedIn = false;
+            Native.NativeClient.Achievements.Clear();
+            Native.NativeClient.Scores.Clear();
+            Native.NativeClient.Shown.Clear();
             Social.Active = null;
         }
 
@@ -65,6 +70,11 @@ namespace GooglePlayGames
         public string GetUserDisplayName() { return client.GetUserDisplayName(); }
         public string GetUserImageUrl() { return client.GetUserImageUrl(); }
         public void SignOut() { client.SignOut(); }
+
+        internal void ReportProgress(string id, double progress, Action<bool> callback) { client.UnlockAchievement(id, progress, callback); }
+        internal void ReportScore(long score, string board, Action<bool> callback) { client.SubmitScore(board, score, callback); }
+        internal void ShowAchievementsUI() { client.ShowUI("achievements"); }
+        internal void ShowLeaderboardUI() { client.ShowUI("leaderboards"); }
     }
 
     class PlayGamesLocalUser : ILocalUser
@@ -76,6 +86,8 @@ namespace GooglePlayGames
         public void Authenticate(Action<bool> callback) { platform.Client.Authenticate(callback); }
 
         public bool authenticated { get { return platform.IsAuthenticated(); } }
+
+        public Texture2D image { get { return authenticated ? new Texture2D(96, 96) { name = platform.GetUserDisplayName() } : null; } }
     }
 
     /// <summary>The platform side of a native client.</summary>
@@ -94,6 +106,9 @@ namespace GooglePlayGames.BasicApi
         string GetUserId();
         string GetUserDisplayName();
         string GetUserImageUrl();
+        void UnlockAchievement(string id, double progress, Action<bool> callback);
+        void SubmitScore(string board, long score, Action<bool> callback);
+        void ShowUI(string which);
     }
 
     public struct PlayGamesClientConfiguration
@@ -121,6 +136,9 @@ namespace GooglePlayGames.BasicApi
         public string GetUserId() { return "DummyID"; }
         public string GetUserDisplayName() { return "Player"; }
         public string GetUserImageUrl() { return null; }
+        public void UnlockAchievement(string id, double progress, Action<bool> callback) { callback?.Invoke(false); }
+        public void SubmitScore(string board, long score, Action<bool> callback) { callback?.Invoke(false); }
+        public void ShowUI(string which) { }
     }
 }
 
@@ -145,7 +163,30 @@ namespace GooglePlayGames.Native
         public void SignOut() { SignedIn = false; }
         public string GetUserId() { return SignedIn ? UnityEngine.StandIn.Settings.PlayerId : null; }
         public string GetUserDisplayName() { return SignedIn ? UnityEngine.StandIn.Settings.PlayerName : null; }
-        public string GetUserImageUrl() { return null; }
+        public string GetUserImageUrl() { return SignedIn ? UnityEngine.StandIn.Settings.PlayerImageUrl : null; }
+
+        /// <summary>The achievements reported while signed in, with their progress.</summary>
+        public static readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
+
+        /// <summary>The scores submitted while signed in: the last score of each leaderboard.</summary>
+        public static readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
+
+        /// <summary>The Play Games screens shown, in order.</summary>
+        public static readonly List<string> Shown = new List<string>();
+
+        public void UnlockAchievement(string id, double progress, Action<bool> callback)
+        {
+            if (SignedIn) Achievements[id] = progress;
+            callback?.Invoke(SignedIn);
+        }
+
+        public void SubmitScore(string board, long score, Action<bool> callback)
+        {
+            if (SignedIn) Scores[board] = score;
+            callback?.Invoke(SignedIn);
+        }
+
+        public void ShowUI(string which) { if (SignedIn) Shown.Add(which); }
     }
 }
 

@@ -9,13 +9,28 @@ namespace UnityEngine
     {
         internal static PlayGamesPlatform Active;
 
-        public static ILocalUser localUser { get { return (Active ?? PlayGamesPlatform.Instance).localUser; } }
+        static PlayGamesPlatform Platform { get { return Active ?? PlayGamesPlatform.Instance; } }
+
+        public static ILocalUser localUser { get { return Platform.localUser; } }
+
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback) { Platform.ReportProgress(achievementID, progress, callback); }
+
+        public static void ReportScore(long score, string board, Action<bool> callback) { Platform.ReportScore(score, board, callback); }
+
+        public static void ShowAchievementsUI() { Platform.ShowAchievementsUI(); }
+
+        public static void ShowLeaderboardUI() { Platform.ShowLeaderboardUI(); }
     }
 }
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface ILocalUser
+    public interface IUserProfile
+    {
+        Texture2D image { get; }
+    }
+
+    public interface ILocalUser : IUserProfile
     {
         void Authenticate(Action<bool> callback);
         bool authenticated { get; }

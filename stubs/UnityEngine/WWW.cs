@@ -69,6 +69,17 @@ namespace UnityEngine
 
         public string text { get { return isDone && body != null ? System.Text.Encoding.UTF8.GetString(body) : ""; } }
 
+        /// <summary>The image downloaded; a blank 8x8 texture when the answer is no image.</summary>
+        public Texture2D texture
+        {
+            get
+            {
+                Texture2D t = new Texture2D(8, 8);
+                t.LoadImage(bytes);
+                return t;
+            }
+        }
+
         public void Dispose() { }
     }
 }

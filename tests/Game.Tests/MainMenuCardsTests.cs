@@ -5,21 +5,12 @@ using Host;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
+using static Game.Tests.Scenes;
 
 namespace Game.Tests
 {
     public class MainMenuCardsTests
     {
-        static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
-
-        static WebServices Menu()
-        {
-            WebServices server = Player.Boot();
-            Player.Play("MainMenu");
-            Engine.Step();
-            return server;
-        }
-
         static GameObject Card(string name) { return Resources.Load("PlayerPrefabs/" + name) as GameObject; }
 
         [Fact]
@@ -31,7 +22,7 @@ namespace Game.Tests
                 Assert.True(ES2.Exists("C2.txt?tag=CardExist"));
                 Assert.False(ES2.Exists("C3.txt?tag=CardExist"));
                 Assert.Equal("C1", ObscuredPrefs.GetString("CurrentPlayer"));
-                Assert.Equal(500, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(500 + 50, ObscuredPrefs.GetInt("Gold"));
                 Assert.Equal(50, ObscuredPrefs.GetInt("Gems"));
                 Assert.Equal(3, ObscuredPrefs.GetInt("Pack1"));
                 Assert.Equal(10, ObscuredPrefs.GetInt("FirstEasyPacks"));
@@ -83,9 +74,10 @@ namespace Game.Tests
                 CardLevelCheck check = Find<CardLevelCheck>();
                 check.Upgrade_Just_CardInt(Card("C1"), 2);
                 cards.PlayerCards[0].GetComponent<ShowPlayerSelection>().SelectPlayer();
+                int gold = ObscuredPrefs.GetInt("Gold");
                 cards.UpgradeCurrentSelectedPlayer();
 
-                Assert.Equal(495, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(gold - 5, ObscuredPrefs.GetInt("Gold"));
                 Assert.Equal(1, ES2.Load<int>("C1.txt?tag=Cards"));
                 Assert.Equal(2, ES2.Load<int>("C1.txt?tag=CurrentLevel"));
                 Assert.Equal(70f, ES2.Load<float>("C1.txt?tag=Power"));

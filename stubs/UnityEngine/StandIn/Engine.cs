@@ -61,6 +61,7 @@ namespace UnityEngine.StandIn
             Physics.Hit = null;
             Application.Reset();
             GooglePlayGames.PlayGamesPlatform.Reset();
+            GoogleMobileAds.Api.InterstitialAd.Shown.Clear();
         }
 
         public static void AddScene(string name, Action build) { buildList.Add(new Scene { Name = name, Build = build }); }

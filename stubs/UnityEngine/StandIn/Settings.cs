@@ -34,6 +34,9 @@ namespace UnityEngine.StandIn
         /// <summary>The signed-in Google Play Games player's display name (GAME_PLAYER_NAME).</summary>
         public static string PlayerName = Env("GAME_PLAYER_NAME", "Player1");
 
+        /// <summary>The address of the signed-in player's picture (GAME_PLAYER_IMAGE_URL; none by default).</summary>
+        public static string PlayerImageUrl = Env("GAME_PLAYER_IMAGE_URL", "");
+
         /// <summary>The phone's device id, as AndroidJavaObject answers it (GAME_DEVICE_ID).</summary>
         public static string DeviceId = Env("GAME_DEVICE_ID", "device0001");
     }

@@ -1,10 +1,10 @@
 using UnityEngine;
 
-public class UIbtnClickSound : MonoBehaviour {
+public class PlaySingleSound : MonoBehaviour {
 
 	public AudioClip btnSound;
 	
-	public void playaudio(){
+	public void PlaySound(){
 		// Requires an AudioSource here; btnSound replaces whatever clip it held.
 		GetComponent<AudioSource>().clip = btnSound; 
 		GetComponent<AudioSource>().Play();
