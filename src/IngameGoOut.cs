@@ -71,36 +71,36 @@ public class IngameGoOut : MonoBehaviour {
         }
         if (GameModeInt == 5)
         {
-            int HighscoreTCInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreTrashCanChallange");
+            int HighscoreTCInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreBarricade");
             if (CurrentScoreInt > HighscoreTCInt && CurrentScoreInt != 0)
             {
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreTrashCanChallange", CurrentScoreInt);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreBarricade", CurrentScoreInt);
             }
         }
 
         if (GameModeInt == 6)
         {
-            int HighscoreSignChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreSignChallange");
+            int HighscoreSignChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscorePolesChallenge");
             if (CurrentScoreInt > HighscoreSignChallangeInt && CurrentScoreInt != 0)
             {
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreSignChallange", CurrentScoreInt);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscorePolesChallenge", CurrentScoreInt);
             }
         }
 
         if (GameModeInt == 7)
         {
-            int HighscoreBarelChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreBarelChallange");
+            int HighscoreBarelChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreCardBordChallenge");
             if (CurrentScoreInt > HighscoreBarelChallangeInt && CurrentScoreInt != 0)
             {
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreBarelChallange", CurrentScoreInt);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreCardBordChallenge", CurrentScoreInt);
             }
         }
         if (GameModeInt == 8)
         {
-            int HighscoreWheelsInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreWheels");
+            int HighscoreWheelsInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreWallChallenge");
             if (CurrentScoreInt > HighscoreWheelsInt && CurrentScoreInt != 0)
             {
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreWheels", CurrentScoreInt);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreWallChallenge", CurrentScoreInt);
             }
         }
 

@@ -98,7 +98,7 @@ public class WinBoard : MonoBehaviour
             if (GetIGCounrter%2 == 0 && GetIGCounrter != 0)
             {
 
-                CommercialGO.GetComponent<IngameCommercials>().RequestFullScreenCommercial();
+                CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();
 
         }
 

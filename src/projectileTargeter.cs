@@ -174,7 +174,7 @@ public class projectileTargeter : MonoBehaviour
         
         
 					
-         trajectoryPosition2 = ProjectileHelper.ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
+         trajectoryPosition2 = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					// Marker indexes match interval directly here, with no division by 3. Steps at
 					// or past Length - 1 are skipped.
 					if(interval < ViewTrajecTory.Length - 1)
@@ -232,7 +232,7 @@ public class projectileTargeter : MonoBehaviour
         float timeAhead = 0.011f*interval;
         
         
-					Vector3 trajectoryPosition = ProjectileHelper.ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
+					Vector3 trajectoryPosition = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					trajectoryPoints[interval] = trajectoryPosition;
 					if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
 					{
@@ -294,7 +294,7 @@ public class projectileTargeter : MonoBehaviour
         float timeAhead = 0.011f*interval;
         
         
-					Vector3 trajectoryPosition = ProjectileHelper.ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
+					Vector3 trajectoryPosition = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					trajectoryPoints[interval] = trajectoryPosition;
 					if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
 					{
@@ -448,7 +448,7 @@ void Recalc()
       Vector3 startPosition = transform.position;
         
         
-					Vector3 trajectoryPosition = ProjectileHelper.ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
+					Vector3 trajectoryPosition = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					trajectoryPoints[interval] = trajectoryPosition;
 					
 					

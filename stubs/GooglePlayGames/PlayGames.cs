@@ -58,12 +58,15 @@ namespace GooglePlayGames
             Native.NativeClient.Achievements.Clear();
             Native.NativeClient.Scores.Clear();
             Native.NativeClient.Shown.Clear();
+            BasicApi.Multiplayer.RealTimeService.Room = new BasicApi.Multiplayer.RealTimeService();
             Social.Active = null;
         }
 
         internal IPlayGamesClient Client { get { return client; } }
 
         public ILocalUser localUser { get { return user; } }
+
+        public BasicApi.Multiplayer.IRealTimeMultiplayerClient RealTime { get { return BasicApi.Multiplayer.RealTimeService.Room; } }
 
         public bool IsAuthenticated() { return client.IsAuthenticated(); }
         public string GetUserId() { return client.GetUserId(); }
@@ -210,6 +213,52 @@ namespace GooglePlayGames.OurUtils
 
 namespace GooglePlayGames.BasicApi.Multiplayer
 {
+    public interface IRealTimeMultiplayerClient
+    {
+        void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener);
+        void SendMessageToAll(bool reliable, byte[] data);
+        void LeaveRoom();
+    }
+
+    /// <summary>
+    /// The real-time service: a quick game keeps its listener and reports progress; a test or the
+    /// host connects an opponent and delivers its messages; what is sent is kept.
+    /// </summary>
+    public class RealTimeService : IRealTimeMultiplayerClient
+    {
+        public static RealTimeService Room = new RealTimeService();
+
+        public RealTimeMultiplayerListener Listener { get; private set; }
+        public uint Variant { get; private set; }
+        public readonly List<byte[]> Sent = new List<byte[]>();
+
+        public void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener)
+        {
+            Listener = listener;
+            Variant = variant;
+            listener.OnRoomSetupProgress(20f);
+        }
+
+        /// <summary>An opponent joins the room.</summary>
+        public void Connect(string participantId)
+        {
+            Listener.OnPeersConnected(new[] { participantId });
+            Listener.OnRoomConnected(true);
+        }
+
+        /// <summary>A message from the opponent arrives.</summary>
+        public void Deliver(string senderId, byte[] data) { Listener.OnRealTimeMessageReceived(true, senderId, data); }
+
+        public void SendMessageToAll(bool reliable, byte[] data) { Sent.Add(data); }
+
+        public void LeaveRoom()
+        {
+            RealTimeMultiplayerListener left = Listener;
+            Listener = null;
+            left?.OnLeftRoom();
+        }
+    }
+
     public class Participant
     {
     }
