@@ -21,6 +21,7 @@ namespace Host
                 case "PreloadScene": return PreloadScene;
                 case "MainMenu": return MainMenuScene.Build;
                 case "SelectionScene": return SelectionScene;
+                case "Level1": return MatchScene.Level1;
                 case "EmptyScene": return EmptyScene;
                 default: return null;
             }

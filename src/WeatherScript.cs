@@ -103,8 +103,8 @@ public class WeatherScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Turns all three off, then turns SunGO on for 0, 1 and 2. Any other value leaves all three
-	/// off.
+	/// Turns all three off, then turns on the sun for 0, the snow for 1 and the rain for 2. Any
+	/// other value leaves all three off.
 	/// </summary>
 	public void MultiplayerWeather(int WeatherInt) {
 		SunGO.SetActive(false);
@@ -114,10 +114,10 @@ public class WeatherScript : MonoBehaviour {
 			SunGO.SetActive(true);
 		}
 		if(WeatherInt == 1) {
-			SunGO.SetActive(true);
+			SnowGO.SetActive(true);
 		}
 		if(WeatherInt == 2) {
-			SunGO.SetActive(true);
+			RainGO.SetActive(true);
 		}
 	}
 

@@ -40,7 +40,8 @@ public class WinBoard : MonoBehaviour
 
 
     /// <summary>
-    /// Set score, shots and hits before StartWinBoard, since ShowWinBoard reads them straight away.
+    /// StartWinBoard takes score, shots and hits from GameLogicGO's StartScript, and ShowWinBoard
+    /// reads them straight away.
     /// </summary>
     public int TotalScoreInt2;
 
@@ -79,6 +80,10 @@ public class WinBoard : MonoBehaviour
 
     public void StartWinBoard()
     {
+        StartScript Match = GameLogicGO.GetComponent<StartScript>();
+        TotalScoreInt2 = Match.ScoreInt;
+        TotalShotsInt = Match.TotalShootsStarted;
+        HitShotsInt = Match.TotalShootsHitted;
 
         HightScoreGO.SetActive(false);
 

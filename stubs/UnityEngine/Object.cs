@@ -59,7 +59,7 @@ namespace UnityEngine
             foreach (GameObject go in Engine.SceneObjects())
                 if (go.activeInHierarchy)
                     foreach (Component c in go.components)
-                        if (type.IsInstanceOfType(c) && !(c is Behaviour b && !b.enabled)) return c;
+                        if (type.IsInstanceOfType(c)) return c;
             return null;
         }
 
