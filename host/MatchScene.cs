@@ -391,5 +391,84 @@ namespace Host
 
             Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
         }
+
+        /// <summary>The start of a match without StartScene: the opening camera move, then the countdown.</summary>
+        static StartMultiPlayerGame Opening(Pitch p, bool tutorial)
+        {
+            StartMultiPlayerGame start = p.Logic.AddComponent<StartMultiPlayerGame>();
+            start.TutorialBool = tutorial;
+            start.AllAvaibleChars = new List<GameObject> { p.Boy };
+            start.AllAvaibleChars_Player2 = new List<GameObject> { p.Start.Player2_Start };
+            start.MatchMakerGO = p.MatchMaker;
+            start.MainCamGO = p.MainCam;
+            start.IngameCameraGO = p.IngameCam;
+            start.GoalKeeperGO = p.Keeper;
+            start.mouseS = p.Logic.GetComponent<MouseSwipe>();
+            start.AllStadiums = Many("Stadium", 8);
+            foreach (GameObject stadium in start.AllStadiums) stadium.SetActive(false);
+            start.HomeGO = Hide(Obj("Home"));
+            start.StadiumCrowdGO = Hide(Obj("StadiumCrowd"));
+            start.OpponendBallGO = Obj("OpponendBall");
+            start.Ingame_Border_GO = Hide(Obj("IngameBorder"));
+            start.FirstTutotrialBanner = Hide(Obj("FirstTutorialBanner"));
+            start.ALL_Banner_GOs = new[] { start.FirstTutotrialBanner };
+            start.StartImages = new[] { new Sprite { name = "3" }, new Sprite { name = "2" }, new Sprite { name = "1" } };
+            start.StartCounterImage = Hide(Obj("StartCounter", typeof(Image))).GetComponent<Image>();
+            SceneFieldFiller.KeepEmpty(start, "PlayerGO", "PlayerGO2");
+            return start;
+        }
+
+        /// <summary>Build index 5, Practice (Home 1): the home pitch, no goalkeeper and no end to the clock.</summary>
+        public static void Practice()
+        {
+            Pitch p = Build(false);
+            Opening(p, false);
+            // The opening camera move ends by starting the countdown.
+            p.MainCam.AddComponent<SendMultiPlayerStart>().MainScripts = p.Logic;
+            p.MainCam.GetComponent<Animator>().AddEvent("MultiPlayerStartCam", 2f, "Send_MultiPlayer_Start");
+            Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
+        }
+
+        /// <summary>Build index 4, the tutorial: each goal advances TutorialScript by a step.</summary>
+        public static void Tutorial()
+        {
+            Pitch p = Build(true);
+            StartMultiPlayerGame start = Opening(p, true);
+            StartTutorial intro = Obj("StartTutorial").AddComponent<StartTutorial>();
+            intro.starmGame = start;
+            intro.MainScripts = p.Logic;
+            intro.GoalKeeperGO = p.Keeper;
+            intro.BoyMeshGO = Hide(Obj("BoyMesh"));
+            intro.GirlMeshGO = Hide(Obj("GirlMesh"));
+            intro.PortraitImage = Obj("Portrait", typeof(Image)).GetComponent<Image>();
+            intro.ShowAllGOs = new[] { Hide(Obj("TutorialPitch")) };
+
+            TutorialScript steps = Obj("TutorialScript", typeof(AudioSource)).AddComponent<TutorialScript>();
+            steps.MainScriptsGO = p.Logic;
+            steps.mouseS = p.Logic.GetComponent<MouseSwipe>();
+            steps.shootS = p.Shoot;
+            steps.goalkeeperscript = p.Logic.GetComponent<GoalKeeperLevelUp>();
+            steps.cheering = Sound("Cheering").GetComponent<PlaySingleSound>();
+            GameObject[] banners = Many("TutorialBanner", 6);
+            foreach (GameObject banner in banners) banner.SetActive(false);
+            steps.TutorialBanner_2 = banners[0];
+            steps.TutorialBanner_3 = banners[1];
+            steps.TutorialBanner_4 = banners[2];
+            steps.TutorialBanner_5 = banners[3];
+            steps.TutorialBanner_6 = banners[4];
+            steps.TutorialBanner_7 = banners[5];
+            start.ALL_Banner_GOs = new[] { start.FirstTutotrialBanner, banners[0], banners[1], banners[2], banners[3], banners[4], banners[5] };
+            steps.Step2Stuff = new[] { Hide(Obj("CornerHint")) };
+            steps.WallGO = Hide(Obj("TutorialWall"));
+            steps.HandAnimation2 = Hide(Obj("HandAnimation2"));
+            steps.LoadingScreen = Hide(Obj("LoadingScreen"));
+            p.Start.TutorialScript = steps;
+
+            global::Tutorial slides = Obj("TutorialSlides").AddComponent<global::Tutorial>();
+            slides.Pictures = Many("Picture", 3);
+            slides.Texts = Many("Text", 3);
+            slides.AnimationGO = Many("Animation", 3);
+            slides.CounterText = Many("Counter", 3);
+        }
     }
 }

@@ -22,6 +22,8 @@ namespace Host
                 case "MainMenu": return MainMenuScene.Build;
                 case "SelectionScene": return SelectionScene;
                 case "Level1": return MatchScene.Level1;
+                case "Practice": return MatchScene.Practice;
+                case "Tutorial": return MatchScene.Tutorial;
                 case "EmptyScene": return EmptyScene;
                 default: return null;
             }

@@ -1,6 +1,5 @@
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
-using GameServer;
 using Host;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -84,6 +83,254 @@ namespace Game.Tests
                 board = null;
                 Find<WinBoard>().Quit();
                 Loads("MainMenu");
+            }
+        }
+
+        /// <summary>The main menu's first launch (the starting cards saved), then the scene.</summary>
+        static void From(string scene, int gameMode = 0)
+        {
+            Player.Play("MainMenu");
+            Engine.Step();
+            ObscuredPrefs.SetInt("GameMode", gameMode);
+            Application.LoadLevel(scene);
+            Loads(scene);
+            Engine.Step();
+        }
+
+        [Fact]
+        public void PracticeShootsAtHomeWithoutAnEnd()
+        {
+            using (Player.Boot())
+            {
+                From("MainMenu");
+                Find<LoadLevel>().PlayPractice();
+                Loads("Practice");
+                Engine.Step();
+                StartMultiPlayerGame start = Find<StartMultiPlayerGame>();
+                start.StartFirstAnimation();
+                Engine.Run(5.5f);
+                StartScript match = Find<StartScript>();
+                Assert.True(match.StartBool);
+                Assert.True(start.HomeGO.activeSelf);
+                Assert.False(match.TimerText.gameObject.activeSelf);
+                Swipe();
+                Engine.Run(0.6f);
+                Hit(GameObject.Find("Target1"));
+                Assert.Equal(225, match.ScoreInt);
+                Engine.Run(120);
+                Assert.True(match.StartBool);
+                Assert.Equal("Practice", Engine.ActiveScene);
+                NoErrors();
+            }
+        }
+
+        [Fact]
+        public void TheTutorialStepsThroughGoalsAndRewardsOnce()
+        {
+            using (Player.Boot())
+            {
+                From("Tutorial");
+                Assert.Equal(1, ObscuredPrefs.GetInt("Tutorial"));
+                Find<StartTutorial>().StartTutorialFunc(true);
+                Engine.Run(3.5f);
+                StartMultiPlayerGame start = Find<StartMultiPlayerGame>();
+                TutorialScript steps = Find<TutorialScript>();
+                string[] targets = { "Target0", "Target1", "Target0", "Target0", "Target0", "Target0" };
+                foreach (string target in targets)
+                {
+                    start.ContinueTutorial();
+                    Swipe();
+                    Engine.Run(0.6f);
+                    Hit(GameObject.Find(target));
+                    Engine.Run(3);
+                }
+                Assert.Equal(5, steps.TutorialCounterInt2);
+                Assert.True(steps.TutorialBanner_7.activeSelf);
+                NoErrors();
+
+                int gold = ObscuredPrefs.GetInt("Gold"), gems = ObscuredPrefs.GetInt("Gems");
+                steps.FinishTutorial();
+                Loads("MainMenu");
+                Assert.Equal(gold + 500, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(gems + 50, ObscuredPrefs.GetInt("Gems"));
+
+                Application.LoadLevel("Tutorial");
+                Loads("Tutorial");
+                Engine.Step();
+                Find<TutorialScript>().FinishTutorial();
+                Loads("MainMenu");
+                Assert.Equal(gold + 500, ObscuredPrefs.GetInt("Gold"));
+            }
+        }
+
+        /// <summary>Level1 in the mode given, counted down and started.</summary>
+        static StartScript Started(int gameMode)
+        {
+            From("Level1", gameMode);
+            Find<StartScene>().StartGame();
+            Engine.Run(3.5f);
+            return Find<StartScript>();
+        }
+
+        [Fact]
+        public void LeavingMidMatchKeepsTheModesHighScore()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(6);
+                Swipe();
+                Engine.Run(0.6f);
+                Hit(GameObject.Find("Target3"));
+                Find<IngameGoOut>().GoOutIngame();
+                Loads("MainMenu");
+                Assert.Equal(150, ObscuredPrefs.GetInt("HighscorePolesChallenge"));
+            }
+        }
+
+        [Fact]
+        public void ATackleBeforeTheShotCostsTheMultiplierAndFreezesTheNextBall()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(1);
+                DefendersScript defender = Resources.FindObjectsOfTypeAll<DefendersScript>().Single();
+                defender.ReducingMultiplierBool = true;
+                defender.FreezingBool2 = true;
+                match.MultiplierCounter = 4;
+                GameObject ball = GameObject.Find("Ball");
+                Engine.Send(ball.GetComponent<DefenderHit_Ball>(), "OnCollisionEnter", new Collision(defender.gameObject));
+                Assert.Equal(1, match.MultiplierCounter);
+                Assert.False(Find<MouseSwipe>().enabled);
+                Engine.Run(2.5f);
+                Assert.True(match.FreezePlayerIceGO.activeSelf);
+                Assert.Equal(0f, match.Player.GetComponent<Animator>().speed);
+                Engine.Run(1);
+                Assert.Equal(1f, match.Player.GetComponent<Animator>().speed);
+                Assert.True(Find<MouseSwipe>().enabled);
+                NoErrors();
+            }
+        }
+
+        [Fact]
+        public void ASeriesOfGoalsRaisesTheMultiplierTheKeeperAndTheMovingTarget()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(1);
+                GameObject target = GameObject.Find("Target0");
+                for (int i = 0; i < 6; i++) Hit(target);
+                Assert.Equal(5 * 75 + 150, match.ScoreInt);
+                Assert.Equal(2, match.MultiPlayer);
+                Assert.Equal("x2", match.MultiPlayerText.text);
+                Assert.Equal(2, Find<projectileTargeter>().GoalKeeperlevelInt);
+                ObsticlesScript obstacles = Find<ObsticlesScript>();
+                obstacles.ObistclesLevel3 = 2;
+                Find<ShootScript>().StartNewBall();
+                Assert.True(GameObject.Find("MainTarget0").activeSelf);
+                Assert.EndsWith("2(Clone)", obstacles.CreatedGO.name);
+                obstacles.NoObsticlesOnceBool = true;
+                obstacles.CreateObsticle2();
+                Engine.Step();
+                Assert.True(obstacles.CreatedGO == null);
+                Hit(target);
+                Assert.Equal(5 * 75 + 2 * 150, match.ScoreInt);
+                NoErrors();
+            }
+        }
+
+        [Fact]
+        public void CardAbilitiesComeWithTheirSeries()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(1);
+                match.CreatePrefabs("C3", 3);
+                Assert.True(match.FireBallBool);
+                Assert.False(match.IncraseMultiplierCounterBool);
+                Assert.True(Resources.FindObjectsOfTypeAll<DefendersScript>().Single().RageBool);
+                ShootScript shoot = Find<ShootScript>();
+                GameObject target = GameObject.Find("Target0");
+                for (int i = 0; i < 6; i++) Hit(target);
+                Assert.False(shoot.PowerShotBool);
+                Hit(target);
+                Assert.True(shoot.PowerShotBool);
+                shoot.StartNewBall();
+                Assert.True(shoot.GlowGameObject.activeSelf);
+                NoErrors();
+            }
+        }
+
+        [Fact]
+        public void WindWeatherAndStadiumFollowTheStage()
+        {
+            using (Player.Boot())
+            {
+                ObscuredPrefs.SetInt("TargetScoreStage", 55);
+                StartScript match = Started(2);
+                WindScript wind = Find<WindScript>();
+                Assert.NotNull(wind);
+                GameObject ball = GameObject.Find("Ball");
+                Engine.Send(wind, "OnTriggerStay", ball.GetComponent<Collider>());
+                Assert.Equal(new Vector3(0.3f, 0, 0).x, ball.GetComponent<Rigidbody>().Forces.Last().x, 3);
+                ObscuredPrefs.SetInt("StrongWindBreaker", 1);
+                wind.ChangeDircetions();
+                Assert.Equal(0f, wind.Strength);
+                Assert.InRange(wind.Directions, 0, 1);
+
+                WeatherScript weather = Find<WeatherScript>();
+                Assert.True(weather.NightGOs[0].activeSelf);
+                Assert.True(weather.Normal_Rain_GO.activeSelf);
+                Assert.Equal(Color.grey, weather.Cloth_Material[0].color);
+                weather.MultiplayerWeather(1);
+                Assert.True(weather.SnowGO.activeSelf);
+                Assert.False(weather.SunGO.activeSelf);
+                weather.MultiplayerWeather(2);
+                Assert.True(weather.RainGO.activeSelf);
+                Assert.False(weather.SnowGO.activeSelf);
+                NoErrors();
+            }
+            using (Player.Boot())
+            {
+                ObscuredPrefs.SetInt("TargetScoreStage", 75);
+                Started(2);
+                LocationScript location = Find<LocationScript>();
+                Assert.Equal(8, location.LocationInt);
+                Assert.Equal("Grass Winter", location.FloorMaterial.mainTexture.name);
+            }
+        }
+
+        [Fact]
+        public void TheNetTheZonesAndIceTimeSlowTheGame()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(1);
+                GameObject ball = GameObject.Find("Ball");
+                Rigidbody body = ball.GetComponent<Rigidbody>();
+                Collider ballCollider = ball.GetComponent<Collider>();
+                body.velocity = new Vector3(2, 3, -30);
+                Engine.Send(Find<SlowDown>(), "OnTriggerEnter", ballCollider);
+                Assert.Equal(new Vector3(0.1f, 0.2f, -1f).ToString(), body.velocity.ToString());
+                body.velocity = new Vector3(10, 2, -20);
+                Engine.Send(Find<NetImpact>(), "OnTriggerEnter", ballCollider);
+                Assert.Equal(new Vector3(1, -4, -2).ToString(), body.velocity.ToString());
+                body.velocity = new Vector3(4, 2, -20);
+                Engine.Send(Find<SlowDownGoalKeeper>(), "OnTriggerEnter", ballCollider);
+                Assert.Equal(new Vector3(2, 2, -6).ToString(), body.velocity.ToString());
+                ball.transform.position = new Vector3(1.5f, 1, -10);
+                Engine.Send(Find<GoalHitTrigger>(), "OnTriggerEnter", ballCollider);
+                Assert.Equal("LeftNet", GameObject.Find("Net").GetComponent<Animator>().Played.Last());
+
+                match.StartBool = false;
+                Find<IceTimeScript>().StartIceTime();
+                Assert.True(Find<IceTimeScript>().IceTimeUIGO.activeSelf);
+                float timer = match.Timer;
+                Engine.Run(5);
+                Assert.Equal(timer, match.Timer);
+                Engine.Run(4.5f);
+                Assert.True(match.StartBool);
+                Assert.False(Find<IceTimeScript>().IceTimeUIGO.activeSelf);
+                NoErrors();
             }
         }
     }
