@@ -38,6 +38,11 @@ public class SuperBall : MonoBehaviour {
 		}else {
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BonusBall",0);
 			}
+		if (WindBreaker) {
+			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("WindBreaker",1);
+		}else {
+			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("WindBreaker",0);
+		}
 		if (StrongWindBreaker) {
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("StrongWindBreaker",1);
 		}else {

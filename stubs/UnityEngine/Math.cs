@@ -205,10 +205,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-
-        /// <summary>Seeds the generator, so that a test can repeat a run.</summary>
-        public static void InitState(int seed) { random = new System.Random(seed); }
+        static readonly System.Random random = new System.Random();
 
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 

@@ -272,6 +272,12 @@ namespace Game.Tests
                 GameObject ball = GameObject.Find("Ball");
                 Engine.Send(wind, "OnTriggerStay", ball.GetComponent<Collider>());
                 Assert.Equal(new Vector3(0.3f, 0, 0).x, ball.GetComponent<Rigidbody>().Forces.Last().x, 3);
+                (Resources.Load("SuperBalls/Ball2") as GameObject).GetComponent<SuperBall>().CreateBall();
+                for (int i = 0; i < 10; i++)
+                {
+                    wind.ChangeDircetions();
+                    Assert.InRange(wind.Strength, 0.1f / 2.5f, 0.45f / 2.5f);
+                }
                 ObscuredPrefs.SetInt("StrongWindBreaker", 1);
                 wind.ChangeDircetions();
                 Assert.Equal(0f, wind.Strength);
