@@ -14,16 +14,14 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
-        /// <summary>The ad units of the interstitials shown, in order.</summary>
-        public static readonly List<string> Shown = new List<string>();
+        /// <summary>The ad units of the interstitials loaded and shown, in order.</summary>
+        public static readonly List<string> Loaded = new List<string>(), Shown = new List<string>();
 
         readonly string adUnitId;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 
-        public int Requests { get; private set; }
-
-        public void LoadAd(AdRequest request) { Requests++; }
+        public void LoadAd(AdRequest request) { Loaded.Add(adUnitId); }
 
         public void Show() { Shown.Add(adUnitId); }
     }

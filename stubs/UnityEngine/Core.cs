@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static int frameCount { get; private set; }
 
         public static float timeScale
         {
@@ -24,12 +23,11 @@ namespace UnityEngine
 
         internal static void Advance(float seconds)
         {
-            frameCount++;
             deltaTime = seconds * scale;
             time += deltaTime;
         }
 
-        internal static void Reset() { scale = 1f; time = 0; deltaTime = 0; frameCount = 0; }
+        internal static void Reset() { scale = 1f; time = 0; deltaTime = 0; }
     }
 
     public static class PlayerPrefs
@@ -54,7 +52,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
         public static void SetString(string key, string value) { values[key] = value ?? ""; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
     }
 
