@@ -17,23 +17,26 @@ namespace Game.Tests
         public void SignsInKeepsThePlayerAndLoadsTheNextScene()
         {
             Settings.PlayerName = "Max12";
-            using (WebServices server = Player.Boot())
+            try
             {
-                Player.Play("PreloadScene");
-                Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "Tutorial", 10));
-                Assert.Contains(server.Received, r => r.Script == "OnlineStatus.php");
-                Assert.True(Login().LoggedIN);
-                Assert.Equal(Settings.PlayerId, ObscuredPrefs.GetString("GplayNameDataBase"));
-                Assert.Equal("Max", ObscuredPrefs.GetString("GplayName"));
-                Assert.Equal(1, ObscuredPrefs.GetInt("Done"));
+                using (WebServices server = Player.Boot())
+                {
+                    Player.Play("PreloadScene");
+                    Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "Tutorial", 10));
+                    Assert.Contains(server.Received, r => r.Script == "OnlineStatus.php");
+                    Assert.True(Login().LoggedIN);
+                    Assert.Equal(Settings.PlayerId, ObscuredPrefs.GetString("GplayNameDataBase"));
+                    Assert.Equal("Max", ObscuredPrefs.GetString("GplayName"));
+                    Assert.Equal(1, ObscuredPrefs.GetInt("Done"));
+                }
+                using (WebServices server = Player.Boot())
+                {
+                    ObscuredPrefs.SetInt("Tutorial", 1);
+                    Player.Play("PreloadScene");
+                    Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "MainMenu", 10));
+                }
             }
-            using (WebServices server = Player.Boot())
-            {
-                ObscuredPrefs.SetInt("Tutorial", 1);
-                Player.Play("PreloadScene");
-                Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "MainMenu", 10));
-            }
-            Settings.PlayerName = "Player1";
+            finally { Settings.PlayerName = "Player1"; }
         }
 
         [Fact]
