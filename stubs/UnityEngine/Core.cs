@@ -77,7 +77,8 @@ namespace UnityEngine
         public static void LogException(Exception exception)
         {
             Engine.Exceptions.Add(exception);
-            Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "");
+            string trace = exception.StackTrace ?? "";
+            Write(exception.GetType().Name + ": " + exception.Message + " " + trace.Split('\n')[0].Trim(), LogType.Exception, trace);
         }
     }
 
