@@ -131,38 +131,35 @@ namespace Host
             // The targets in the goal: the ball's trigger reports a hit on one of them.
             GameObject goalSound = Sound("GoalSound"), extraSound = Sound("ExtraSound");
             GameObject orange = Obj("FinalParticleOrange", typeof(ParticleSystem)), red = Obj("FinalParticleRed", typeof(ParticleSystem));
-            float[,] places = { { -1, 1 }, { 1.9f, 2.1f }, { -3.9f, 2.1f }, { 1.9f, 0.3f }, { -3.9f, 0.3f } };
-            int[] multipliers = { 1, 3, 3, 2, 2 };
-            for (int i = 0; i < multipliers.Length; i++)
+            Func<string, float, float, ExtraBonus> Target = (name, x, y) =>
             {
-                GameObject target = At(Obj("Target" + i, typeof(BoxCollider), typeof(AudioSource), typeof(HitSound)), places[i, 0], places[i, 1], GoalZ);
+                GameObject target = At(Obj(name, typeof(BoxCollider), typeof(AudioSource), typeof(HitSound)), x, y, GoalZ);
                 target.layer = 11;
                 ExtraBonus bonus = target.AddComponent<ExtraBonus>();
-                bonus.MultiPlikator = multipliers[i];
                 bonus.StartScript = p.Start;
-                bonus.TutorialBool = tutorial && i > 0;
-                bonus.FinalTargetSprite = Hide(Obj("FinalTarget" + i, typeof(SpriteRenderer))).GetComponent<SpriteRenderer>();
+                bonus.FinalTargetSprite = Hide(Obj("Final" + name, typeof(SpriteRenderer))).GetComponent<SpriteRenderer>();
                 bonus.GoalSoundGO = goalSound;
                 bonus.ExtraParticleSoundGO = extraSound;
                 bonus.FinalParticleEffectOrange = orange;
                 bonus.FinalParticleEffectRed = red;
-                p.Targets.Add(target);
+                return bonus;
+            };
+            float[,] places = { { -1, 1 }, { 1.9f, 2.1f }, { -3.9f, 2.1f }, { 1.9f, 0.3f }, { -3.9f, 0.3f } };
+            int[] multipliers = { 1, 3, 3, 2, 2 };
+            for (int i = 0; i < multipliers.Length; i++)
+            {
+                ExtraBonus bonus = Target("Target" + i, places[i, 0], places[i, 1]);
+                bonus.MultiPlikator = multipliers[i];
+                bonus.TutorialBool = tutorial && i > 0;
+                p.Targets.Add(bonus.gameObject);
             }
             // The moving multiplier targets that come after a series of goals.
             GameObject[] movables = new GameObject[2], mains = new GameObject[2];
             for (int i = 0; i < 2; i++)
             {
                 mains[i] = Hide(Obj("MainTarget" + i));
-                GameObject movingTarget = At(Obj("MovingTarget" + i, typeof(BoxCollider), typeof(AudioSource), typeof(HitSound)), 0.5f - 3 * i, 1.2f, GoalZ);
-                movingTarget.layer = 11;
-                ExtraBonus bonus = movingTarget.AddComponent<ExtraBonus>();
-                bonus.StartScript = p.Start;
-                bonus.FinalTargetSprite = Hide(Obj("MovingFinalTarget" + i, typeof(SpriteRenderer))).GetComponent<SpriteRenderer>();
-                bonus.GoalSoundGO = goalSound;
-                bonus.ExtraParticleSoundGO = extraSound;
-                bonus.FinalParticleEffectOrange = orange;
-                bonus.FinalParticleEffectRed = red;
-                movingTarget.transform.parent = mains[i].transform;
+                ExtraBonus bonus = Target("MovingTarget" + i, 0.5f - 3 * i, 1.2f);
+                bonus.transform.parent = mains[i].transform;
                 movables[i] = Obj("Movable" + i, typeof(MultiplierScript));
                 MultiplierScript multiplier = movables[i].GetComponent<MultiplierScript>();
                 multiplier.MainTargetGO = mains[i];
@@ -261,7 +258,6 @@ namespace Host
             s.GoalKeeperLevel_Text = Obj("GoalKeeperLevelText", typeof(Text)).GetComponent<Text>();
             s.IceBlockGO = Hide(Obj("IceBlock"));
             s.IceBlockGO_Goalkeeper = Hide(Obj("IceBlockGoalkeeper"));
-            s.TutorialScript = null;
             SceneFieldFiller.KeepEmpty(s, "Player1_Prefab", "Player2_Prefab", "TutorialScript", "testAds");
 
             ShootScript shoot = p.Shoot;
