@@ -429,6 +429,9 @@ namespace Host
         public static void Tutorial()
         {
             Pitch p = Build(true);
+            // The first scene after sign-in on a first launch: it holds the first launch's setup, as MainMenu does.
+            GameObject firstLaunch = Obj("CardManager", typeof(CardLevelCheck), typeof(FirstTimeScript));
+            SceneFieldFiller.KeepEmpty(firstLaunch.GetComponent<CardLevelCheck>(), "loadAllCard_Script");
             StartMultiPlayerGame start = Opening(p, true);
             StartTutorial intro = Obj("StartTutorial").AddComponent<StartTutorial>();
             intro.starmGame = start;

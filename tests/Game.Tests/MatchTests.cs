@@ -125,16 +125,22 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTutorialStepsThroughGoalsAndRewardsOnce()
+        public void AFirstLaunchPlaysTheTutorialWithTheStartingCardAndKeepsItsReward()
         {
             using (Player.Boot())
             {
-                From("Tutorial");
+                Player.Play("PreloadScene");
+                Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "Tutorial", 10));
+                Engine.Step();
                 Assert.Equal(1, ObscuredPrefs.GetInt("Tutorial"));
                 Find<StartTutorial>().StartTutorialFunc(true);
                 Engine.Run(3.5f);
                 StartMultiPlayerGame start = Find<StartMultiPlayerGame>();
                 TutorialScript steps = Find<TutorialScript>();
+                MouseSwipe swipe = Find<MouseSwipe>();
+                Assert.Equal(2.44f, swipe.Prezision, 3);
+                Assert.Equal(3.8f, swipe.LobFloat, 3);
+                Assert.Equal(100f, Find<ShootScript>().FakePowerShot);
                 string[] targets = { "Target0", "Target1", "Target0", "Target0", "Target0", "Target0" };
                 foreach (string target in targets)
                 {
@@ -148,18 +154,19 @@ namespace Game.Tests
                 Assert.True(steps.TutorialBanner_7.activeSelf);
                 NoErrors();
 
-                int gold = ObscuredPrefs.GetInt("Gold"), gems = ObscuredPrefs.GetInt("Gems");
                 steps.FinishTutorial();
                 Loads("MainMenu");
-                Assert.Equal(gold + 500, ObscuredPrefs.GetInt("Gold"));
-                Assert.Equal(gems + 50, ObscuredPrefs.GetInt("Gems"));
+                Engine.Step();
+                Assert.Equal(1050, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(100, ObscuredPrefs.GetInt("Gems"));
+                NoErrors();
 
                 Application.LoadLevel("Tutorial");
                 Loads("Tutorial");
                 Engine.Step();
                 Find<TutorialScript>().FinishTutorial();
                 Loads("MainMenu");
-                Assert.Equal(gold + 500, ObscuredPrefs.GetInt("Gold"));
+                Assert.Equal(1050, ObscuredPrefs.GetInt("Gold"));
             }
         }
 
