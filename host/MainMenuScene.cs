@@ -19,6 +19,7 @@ namespace Host
             Play();
             Pages();
             Settings();
+            Versus();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component
@@ -192,6 +193,53 @@ namespace Host
             ShadowOnOff shadows = Player.Put<ShadowOnOff>("Shadows");
             shadows.ShadowOnGO = Player.Hidden("ShadowOnGO");
             shadows.ShadowOffGO = Player.Hidden("ShadowOffGO");
+        }
+
+        /// <summary>The versus entries: the entry fee, the tournaments, and the friends to challenge.</summary>
+        static void Versus()
+        {
+            Player.Put<MultiPlayer_Modes>("MultiPlayerModes");
+            GameObject tournaments = new GameObject("Tournaments");
+            tournaments.AddComponent<Challanges>();
+            Tournament tour = tournaments.AddComponent<Tournament>();
+            // Entry [n]: tour n (1 Urban, 2 Beach, 3 World); entry 0 stands for no choice yet, shown as tour 1.
+            tour.GoldEntryFeeInt = new List<int> { 10, 10, 20, 30 };
+            tour.Prices = new List<int> { 1000, 1000, 2500, 5000 };
+            // Entry [n]: the prize after n + 1 stages won; the last stands for a full run.
+            tour.Prices_Progress1 = new List<int> { 0, 100, 200, 400, 600, 1000, 1000 };
+            tour.Prices_Progress2 = new List<int> { 0, 250, 500, 1000, 1500, 2500, 2500 };
+            tour.Prices_Progress3 = new List<int> { 0, 500, 1000, 2000, 3000, 5000, 5000 };
+            tour.TournamentList = Objects<Animator>("TournamentCard", 3);
+            tour.TournamentList_2 = Objects<Image>("TournamentCardImage", 3);
+            tour.TournamentInfoText = Many<Text>("TournamentInfo", 3);
+            tour.UnlockLevelText = Many<Text>("TournamentUnlock", 3);
+            tour.WinningStrike = Objects<Image>("WinningStrike", 7);
+            tour.LoosingStrike_X = Objects<Image>("LoosingStrike", 7);
+            tour.ProgressBar = Many<Image>("TournamentProgress", 6);
+            tour.TournamentBtnGO = Player.Put<Image>("TournamentBtn").gameObject;
+            tour.ChallangesBtnGO = Player.Put<Image>("ChallangesBtn").gameObject;
+            tour.InfoGO = Player.Hidden("TournamentInfoGO");
+            tour.EndOfTournamentBorderGO = Player.Hidden("EndOfTournamentBorder");
+            tour.GoldGo = Player.Put<GoldCoinsAnimation>("GeneralGoldAnimation").gameObject;
+            TournamentNewScript tours = Player.Put<TournamentNewScript>("TournamentSelection");
+            tours.WorldTourGO = Player.Put<Image>("WorldTour").gameObject;
+            tours.BeachTourGO = Player.Put<Image>("BeachTour").gameObject;
+            tours.UrbanTourGO = Player.Put<Image>("UrbanTour").gameObject;
+
+            Player.Put<SendOnlineOffline>("SendOnlineOffline").OnlineInt = 1;
+            GameObject page = new GameObject("FacebookPage");
+            page.AddComponent<AudioSource>();
+            page.AddComponent<PlaySingleSound>();
+            MyFacebook facebook = page.AddComponent<MyFacebook>();
+            facebook.ChallangeFriendGO = Player.Hidden("ChallangeFriend");
+            facebook.WaitForFriendToJoin = Player.Hidden("WaitForFriendToJoin");
+            facebook.FriendCancledGameGO = Player.Hidden("FriendCancledGame");
+            facebook.WeCouldStartAMatchGO = Player.Hidden("WeCouldStartAMatch");
+            // A friend of the player's Facebook friend list.
+            SendRequest friend = Player.Put<SendRequest>("Friend0");
+            friend.my_fbscript = facebook;
+            friend.FB_ID = "fb-friend-1";
+            friend.FB_Name = "Friend";
         }
 
         static void Level()

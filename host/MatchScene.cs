@@ -425,6 +425,48 @@ namespace Host
             Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
         }
 
+        /// <summary>
+        /// Build index 3, Level2: the versus match. SwipeUI starts the search once signed in; a player
+        /// found online or, after 10 s, the computer is the opponent; the closing move ends on the board.
+        /// </summary>
+        public static void Level2()
+        {
+            Pitch p = Build(false);
+            StartMultiPlayerGame start = Opening(p, false);
+            p.MainCam.AddComponent<SendMultiPlayerStart>().MainScripts = p.Logic;
+            p.MainCam.GetComponent<Animator>().AddEvent("MultiPlayerStartCam", 2f, "Send_MultiPlayer_Start");
+            // The closing move and the tournament's podium move end on StartScript's win board.
+            p.Start.MainCamGO = p.Logic;
+            p.Logic.AddComponent<Animator>().AddEvent("EndAnimation_MultiPlayer", 2f, "StartWinboard").AddEvent("TournamentWinning", 2f, "StartWinboard");
+
+            GameObject matchMaker = p.MatchMaker;
+            Matchmaker matcher = matchMaker.GetComponent<Matchmaker>();
+            GameObject startScreen = Hide(Obj("StartScreen"));
+            matchMaker.AddComponent<ShowGameObject>().ShowGameObjectGO = new[] { startScreen };
+            MultiPlayer_Start quick = matchMaker.AddComponent<MultiPlayer_Start>();
+            quick.MainScriptsGO = p.Logic;
+            quick.WinboardGO = p.Start.WinBoard_MultiPlayerGO;
+            quick.NotEnoughGOldGO = Hide(Obj("NotEnoughGold"));
+            matcher.startMultiplayerGameScript = start;
+            matcher.StartScreenGO = startScreen;
+            matcher.MultiplayerGameModesGO = Hide(Obj("MultiplayerGameModes"));
+            matcher.MyCardGO = Obj("MyCard", typeof(Image), typeof(Animator));
+            matcher.OpponendCardGO = Obj("OpponendCard", typeof(Image), typeof(Animator), typeof(AudioSource), typeof(PlaySingleSound));
+            matcher.GlobusGO = Obj("Globus", typeof(Animator));
+            matcher.OfflineStart = Obj("OfflineStart", typeof(ShowGameObject));
+            matcher.ShowDiscoonectBorderGO = Hide(Obj("DisconnectBorder"));
+            MultiPlayer_Opponent opponent = matchMaker.GetComponent<MultiPlayer_Opponent>();
+            opponent.Player2_Arrows = Many("Player2Arrow", 6);
+            p.Start.WinBoard_MultiPlayerGO.GetComponent<MultiPlayer_winBoard>().PackListInt = new List<int> { 0, 1, 2, 3 };
+
+            SwipeUI swipe = Obj("SwipeUI", typeof(ShowGameObject)).AddComponent<SwipeUI>();
+            swipe.MultiPlayerGO = matchMaker;
+            swipe.SoundGO = matchMaker;
+            swipe.startscript = p.Start;
+            matcher.swipeUIScript = swipe;
+            Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
+        }
+
         /// <summary>Build index 4, the tutorial: each goal advances TutorialScript by a step.</summary>
         public static void Tutorial()
         {

@@ -1,3 +1,4 @@
+using System.Reflection;
 using GameServer;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -11,6 +12,8 @@ namespace Host
         public static WebServices Boot()
         {
             Engine.Reset();
+            // A new launch: the game's room, kept across scenes, starts empty as in a new process.
+            typeof(MultiplayerController).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Scenes.Register();
             return new WebServices().Start();
         }

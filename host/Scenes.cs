@@ -22,6 +22,7 @@ namespace Host
                 case "MainMenu": return MainMenuScene.Build;
                 case "SelectionScene": return SelectionScene;
                 case "Level1": return MatchScene.Level1;
+                case "Level2": return MatchScene.Level2;
                 case "Practice": return MatchScene.Practice;
                 case "Tutorial": return MatchScene.Tutorial;
                 case "EmptyScene": return EmptyScene;

@@ -116,6 +116,7 @@ public class Tournament : MonoBehaviour {
 		ObscuredPrefs.SetInt("TournamentLooses" + TournamentID.ToString(), 0);
 		ObscuredPrefs.SetInt("TournamentWins" + TournamentID.ToString(), 0);
 		ObscuredPrefs.SetInt("TournamentStarted" + TournamentID.ToString(), 0);
+		ObscuredPrefs.SetInt("TournamentPaid" + TournamentID.ToString(), 0);
 		ObscuredPrefs.SetInt("GetLastSelectedTournament",0);
 		for(int i =0; i < WinningStrike.Count; i++){
 			WinningStrike[i].SetActive(false);
@@ -140,8 +141,18 @@ public class Tournament : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Saves the gold with the prize of an ended run, once: ShowProgress runs at every menu load.
+	/// </summary>
+	void PayPrize(int TournamentID, int GlobalGold){
+		if(ObscuredPrefs.GetInt("TournamentPaid" + TournamentID.ToString()) == 0){
+			ObscuredPrefs.SetInt("TournamentPaid" + TournamentID.ToString(), 1);
+			ObscuredPrefs.SetInt ("Gold",GlobalGold);
+		}
+	}
+
+	/// <summary>
 	/// Redraws strikes, progress bar and prize texts for the stored tournament. A recorded loss or
-	/// a stage of 6 ends the run and adds its prize to "Gold".
+	/// a stage of 6 ends the run and adds its prize to "Gold", once a run.
 	/// </summary>
 	void ShowProgress () {
 		DoItGold = false;
@@ -232,7 +243,7 @@ public class Tournament : MonoBehaviour {
 			}
 			
 			
-			ObscuredPrefs.SetInt ("Gold",GlobalGold);
+			PayPrize(TournamentID, GlobalGold);
 			//THIS ADDS GOLD! WHEN LOOSING!!!
 			
 			for(int i = 0; i < ProgressBar.Count; i++){
@@ -276,7 +287,7 @@ public class Tournament : MonoBehaviour {
 				GlobalGold = GlobalGold + Prices_Progress3[Stage-1];
 			}
 			
-			ObscuredPrefs.SetInt ("Gold",GlobalGold);
+			PayPrize(TournamentID, GlobalGold);
 			
 			for(int i = 0; i < ProgressBar.Count; i++){
 				ProgressBar[i].color = Color.green;

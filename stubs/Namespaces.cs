@@ -14,3 +14,4 @@ namespace Facebook { internal class Namespace { } }
 namespace Facebook.Unity { internal class Namespace { } }
 namespace Facebook.MiniJSON { internal class Namespace { } }
 namespace GooglePlayGames.BasicApi.SavedGame { internal class Namespace { } }
+namespace UnityEngine.Purchasing { internal class Namespace { } }

@@ -22,7 +22,7 @@ namespace GameServer
         public string this[string field] { get { return Fields.TryGetValue(field, out string v) ? v : ""; } }
     }
 
-    public class WebServices : IDisposable
+    public partial class WebServices : IDisposable
     {
         readonly Dictionary<string, Func<Request, string>> scripts = new Dictionary<string, Func<Request, string>>(StringComparer.OrdinalIgnoreCase);
         TcpListener listener;
@@ -33,6 +33,7 @@ namespace GameServer
         public WebServices()
         {
             scripts["OnlineStatus.php"] = r => "Online";
+            VersusScripts();
         }
 
         /// <summary>Sets how a script answers.</summary>
@@ -92,6 +93,7 @@ namespace GameServer
                         if (scripts.TryGetValue(request.Script, out Func<Request, string> script))
                         {
                             Received.Add(request);
+                            Remember(request);
                             body = script(request);
                             Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(body));
                         }

@@ -21,21 +21,6 @@ namespace Game.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        /// <summary>A swipe from the bottom of the aiming rect up the screen.</summary>
-        static void Swipe()
-        {
-            Input.SetMouseButton(0, true, new Vector3(540, 100, 0));
-            Engine.Step();
-            Input.SetMouseButton(0, false, new Vector3(600, 1200, 0));
-            Engine.Step();
-        }
-
-        static void Hit(GameObject target)
-        {
-            GameObject ball = GameObject.Find("Ball");
-            Engine.Send(ball.GetComponent<HitScript>(), "OnTriggerEnter", target.GetComponent<Collider>());
-        }
-
         [Fact]
         public void ASinglePlayerMatchScoresCountsMissesAndPaysAtTheEnd()
         {

@@ -32,6 +32,21 @@ namespace Game.Tests
             return server;
         }
 
+        /// <summary>A swipe from the bottom of the aiming rect up the screen.</summary>
+        public static void Swipe()
+        {
+            Input.SetMouseButton(0, true, new Vector3(540, 100, 0));
+            Engine.Step();
+            Input.SetMouseButton(0, false, new Vector3(600, 1200, 0));
+            Engine.Step();
+        }
+
+        public static void Hit(GameObject target)
+        {
+            GameObject ball = GameObject.Find("Ball");
+            Engine.Send(ball.GetComponent<HitScript>(), "OnTriggerEnter", target.GetComponent<Collider>());
+        }
+
         /// <summary>Runs frames until the scene is loaded; fails when it is not within a few seconds.</summary>
         public static void Loads(string scene)
         {
