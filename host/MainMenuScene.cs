@@ -6,7 +6,7 @@ using UnityEngine.UI;
 namespace Host
 {
     /// <summary>Build index 1, MainMenu: what the scene holds and the inspector values of its scripts.</summary>
-    public static class MainMenuScene
+    public static partial class MainMenuScene
     {
         /// <summary>Rows of the card grid: one for each card prefab.</summary>
         const int CardRows = 5;
@@ -19,6 +19,7 @@ namespace Host
             Play();
             Pages();
             Settings();
+            DailyEventAndLeaderboards();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

@@ -23,7 +23,7 @@ public class TopTenDailyEvent : MonoBehaviour
     public void GetTopTenDailyEvent()
     {
         GPlayName.text = ObscuredPrefs.GetString("GplayName");
-        YourScoreText.text = ObscuredPrefs.GetString("DailyScore");
+        YourScoreText.text = ObscuredPrefs.GetInt("DailyScore").ToString("N0");
                         
         Sprite CardSprite = Resources.Load("Cards/" + ObscuredPrefs.GetString("CurrentPlayer"), typeof(Sprite)) as Sprite;
         CurrentPlayerCardImg.sprite = CardSprite;

@@ -22,7 +22,7 @@ namespace GameServer
         public string this[string field] { get { return Fields.TryGetValue(field, out string v) ? v : ""; } }
     }
 
-    public class WebServices : IDisposable
+    public partial class WebServices : IDisposable
     {
         readonly Dictionary<string, Func<Request, string>> scripts = new Dictionary<string, Func<Request, string>>(StringComparer.OrdinalIgnoreCase);
         TcpListener listener;
@@ -33,6 +33,7 @@ namespace GameServer
         public WebServices()
         {
             scripts["OnlineStatus.php"] = r => "Online";
+            DailyEventAndLeaderboardScripts();
         }
 
         /// <summary>Sets how a script answers.</summary>
