@@ -34,6 +34,7 @@ namespace GameServer
         {
             scripts["OnlineStatus.php"] = r => "Online";
             VersusScripts();
+            DailyEventAndLeaderboardScripts();
         }
 
         /// <summary>Sets how a script answers.</summary>
@@ -93,7 +94,6 @@ namespace GameServer
                         if (scripts.TryGetValue(request.Script, out Func<Request, string> script))
                         {
                             Received.Add(request);
-                            Remember(request);
                             body = script(request);
                             Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(body));
                         }

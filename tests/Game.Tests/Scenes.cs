@@ -1,3 +1,5 @@
+using System.Net.Http;
+using System.Text;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameServer;
 using Host;
@@ -30,6 +32,13 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "MainMenu", 10));
             Engine.Step();
             return server;
+        }
+
+        /// <summary>Another phone posting to the web services.</summary>
+        public static void Post(WebServices server, string script, string fields)
+        {
+            using (HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }))
+                client.PostAsync(server.Url + "/" + script, new StringContent(fields, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Dispose();
         }
 
         /// <summary>A swipe from the bottom of the aiming rect up the screen.</summary>

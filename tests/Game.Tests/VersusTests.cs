@@ -119,8 +119,10 @@ namespace Game.Tests
         [Fact]
         public void NoOneFoundPlaysTheComputer()
         {
-            using (SignedInMenu())
+            using (GameServer.WebServices server = SignedInMenu())
             {
+                Post(server, "UpdateRankScore.php", "GooglePlayID=p2&RankScore=40&PictureUrl=C3&GooglePlayName=Ann");
+                Post(server, "UpdateRankScore.php", "GooglePlayID=p3&RankScore=10&PictureUrl=C2&GooglePlayName=Bob");
                 Versus();
                 Engine.Run(12);
                 Matchmaker matcher = Find<Matchmaker>();
@@ -128,6 +130,7 @@ namespace Game.Tests
                 Assert.Null(RealTimeService.Room.Listener);
                 PlayerInfo card = (Resources.Load("PlayerPrefabs/" + matcher.GetRndOpponend) as GameObject).GetComponent<PlayerInfo>();
                 Assert.NotEqual("C5", matcher.GetRndOpponend);
+                Assert.Equal("Bob", matcher.OpponendNameText.text);
                 MultiplayerAI ai = Find<MultiplayerAI>();
                 Assert.Equal(card.LegendaryBool ? 2.5f : card.EpicBool ? 2.75f : card.RareBool ? 3f : 3.25f, ai.IntervallF);
                 Assert.Equal(75 - 6 * 10, ai.HitPercentage);
@@ -349,16 +352,6 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The friend's phone posts to the game server.</summary>
-        static void FriendPosts(string script, string field, string value)
-        {
-            WWWForm form = new WWWForm();
-            form.AddField("FacebookID", "fb-friend-1");
-            form.AddField(field, value);
-            WWW w = new WWW("http://www.game-server.example/" + script, form);
-            Assert.True(Engine.RunUntil(() => w.isDone, 3));
-        }
-
         /// <summary>The menu of a player signed in with Facebook, challenging the friend of the friends page.</summary>
         static SendRequest Challenge()
         {
@@ -379,8 +372,9 @@ namespace Game.Tests
         {
             using (GameServer.WebServices server = SignedInMenu())
             {
-                FriendPosts("UpdateOnline.php", "Online", "1");
-                FriendPosts("UpdateGameMode.php", "GameMode", "4");
+                // The friend's phone: online, and asked before in game variant 4.
+                Post(server, "UpdateOnline.php", "FacebookID=fb-friend-1&Online=1");
+                Post(server, "UpdateGameMode.php", "FacebookID=fb-friend-1&GameMode=4");
                 SendRequest friend = Challenge();
                 Assert.Contains(server.Received, r => r.Script == "UpdateOnline.php" && r["FacebookID"] == "fb-me" && r["Online"] == "1");
                 Assert.Equal(5u, RealTimeService.Room.Variant);
