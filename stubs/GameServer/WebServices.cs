@@ -22,7 +22,7 @@ namespace GameServer
         public string this[string field] { get { return Fields.TryGetValue(field, out string v) ? v : ""; } }
     }
 
-    public class WebServices : IDisposable
+    public partial class WebServices : IDisposable
     {
         readonly Dictionary<string, Func<Request, string>> scripts = new Dictionary<string, Func<Request, string>>(StringComparer.OrdinalIgnoreCase);
         TcpListener listener;
@@ -33,6 +33,7 @@ namespace GameServer
         public WebServices()
         {
             scripts["OnlineStatus.php"] = r => "Online";
+            PromotionScripts();
         }
 
         /// <summary>Sets how a script answers.</summary>
@@ -93,11 +94,12 @@ namespace GameServer
                         {
                             Received.Add(request);
                             body = script(request);
-                            Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(body));
+                            Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(request.Script.EndsWith(".php") ? body : body.Length + " bytes"));
                         }
                         else { status = 404; body = "Not Found"; }
                     }
-                    byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
+                    // A file that is no script (a picture) is sent byte for byte: its reply holds a byte a character.
+                    byte[] bytes = (request.Script.EndsWith(".php") ? Encoding.UTF8 : Encoding.Latin1).GetBytes(body ?? "");
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: text/html; charset=utf-8\r\nContent-Length: "
                         + bytes.Length + "\r\nConnection: close\r\n\r\n";
                     byte[] h = Encoding.ASCII.GetBytes(head);

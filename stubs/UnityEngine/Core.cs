@@ -86,7 +86,8 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        static readonly List<LogCallback> logCallbacks = new List<LogCallback>();
+        /// <summary>The one log handler: registering another replaces it, null clears it.</summary>
+        static LogCallback logCallback;
 
         /// <summary>Every URL that OpenURL was asked to open.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -95,7 +96,7 @@ namespace UnityEngine
         public static bool isPlaying { get { return true; } }
         public static bool runInBackground { get; set; }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static NetworkReachability internetReachability { get { return Settings.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string identifier { get { return "com.example.freekick"; } }
         public static string loadedLevelName { get { return Engine.ActiveScene; } }
 
@@ -112,14 +113,14 @@ namespace UnityEngine
 
         public static void Quit() { Console.WriteLine("Application.Quit"); Engine.QuitRequested = true; }
 
-        public static void RegisterLogCallback(LogCallback handler) { if (handler != null) logCallbacks.Add(handler); }
+        public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
 
         internal static void Logged(string condition, string trace, LogType type)
         {
-            foreach (LogCallback callback in logCallbacks.ToArray()) callback(condition, trace, type);
+            logCallback?.Invoke(condition, trace, type);
         }
 
-        internal static void Reset() { logCallbacks.Clear(); OpenedUrls.Clear(); }
+        internal static void Reset() { logCallback = null; OpenedUrls.Clear(); }
     }
 
     public static class Screen

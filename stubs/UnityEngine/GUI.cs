@@ -1,4 +1,5 @@
-// Stand-in for Unity's immediate-mode GUI: nothing is drawn and no button is ever pressed.
+// Stand-in for Unity's immediate-mode GUI: nothing is drawn and no button is ever pressed; the text of
+// the last label drawn is kept.
 namespace UnityEngine
 {
     public class GUIStyle
@@ -34,7 +35,9 @@ namespace UnityEngine
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
         public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
+        public static string LastLabel { get; private set; }
+
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { LastLabel = text; }
         public static void Space(float pixels) { }
     }
 }

@@ -34,6 +34,7 @@ namespace UnityEngine
         {
             try
             {
+                if (StandIn.Settings.Offline) throw new HttpRequestException("No connection");
                 string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
                 HttpClientHandler handler = new HttpClientHandler();
                 if (!string.IsNullOrEmpty(proxy)) { handler.Proxy = new WebProxy(proxy); handler.UseProxy = true; }

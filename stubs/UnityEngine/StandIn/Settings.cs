@@ -37,6 +37,9 @@ namespace UnityEngine.StandIn
         /// <summary>The address of the signed-in player's picture (GAME_PLAYER_IMAGE_URL; none by default).</summary>
         public static string PlayerImageUrl = Env("GAME_PLAYER_IMAGE_URL", "");
 
+        /// <summary>The phone has no connection (GAME_OFFLINE=1): Application.internetReachability says so and requests fail.</summary>
+        public static bool Offline = Env("GAME_OFFLINE", "") == "1";
+
         /// <summary>The phone's device id, as AndroidJavaObject answers it (GAME_DEVICE_ID).</summary>
         public static string DeviceId = Env("GAME_DEVICE_ID", "device0001");
     }
