@@ -19,6 +19,7 @@ namespace Host
             Play();
             Pages();
             Settings();
+            ExtrasScene.MainMenu();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

@@ -17,7 +17,7 @@ namespace Host
         /// <summary>The goal line, the keeper's line and the ball spots.</summary>
         const float GoalZ = -10f;
 
-        static GameObject Obj(string name, params Type[] components)
+        internal static GameObject Obj(string name, params Type[] components)
         {
             GameObject go = new GameObject(name);
             foreach (Type t in components) go.AddComponent(t);
@@ -386,6 +386,7 @@ namespace Host
             p.MainCam.GetComponent<Animator>().AddEvent("EndAnimation_MultiPlayer", 2f, "StartWinBoard");
 
             Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
+            ExtrasScene.Level1(p);
         }
 
         /// <summary>The start of a match without StartScene: the opening camera move, then the countdown.</summary>

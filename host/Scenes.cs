@@ -52,6 +52,7 @@ namespace Host
         {
             Ingame_Login login = Player.Put<Ingame_Login>("GPlay_Login");
             login.NoInternetConnectionGO = Player.Hidden("NoInternetConnectionGO");
+            ExtrasScene.PreloadScene();
         }
     }
 }

@@ -48,6 +48,7 @@ public class My_Download : MonoBehaviour {
 
 	public void StartDownload()
 	{
+		Directory.CreateDirectory(Application.persistentDataPath + "/ChallengeSeq");
 		StartCoroutine(Test());
 	}
 

@@ -37,8 +37,8 @@ public class OfflineBanner : MonoBehaviour
 
 		gameObject.GetComponent<Animator> ().Play ("BannerTransition");
 		CommercialInt++;
-		// The index rises every cycle with no wrap, so it only stays valid while it is below
-		// Banners.Length.
+		// After the last banner the index starts over at the first.
+		if (CommercialInt > Banners.Length - 1) CommercialInt = 0;
 		gameObject.gameObject.GetComponent<UnityEngine.UI.Image> ().sprite = Banners [CommercialInt];
 		StartCoroutine (StartBannerLoop ());
 	}
