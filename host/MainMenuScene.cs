@@ -21,6 +21,7 @@ namespace Host
             Settings();
             Versus();
             DailyEventAndLeaderboards();
+            ExtrasScene.MainMenu();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

@@ -35,6 +35,7 @@ namespace GameServer
             scripts["OnlineStatus.php"] = r => "Online";
             VersusScripts();
             DailyEventAndLeaderboardScripts();
+            PromotionScripts();
         }
 
         /// <summary>Sets how a script answers.</summary>
@@ -95,11 +96,12 @@ namespace GameServer
                         {
                             Received.Add(request);
                             body = script(request);
-                            Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(body));
+                            Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(request.Script.EndsWith(".php") ? body : body.Length + " bytes"));
                         }
                         else { status = 404; body = "Not Found"; }
                     }
-                    byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
+                    // A file that is no script (a picture) is sent byte for byte: its reply holds a byte a character.
+                    byte[] bytes = (request.Script.EndsWith(".php") ? Encoding.UTF8 : Encoding.Latin1).GetBytes(body ?? "");
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: text/html; charset=utf-8\r\nContent-Length: "
                         + bytes.Length + "\r\nConnection: close\r\n\r\n";
                     byte[] h = Encoding.ASCII.GetBytes(head);
