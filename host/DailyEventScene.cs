@@ -31,8 +31,7 @@ namespace Host
             timer.ServerMainTainingGO = Player.Hidden("ServerMaintainingGO");
             timer.YouWonSomethingDailyEvent = Player.Hidden("YouWonSomethingDailyEvent");
             timer.YouDidNotWonGO = Player.Hidden("YouDidNotWonGO");
-            timer.GeneralGoldAnimation = new GameObject("GeneralGoldAnimation");
-            timer.GeneralGoldAnimation.AddComponent<GoldCoinsAnimation>().GlobalGold = gold.GetComponent<GlobalGoldScript>();
+            timer.GeneralGoldAnimation = GameObject.Find("GeneralGoldAnimation");
 
             GameObject boards = new GameObject("Leaderboards");
             TopTenDailyEvent topTen = boards.AddComponent<TopTenDailyEvent>();

@@ -118,6 +118,8 @@ namespace Host
         static void Currencies()
         {
             GlobalGoldScript gold = Player.Put<Text>("GoldText").gameObject.AddComponent<GlobalGoldScript>();
+            // The gold counting up after a reward, shared by the tournaments, the daily event and the shop.
+            Player.Put<GoldCoinsAnimation>("GeneralGoldAnimation").GlobalGold = gold;
             Player.Put<Text>("GemsText").gameObject.AddComponent<GlobalGemsScript>();
             globalMoney money = Player.Put<Text>("MoneyText").gameObject.AddComponent<globalMoney>();
             FirstTimeGameStart first = Player.Put<FirstTimeGameStart>("FirstTimeGameStart");
@@ -222,7 +224,7 @@ namespace Host
             tour.ChallangesBtnGO = Player.Put<Image>("ChallangesBtn").gameObject;
             tour.InfoGO = Player.Hidden("TournamentInfoGO");
             tour.EndOfTournamentBorderGO = Player.Hidden("EndOfTournamentBorder");
-            tour.GoldGo = Player.Put<GoldCoinsAnimation>("GeneralGoldAnimation").gameObject;
+            tour.GoldGo = GameObject.Find("GeneralGoldAnimation");
             TournamentNewScript tours = Player.Put<TournamentNewScript>("TournamentSelection");
             tours.WorldTourGO = Player.Put<Image>("WorldTour").gameObject;
             tours.BeachTourGO = Player.Put<Image>("BeachTour").gameObject;

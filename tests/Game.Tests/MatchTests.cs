@@ -15,11 +15,7 @@ namespace Game.Tests
         readonly ITestOutputHelper output;
         public MatchTests(ITestOutputHelper output) { this.output = output; }
 
-        void NoErrors()
-        {
-            foreach (System.Exception e in Engine.Exceptions) output.WriteLine(e.ToString());
-            Assert.Empty(Engine.Exceptions);
-        }
+        void NoErrors() { Scenes.NoErrors(output); }
 
         [Fact]
         public void ASinglePlayerMatchScoresCountsMissesAndPaysAtTheEnd()

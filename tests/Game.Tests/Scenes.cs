@@ -6,6 +6,7 @@ using Host;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace Game.Tests
 {
@@ -39,6 +40,13 @@ namespace Game.Tests
         {
             using (HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }))
                 client.PostAsync(server.Url + "/" + script, new StringContent(fields, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Dispose();
+        }
+
+        /// <summary>Fails on any exception a message or coroutine threw, printing them.</summary>
+        public static void NoErrors(ITestOutputHelper output)
+        {
+            foreach (System.Exception e in Engine.Exceptions) output.WriteLine(e.ToString());
+            Assert.Empty(Engine.Exceptions);
         }
 
         /// <summary>A swipe from the bottom of the aiming rect up the screen.</summary>

@@ -17,11 +17,7 @@ namespace Game.Tests
         readonly ITestOutputHelper output;
         public VersusTests(ITestOutputHelper output) { this.output = output; }
 
-        void NoErrors()
-        {
-            foreach (System.Exception e in Engine.Exceptions) output.WriteLine(e.ToString());
-            Assert.Empty(Engine.Exceptions);
-        }
+        void NoErrors() { Scenes.NoErrors(output); }
 
         /// <summary>The menu's play (or tournament) button: through the empty scene to the versus scene, where the search starts.</summary>
         static void Versus(bool tournament = false)
