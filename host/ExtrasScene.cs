@@ -80,6 +80,12 @@ namespace Host
             Obj("PackGlow").AddComponent<Rotating>().rotationSpeed = new Vector3(0, 0, 90);
             Obj("JumpingTargets").AddComponent<TargetJumps>().Targets = Many("JumpingTarget", 3, name => new GameObject(name));
             Obj("LoadingArrows").AddComponent<JustArrows>().Arrows = Many("LoadingArrow", 7, Player.Hidden);
+            Obj("PanelAnimation", typeof(Animator), typeof(StartAnimation));
+            Obj("MultiPlayerLevel").AddComponent<LoadMultiPlayerLevel>().LoadingScreen = Player.Hidden("MultiPlayerLoadingScreen");
+            // The menu's data holders and the scene's hooks, which hold values and do nothing on their own.
+            Obj("MenuData", typeof(ContentScript), typeof(FindElements), typeof(GlobalExpScript), typeof(LeaderBoardElement), typeof(MyExampleScript),
+                typeof(NewLevelAchieved), typeof(SaveMainScenes), typeof(ScrollScript), typeof(ScrollScript2), typeof(SkinScript), typeof(SpecialFighter),
+                typeof(SpecialPlayers), typeof(DestroyIt));
         }
 
         /// <summary>Level1: the crowd, its sounds, the start banner and the trick shown on key 2.</summary>
@@ -92,6 +98,7 @@ namespace Host
             AwesomeAnimation trick = Obj("AwesomeAnimation").AddComponent<AwesomeAnimation>();
             trick.PlayerGO = p.Boy;
             trick.BallGO = p.Ball.GetComponent<HitScript>().VisualBallGO;
+            Obj("YourPlayer").AddComponent<Your_Player_Ingame>().AllAvaibleChars = new List<GameObject> { p.Boy, p.Girl };
         }
     }
 }

@@ -143,6 +143,7 @@ namespace Host
             buttons.AddComponent<AudioSource>();
             buttons.AddComponent<PlaySingleSound>();
             buttons.AddComponent<LoadMenuScene>().LoadingScreen = Player.Hidden("LoadingScreen");
+            buttons.GetComponent<LoadMenuScene>().LoadingScreen.AddComponent<loadingScreen>().Arrows = Objects<Image>("LoadingScreenArrow", 7).ToArray();
             buttons.AddComponent<ShowGameObject>();
             GameModeSelection modes = buttons.AddComponent<GameModeSelection>();
             modes.Locations = new GameObject[10];
@@ -223,6 +224,7 @@ namespace Host
             tour.TournamentBtnGO = Player.Put<Image>("TournamentBtn").gameObject;
             tour.ChallangesBtnGO = Player.Put<Image>("ChallangesBtn").gameObject;
             tour.InfoGO = Player.Hidden("TournamentInfoGO");
+            tour.InfoGO.AddComponent<HideAfterSomeTime>();
             tour.EndOfTournamentBorderGO = Player.Hidden("EndOfTournamentBorder");
             tour.GoldGo = GameObject.Find("GeneralGoldAnimation");
             TournamentNewScript tours = Player.Put<TournamentNewScript>("TournamentSelection");

@@ -104,7 +104,8 @@ namespace Host
             level.projectileTargeterScript = targeter;
 
             // The defender who attacks the shooter.
-            p.Defender = At(Obj("Defender", typeof(Animator), typeof(CapsuleCollider)), -1, 0, 8);
+            p.Defender = At(Obj("Defender", typeof(Animator), typeof(CapsuleCollider), typeof(AudioSource), typeof(DefenderSounds)), -1, 0, 8);
+            p.Defender.GetComponent<Animator>().AddEvent("TackleBool", 0.3f, "PlayerSound");
             p.Defender.tag = "enemy";
             LookAtScript look = p.Defender.AddComponent<LookAtScript>();
             look.LookAtGO = p.Boy;
@@ -169,6 +170,7 @@ namespace Host
             // The goal frame, the net and the slow-down zones.
             GameObject net = At(Obj("Net", typeof(Animator), typeof(BoxCollider)), -1, 1, GoalZ - 1);
             net.AddComponent<NetImpact>();
+            At(Obj("Crossbar", typeof(BoxCollider)), -1, 2.44f, GoalZ).AddComponent<BounceBackScript>().PlayerGO = p.Boy;
             GameObject goalTrigger = At(Obj("GoalTrigger", typeof(BoxCollider)), -1, 1, GoalZ);
             goalTrigger.AddComponent<GoalHitTrigger>().NetGO = net;
             GameObject keeperZone = At(Obj("KeeperZone", typeof(BoxCollider)), -1, 1, GoalZ + 0.5f);
@@ -258,7 +260,8 @@ namespace Host
             s.GoalKeeperLevel_Text = Obj("GoalKeeperLevelText", typeof(Text)).GetComponent<Text>();
             s.IceBlockGO = Hide(Obj("IceBlock"));
             s.IceBlockGO_Goalkeeper = Hide(Obj("IceBlockGoalkeeper"));
-            SceneFieldFiller.KeepEmpty(s, "Player1_Prefab", "Player2_Prefab", "TutorialScript", "testAds");
+            s.testAds = Obj("TestAds").AddComponent<UnityTestAd>();
+            SceneFieldFiller.KeepEmpty(s, "Player1_Prefab", "Player2_Prefab", "TutorialScript");
 
             ShootScript shoot = p.Shoot;
             shoot.StartScript_Script = s;
@@ -424,6 +427,13 @@ namespace Host
             p.MainCam.AddComponent<SendMultiPlayerStart>().MainScripts = p.Logic;
             p.MainCam.GetComponent<Animator>().AddEvent("MultiPlayerStartCam", 2f, "Send_MultiPlayer_Start");
             Obj("IngameGoOut").AddComponent<IngameGoOut>().GameLogicGO = p.Logic;
+            // The developers' tools of the practice pitch: a test ball shot on key 1, a trajectory line, the scene check.
+            Trajectory test = At(Obj("TestBall", typeof(Rigidbody)), -1, 0, 14).AddComponent<Trajectory>();
+            test.EndPosGO = p.Targets[0].transform;
+            test.projectile = Obj("TestMarker");
+            test.speed = 20;
+            Obj("TrajectoryLine", typeof(LineRenderer), typeof(trajectoryCalculator));
+            Obj("SceneCheck").AddComponent<SearchScript>().Search = p.Logic.transform;
         }
 
         /// <summary>
@@ -459,6 +469,17 @@ namespace Host
             MultiPlayer_Opponent opponent = matchMaker.GetComponent<MultiPlayer_Opponent>();
             opponent.Player2_Arrows = Many("Player2Arrow", 6);
             p.Start.WinBoard_MultiPlayerGO.GetComponent<MultiPlayer_winBoard>().PackListInt = new List<int> { 0, 1, 2, 3 };
+
+            // The pot: the entry fee's coins counted down while searching, and both fees added up.
+            GoldCoinsMultiplayer fee = startScreen.AddComponent<GoldCoinsMultiplayer>();
+            fee.GoldCoins = Many("FeeCoin", 8);
+            foreach (GameObject coin in fee.GoldCoins) coin.SetActive(false);
+            GameObject pot = Obj("PotText", typeof(Text), typeof(AudioSource), typeof(PlaySingleSound));
+            addGold potGold = pot.AddComponent<addGold>();
+            potGold.StartCalcBool = true;
+            potGold.GoldTextGO = pot;
+            opponent.Add_Score_text_player2.gameObject.AddComponent<AddPoints_Player2>().GameLogicGO = p.Logic;
+            opponent.Add_Score_text_player2.GetComponent<Animator>().AddEvent("AddPlayer2Points", 0.8f, "AddPoints2");
 
             SwipeUI swipe = Obj("SwipeUI", typeof(ShowGameObject)).AddComponent<SwipeUI>();
             swipe.MultiPlayerGO = matchMaker;
