@@ -9,7 +9,7 @@ namespace Host
     public static class MainMenuScene
     {
         /// <summary>Rows of the card grid: one for each card prefab.</summary>
-        const int CardRows = 5;
+        const int CardRows = 12;
 
         public static void Build()
         {
@@ -19,6 +19,7 @@ namespace Host
             Play();
             Pages();
             Settings();
+            ShopScene.Build();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

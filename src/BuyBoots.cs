@@ -166,13 +166,12 @@ public class BuyBoots : MonoBehaviour {
 					Special_Ball_Text[CurrenINT].text += (", EXTRA TIME");
 				}
 			}
+			Ball_Accuracy_Text[1].text = ("Curve: "+(AvaibleBoots_SPECIAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
+			Ball_Power_Text[1].text = ("Power: "+(AvaibleBoots_SPECIAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 		}
 
 		Ball_Accuracy_Text[0].text = ("Curve: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
 		Ball_Power_Text[0].text = ("Power: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
-
-		Ball_Accuracy_Text[1].text = ("Curve: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
-		Ball_Power_Text[1].text = ("Power: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 
 	}
 

@@ -116,7 +116,7 @@ gameObject.SetActive(false);
 	/// <summary>
 	/// Clears the shown flag written by ReShowIt when the app closes.
 	/// </summary>
-	void OnApplicationExit()
+	void OnApplicationQuit()
  {
 		ObscuredPrefs.SetInt("SpecialOfferBorder", 0);
 }

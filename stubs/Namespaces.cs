@@ -10,7 +10,5 @@ namespace CodeStage.AntiCheat.Storage { internal class Namespace { } }
 namespace CodeStage.AntiCheat.Examples { internal class Namespace { } }
 namespace UnityEngine.Networking { internal class Namespace { } }
 namespace UnityEngine.SocialPlatforms.GameCenter { internal class Namespace { } }
-namespace Facebook { internal class Namespace { } }
-namespace Facebook.Unity { internal class Namespace { } }
 namespace Facebook.MiniJSON { internal class Namespace { } }
 namespace GooglePlayGames.BasicApi.SavedGame { internal class Namespace { } }

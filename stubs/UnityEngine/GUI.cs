@@ -1,4 +1,7 @@
-// Stand-in for Unity's immediate-mode GUI: nothing is drawn and no button is ever pressed.
+// Stand-in for Unity's immediate-mode GUI: nothing is drawn; a button is pressed, and text typed into a
+// field, only when the host or a test says so for the next frame.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyle
@@ -29,11 +32,23 @@ namespace UnityEngine
 
     public static class GUILayout
     {
+        static readonly HashSet<string> pressed = new HashSet<string>();
+        static string typed;
+
+        /// <summary>The button with this text is pressed in the next frame.</summary>
+        public static void Press(string text) { pressed.Add(text); }
+
+        /// <summary>The text is typed into the next text field drawn in the next frame.</summary>
+        public static void Type(string text) { typed = text; }
+
+        internal static void EndFrame() { pressed.Clear(); typed = null; }
+
         public static void BeginArea(Rect screenRect, string text, GUIStyle style) { }
         public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
-        public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+        public static bool Button(string text, params GUILayoutOption[] options) { return pressed.Contains(text); }
+        public static string TextField(string text, params GUILayoutOption[] options) { string t = typed ?? text; typed = null; return t; }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void Space(float pixels) { }
     }

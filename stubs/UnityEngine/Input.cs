@@ -43,7 +43,7 @@ namespace UnityEngine
         /// <summary>The touches of the next frame.</summary>
         public static void SetTouches(params Touch[] current) { touches.Clear(); touches.AddRange(current); }
 
-        internal static void EndFrame() { buttonsDown.Clear(); buttonsUp.Clear(); keysDown.Clear(); touches.Clear(); }
+        internal static void EndFrame() { buttonsDown.Clear(); buttonsUp.Clear(); keysDown.Clear(); touches.Clear(); GUILayout.EndFrame(); }
 
         internal static void Reset() { EndFrame(); mousePosition = Vector3.zero; }
     }

@@ -205,7 +205,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static System.Random random = new System.Random();
+
+        /// <summary>Seeds the generator, so that what follows is drawn the same way each time.</summary>
+        public static void InitState(int seed) { random = new System.Random(seed); }
 
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 

@@ -46,7 +46,7 @@ namespace Game.Tests
             {
                 LoadAllCards cards = Find<LoadAllCards>();
                 Assert.Equal(new[] { "C1", "C2" }, cards.AvaiblePlayers.Select(p => p.name));
-                Assert.Equal(new[] { "C3", "C4", "C5" }, cards.LockedPlayers.Select(p => p.name));
+                Assert.Equal(new[] { "C10", "C11", "C12", "C3", "C4", "C5", "C6", "C7", "C8", "C9" }, cards.LockedPlayers.Select(p => p.name));
                 Assert.Equal(2, ObscuredPrefs.GetInt("CardsCollected"));
 
                 ShowPlayerSelection second = cards.PlayerCards[1].GetComponent<ShowPlayerSelection>();

@@ -63,6 +63,7 @@ namespace UnityEngine.StandIn
             GooglePlayGames.PlayGamesPlatform.Reset();
             GoogleMobileAds.Api.InterstitialAd.Loaded.Clear();
             GoogleMobileAds.Api.InterstitialAd.Shown.Clear();
+            AppStore.Reset();
         }
 
         public static void AddScene(string name, Action build) { buildList.Add(new Scene { Name = name, Build = build }); }
