@@ -20,6 +20,7 @@ namespace Host
             Pages();
             Settings();
             ShopScene.Build();
+            CustomisationScene.Build();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

@@ -174,7 +174,7 @@ public class ClothesTattosCustom : MonoBehaviour
         }
         for (int i = 0; i < AllBootsPrefab.Count; i++)
         {
-            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounter])
+            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounterFemale])
             {
                 ObscuredPrefs.SetInt("FemaleBootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
                 CurveText.text = ObscuredPrefs.GetInt("FemaleBootsCurve") + "%";
@@ -206,6 +206,7 @@ public class ClothesTattosCustom : MonoBehaviour
             {
                 TattosCounter = AllAvaibleTattos.Count - 1;
             }
+            ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
             if (AllAvaibleTattos.Count > 0)
             {
                 Texture avaibleTattos = Resources.Load("Tattoos/" + AllAvaibleTattos[TattosCounter].name) as Texture;
@@ -230,7 +231,7 @@ public class ClothesTattosCustom : MonoBehaviour
             TattosCounterFemale--;
             if (TattosCounterFemale < 0)
             {
-                TattosCounterFemale = TattosCounter = AllAvaibleTattos.Count - 1;
+                TattosCounterFemale = AllAvaibleTattos.Count - 1;
             }
             // The owned-list position is saved so Start can restore the same tattoo.
             ObscuredPrefs.SetInt("TattoosCustomizationFemale", TattosCounterFemale);
@@ -557,16 +558,8 @@ public class ClothesTattosCustom : MonoBehaviour
                 ClothCounterFemale = AvaibleCloth.Count - 1;
             }
 
-            for (int i = 0; i < AllAvaibleCloth.Count; i++)
-            {
-                if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounterFemale])
-                {
-                    ObscuredPrefs.SetInt("ClothFemale", i);
-                }
-            }
             Debug.Log(ClothCounterFemale);
-            Texture avaibleClothFemale = Resources.Load("Cloth/" + AvaibleCloth[ClothCounterFemale]) as Texture;
-            PlayerMeshFemale.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", avaibleClothFemale);
+            WearClothFemale();
         }
     }
     /// <summary>
@@ -574,22 +567,49 @@ public class ClothesTattosCustom : MonoBehaviour
     /// </summary>
     public void ClothSwapRight()
     {
-
-        ClothCounter++;
-
-        if (ClothCounter > AvaibleCloth.Count - 1)
+        if (ObscuredPrefs.GetInt("FemaleSelected") == 0)
         {
-            ClothCounter = 0;
-        }
+            ClothCounter++;
 
+            if (ClothCounter > AvaibleCloth.Count - 1)
+            {
+                ClothCounter = 0;
+            }
+
+            for (int i = 0; i < AllAvaibleCloth.Count; i++)
+            {
+                if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounter])
+                {
+                    ObscuredPrefs.SetInt("Cloth", i);
+                }
+            }
+            Texture avaibleCloth = Resources.Load("Cloth/" + AvaibleCloth[ClothCounter]) as Texture;
+            PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", avaibleCloth);
+        }
+        else
+        {
+            ClothCounterFemale++;
+            if (ClothCounterFemale > AvaibleCloth.Count - 1)
+            {
+                ClothCounterFemale = 0;
+            }
+            WearClothFemale();
+        }
+    }
+    /// <summary>
+    /// Saves the female top's catalogue index under "ClothFemale" and puts its texture on the
+    /// female mesh.
+    /// </summary>
+    void WearClothFemale()
+    {
         for (int i = 0; i < AllAvaibleCloth.Count; i++)
         {
-            if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounter])
+            if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounterFemale])
             {
-                ObscuredPrefs.SetInt("Cloth", i);
+                ObscuredPrefs.SetInt("ClothFemale", i);
             }
         }
-        Texture avaibleCloth = Resources.Load("Cloth/" + AvaibleCloth[ClothCounter]) as Texture;
-        PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", avaibleCloth);
+        Texture avaibleClothFemale = Resources.Load("Cloth/" + AvaibleCloth[ClothCounterFemale]) as Texture;
+        PlayerMeshFemale.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", avaibleClothFemale);
     }
 }

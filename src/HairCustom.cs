@@ -54,7 +54,8 @@ public class HairCustom : MonoBehaviour
 		if (HairCounter != 0) {
 			BoyHairList [HairCounter].SetActive (true);
 		}
-		// ColorSwitchInt is shared by both genders. After Start it holds the female colour.
+		// ColorSwitchInt holds the colour being shown; every swap first loads the colour of the
+		// gender it edits.
 		ColorSwitchInt = ObscuredPrefs.GetInt ("HairColor");
 		
 		ColorSwitchFunc ();
@@ -81,6 +82,7 @@ public class HairCustom : MonoBehaviour
 	{
 		
 		FemaleInt=ObscuredPrefs.GetInt ("FemaleSelected");
+		ColorSwitchInt = ObscuredPrefs.GetInt (FemaleInt == 0 ? "HairColor" : "HairColorFemale");
 		
 		if (FemaleInt == 0) {
 			//boy hair
@@ -104,7 +106,6 @@ public class HairCustom : MonoBehaviour
 			if (HairCounter != 0) {
 				
 				ObscuredPrefs.SetInt ("HairStyle", HairCounter);
-				// Saves whatever colour ColorSwitchInt currently holds as the boy colour.
 				ObscuredPrefs.SetInt ("HairColor", ColorSwitchInt);
 				
 				ColorSwitchFunc ();
@@ -149,6 +150,7 @@ public class HairCustom : MonoBehaviour
 	{
 		
 		FemaleInt = ObscuredPrefs.GetInt ("FemaleSelected");
+		ColorSwitchInt = ObscuredPrefs.GetInt (FemaleInt == 0 ? "HairColor" : "HairColorFemale");
 		
 		if (FemaleInt == 0) {
 			//boy hair
@@ -188,7 +190,6 @@ public class HairCustom : MonoBehaviour
 			GirlHairList [HairCounterFemale].SetActive (true);
 			
 			ObscuredPrefs.SetInt ("HairStyleFemale", HairCounterFemale);
-			// Saves the shared ColorSwitchInt as the girl colour.
 			ObscuredPrefs.SetInt ("HairColorFemale", ColorSwitchInt);
 			
 			ColorSwitchFunc ();
@@ -203,6 +204,7 @@ public class HairCustom : MonoBehaviour
 	public void HairColorSwapLeft ()
 	{
 		FemaleInt = ObscuredPrefs.GetInt ("FemaleSelected");
+		ColorSwitchInt = ObscuredPrefs.GetInt (FemaleInt == 0 ? "HairColor" : "HairColorFemale");
 		
 		if (FemaleInt == 0) {
 			
@@ -246,6 +248,7 @@ public class HairCustom : MonoBehaviour
 		
 		
 		FemaleInt = ObscuredPrefs.GetInt ("FemaleSelected");
+		ColorSwitchInt = ObscuredPrefs.GetInt (FemaleInt == 0 ? "HairColor" : "HairColorFemale");
 		
 		if (FemaleInt == 0) {
 			

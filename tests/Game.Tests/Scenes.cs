@@ -12,10 +12,11 @@ namespace Game.Tests
     {
         public static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 
-        /// <summary>The main menu loaded on its own, on a fresh save.</summary>
-        public static WebServices Menu()
+        /// <summary>The main menu loaded on its own, on a fresh save (holding what <paramref name="saved"/> keeps first).</summary>
+        public static WebServices Menu(System.Action saved = null)
         {
             WebServices server = Player.Boot();
+            saved?.Invoke();
             Player.Play("MainMenu");
             Engine.Step();
             return server;

@@ -3,7 +3,6 @@ using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Facebook.Unity.Example;
 using GameServer;
-using Host;
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -21,16 +20,15 @@ namespace Game.Tests
         /// <summary>The main menu on a fresh save whose day's cards are already drawn: card and count bought for each slot.</summary>
         static WebServices MenuWithDailyCards(params (string Card, int Bought)[] slots)
         {
-            WebServices server = Player.Boot();
-            ObscuredPrefs.SetInt("NewDayInt", 1);
-            for (int i = 0; i < 3; i++)
+            return Menu(() =>
             {
-                ObscuredPrefs.SetString("ShopCards" + (i + 1), slots[i].Card);
-                ObscuredPrefs.SetInt("Purchased_Cards" + (i + 1), slots[i].Bought);
-            }
-            Player.Play("MainMenu");
-            Engine.Step();
-            return server;
+                ObscuredPrefs.SetInt("NewDayInt", 1);
+                for (int i = 0; i < 3; i++)
+                {
+                    ObscuredPrefs.SetString("ShopCards" + (i + 1), slots[i].Card);
+                    ObscuredPrefs.SetInt("Purchased_Cards" + (i + 1), slots[i].Bought);
+                }
+            });
         }
 
         /// <summary>A pack's draw as its rarity says: distinct cards, commons and rares within their budget of copies, each epic and legendary with its copies.</summary>
