@@ -9,7 +9,7 @@ namespace Host
     public static partial class MainMenuScene
     {
         /// <summary>Rows of the card grid: one for each card prefab.</summary>
-        const int CardRows = 5;
+        const int CardRows = 12;
 
         public static void Build()
         {
@@ -22,6 +22,8 @@ namespace Host
             Versus();
             DailyEventAndLeaderboards();
             ExtrasScene.MainMenu();
+            ShopScene.Build();
+            CustomisationScene.Build();
         }
 
         static List<T> Many<T>(string name, int count) where T : Component

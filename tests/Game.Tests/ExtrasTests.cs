@@ -253,7 +253,7 @@ namespace Game.Tests
             {
                 Debug.Log("debug console check");
                 Engine.Step();
-                Assert.Contains("Output: </color>debug console check", GUILayout.LastLabel);
+                Assert.Contains(GUILayout.Labels, label => label.Contains("Output: </color>debug console check"));
 
                 resetall debug = Find<resetall>();
                 int gold = ObscuredPrefs.GetInt("Gold");

@@ -125,7 +125,7 @@ namespace Game.Tests
                 Assert.True(matcher.StartSinglePlayerbool2);
                 Assert.Null(RealTimeService.Room.Listener);
                 PlayerInfo card = (Resources.Load("PlayerPrefabs/" + matcher.GetRndOpponend) as GameObject).GetComponent<PlayerInfo>();
-                Assert.NotEqual("C5", matcher.GetRndOpponend);
+                Assert.NotEqual(Resources.LoadAll("PlayerPrefabs").Last().name, matcher.GetRndOpponend);
                 Assert.Equal("Bob", matcher.OpponendNameText.text);
                 MultiplayerAI ai = Find<MultiplayerAI>();
                 Assert.Equal(card.LegendaryBool ? 2.5f : card.EpicBool ? 2.75f : card.RareBool ? 3f : 3.25f, ai.IntervallF);
