@@ -57,6 +57,10 @@ namespace Host
         public static Pitch Build(bool tutorial)
         {
             Pitch p = new Pitch();
+            // The first launch's setup, as MainMenu holds it: the tutorial is the first scene after sign-in on a
+            // first launch, and each match scene runs on its own on a fresh save.
+            GameObject firstLaunch = Obj("CardManager", typeof(CardLevelCheck), typeof(FirstTimeScript));
+            SceneFieldFiller.KeepEmpty(firstLaunch.GetComponent<CardLevelCheck>(), "loadAllCard_Script");
             p.Logic = Obj("GameLogic", typeof(AudioSource));
             p.Logic.AddComponent<GoalKeeperLevelUp>();
             p.Logic.AddComponent<ObsticlesScript>();
@@ -493,9 +497,6 @@ namespace Host
         public static void Tutorial()
         {
             Pitch p = Build(true);
-            // The first scene after sign-in on a first launch: it holds the first launch's setup, as MainMenu does.
-            GameObject firstLaunch = Obj("CardManager", typeof(CardLevelCheck), typeof(FirstTimeScript));
-            SceneFieldFiller.KeepEmpty(firstLaunch.GetComponent<CardLevelCheck>(), "loadAllCard_Script");
             StartMultiPlayerGame start = Opening(p, true);
             StartTutorial intro = Obj("StartTutorial").AddComponent<StartTutorial>();
             intro.starmGame = start;
