@@ -8,7 +8,6 @@ namespace Game.Tests
 {
     public class CustomisationTests
     {
-        static int Pref(string key) { return ObscuredPrefs.GetInt(key); }
 
         static string Texture(GameObject mesh, int slot) { return mesh.GetComponent<Renderer>().materials[slot].mainTexture?.name; }
 
@@ -108,7 +107,7 @@ namespace Game.Tests
         [Fact]
         public void OwnedGlassesCycleAfterNoGlassesAndEachGenderKeepsItsPair()
         {
-            using (Menu(() => ObscuredPrefs.SetInt("Glasses 3", 1)))
+            using (Menu(s => ObscuredPrefs.SetInt("Glasses 3", 1)))
             {
                 GlassesCustom glasses = Find<GlassesCustom>();
                 Assert.False(glasses.GlasseMesh.activeSelf);
@@ -134,7 +133,7 @@ namespace Game.Tests
         [Fact]
         public void HairsAndGlassesUnlockWithExperience()
         {
-            using (Menu(() => ObscuredPrefs.SetInt("Experience", 100)))
+            using (Menu(s => ObscuredPrefs.SetInt("Experience", 100)))
             {
                 UnlockHairs hairs = Find<UnlockHairs>();
                 UnlockGlasses glasses = Find<UnlockGlasses>();
@@ -176,7 +175,7 @@ namespace Game.Tests
         [Fact]
         public void StatsSumTheFiguresTheBallsAndTheBootsAndABallWritesItsData()
         {
-            using (Menu(() => ObscuredPrefs.SetInt("YourPlayer", 1)))
+            using (Menu(s => ObscuredPrefs.SetInt("YourPlayer", 1)))
             {
                 TotalStatsWindow stats = GameObject.Find("TotalStats").GetComponent<TotalStatsWindow>();
                 TotalStatsWindow herStats = GameObject.Find("TotalStatsFemale").GetComponent<TotalStatsWindow>();

@@ -18,13 +18,12 @@ namespace Game.Tests
         /// <summary>The main menu of the signed-in player "me" (Max), whose save and web services hold what is set first.</summary>
         static WebServices Menu(Action<WebServices> before)
         {
-            WebServices server = Player.Boot();
-            ObscuredPrefs.SetString("GplayNameDataBase", "me");
-            ObscuredPrefs.SetString("GplayName", "Max");
-            before(server);
-            Player.Play("MainMenu");
-            Engine.Step();
-            return server;
+            return Scenes.Menu(server =>
+            {
+                ObscuredPrefs.SetString("GplayNameDataBase", "me");
+                ObscuredPrefs.SetString("GplayName", "Max");
+                before(server);
+            });
         }
 
         /// <summary>Ann (p2, card C3) joins the event, paying 80 gold into the pot, and scores so many points today.</summary>

@@ -15,11 +15,13 @@ namespace Game.Tests
     {
         public static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 
+        public static int Pref(string key) { return ObscuredPrefs.GetInt(key); }
+
         /// <summary>The main menu loaded on its own, on a fresh save (holding what <paramref name="saved"/> keeps first).</summary>
-        public static WebServices Menu(System.Action saved = null)
+        public static WebServices Menu(System.Action<WebServices> saved = null)
         {
             WebServices server = Player.Boot();
-            saved?.Invoke();
+            saved?.Invoke(server);
             Player.Play("MainMenu");
             Engine.Step();
             return server;

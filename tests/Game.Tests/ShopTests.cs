@@ -13,14 +13,13 @@ namespace Game.Tests
 {
     public class ShopTests
     {
-        static int Pref(string key) { return ObscuredPrefs.GetInt(key); }
 
         static int Cards(GameObject card) { return ES2.Load<int>(card.name + ".txt?tag=Cards"); }
 
         /// <summary>The main menu on a fresh save whose day's cards are already drawn: card and count bought for each slot.</summary>
         static WebServices MenuWithDailyCards(params (string Card, int Bought)[] slots)
         {
-            return Menu(() =>
+            return Menu(s =>
             {
                 ObscuredPrefs.SetInt("NewDayInt", 1);
                 for (int i = 0; i < 3; i++)

@@ -42,13 +42,13 @@ namespace Game.Tests
             RealTimeService.Room.Deliver("p2", Encoding.UTF8.GetBytes(string.Join("/", fields)));
         }
 
-        /// <summary>The versus scene with an opponent found online, its match counted down and started.</summary>
-        static StartScript Online(bool tournament = false)
+        /// <summary>The versus scene with an opponent found online (its first message with the fields given), its match counted down and started.</summary>
+        static StartScript Online(bool tournament = false, params (int Field, int Value)[] opponent)
         {
             Versus(tournament);
             RealTimeService.Room.Connect("p2");
             Engine.Run(0.4f);
-            FromOpponent();
+            FromOpponent(opponent);
             Engine.Run(8);
             return Find<StartScript>();
         }
@@ -147,12 +147,7 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("ParticipateDailyEvent", 1);
                 ObscuredPrefs.SetInt("Score", 1200);
                 int gold = ObscuredPrefs.GetInt("Gold");
-                Versus();
-                RealTimeService.Room.Connect("p2");
-                Engine.Run(0.4f);
-                FromOpponent((9, 1000));
-                Engine.Run(8);
-                Find<StartScript>().ScoreInt = 20000;
+                Online(false, (9, 1000)).ScoreInt = 20000;
                 Engine.Run(65);
                 NoErrors();
                 MultiPlayer_winBoard board = Board();
@@ -175,13 +170,9 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("ParticipateDailyEvent", 1);
                 ObscuredPrefs.SetInt("Score", 1200);
                 int gold = ObscuredPrefs.GetInt("Gold");
-                Versus();
+                Online(false, (9, 1000));
                 ObscuredPrefs.SetInt("CH_T_Play", 2);
                 ObscuredPrefs.SetInt("GetLastSelectedChallange", 1);
-                RealTimeService.Room.Connect("p2");
-                Engine.Run(0.4f);
-                FromOpponent((9, 1000));
-                Engine.Run(8);
                 FromOpponent((3, 6), (4, 6), (5, 6), (9, 1000));
                 Engine.Run(67);
                 NoErrors();
