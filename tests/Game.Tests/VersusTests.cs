@@ -290,6 +290,11 @@ namespace Game.Tests
             using (SignedInMenu())
             {
                 ObscuredPrefs.SetInt("MyLevel", 3);
+                TournamentNewScript tours = Find<TournamentNewScript>();
+                tours.SelectEvent(3);
+                Assert.Equal("Urban Tour", tours.SellectionTxt.text);
+                Assert.Null(tours.UrbanTourGO.GetComponent<Image>().material);
+                Assert.Same(tours.GrayMat, tours.WorldTourGO.GetComponent<Image>().material);
                 Tournament tour = Find<Tournament>();
                 tour.SelectTournamentEvent(2);
                 Assert.Equal("YOU NEED LEVEL 5", tour.Info_Text.text);
@@ -392,7 +397,7 @@ namespace Game.Tests
         [Fact]
         public void AChallengeToAFriendWhoIsNotThereIsCancelled()
         {
-            using (SignedInMenu())
+            using (GameServer.WebServices server = SignedInMenu())
             {
                 SendRequest friend = Challenge();
                 Assert.True(friend.my_fbscript.FriendCancledGameGO.activeSelf);
@@ -400,6 +405,11 @@ namespace Game.Tests
                 Assert.Null(RealTimeService.Room.Listener);
                 Engine.Run(1);
                 Assert.Equal("MainMenu", Engine.ActiveScene);
+
+                // Closing the game takes the player offline and clears the challenge waiting for them.
+                Engine.Broadcast("OnApplicationQuit");
+                Assert.True(Engine.RunUntil(() => server.Received.ToArray().Any(r => r.Script == "EmptyGameMode.php" && r["FacebookID"] == "fb-me"), 3));
+                Assert.Contains(server.Received, r => r.Script == "UpdateOnline.php" && r["FacebookID"] == "fb-me" && r["Online"] == "");
             }
         }
     }
