@@ -33,14 +33,6 @@ namespace Game.Tests
             Post(server, "dailyhighscore.php", "GooglePlayID=p2&HighScore=" + dailyScore + "&PictureUrl=C3&GooglePlayName=Ann");
         }
 
-        /// <summary>Waits until the web services answered a script so many times: the game does not wait for its posts.</summary>
-        static Request[] Landed(WebServices server, string script, int times = 1)
-        {
-            Func<Request[]> got = () => server.Received.ToArray().Where(r => r?.Script == script).ToArray();
-            Assert.True(SpinWait.SpinUntil(() => got().Length >= times, 5000), script);
-            return got();
-        }
-
         /// <summary>The phone opens the menu after the event's day ended, here and on the server.</summary>
         static void DayEnded(WebServices server)
         {

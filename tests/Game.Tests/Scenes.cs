@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -43,6 +44,14 @@ namespace Game.Tests
         {
             using (HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }))
                 client.PostAsync(server.Url + "/" + script, new StringContent(fields, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Dispose();
+        }
+
+        /// <summary>Waits until the web services answered a script so many times: the game does not wait for its posts.</summary>
+        public static Request[] Landed(WebServices server, string script, int times = 1)
+        {
+            System.Func<Request[]> got = () => server.Received.ToArray().Where(r => r?.Script == script).ToArray();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => got().Length >= times, 5000), script);
+            return got();
         }
 
         /// <summary>Fails on any exception a message or coroutine threw, printing them.</summary>

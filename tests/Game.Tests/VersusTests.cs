@@ -368,16 +368,16 @@ namespace Game.Tests
                 Post(server, "UpdateOnline.php", "FacebookID=fb-friend-1&Online=1");
                 Post(server, "UpdateGameMode.php", "FacebookID=fb-friend-1&GameMode=4");
                 SendRequest friend = Challenge();
-                Assert.Contains(server.Received, r => r.Script == "UpdateOnline.php" && r["FacebookID"] == "fb-me" && r["Online"] == "1");
+                Assert.Contains(Landed(server, "UpdateOnline.php", 2), r => r["FacebookID"] == "fb-me" && r["Online"] == "1");
                 Assert.Equal(5u, RealTimeService.Room.Variant);
                 Assert.Equal(5, ObscuredPrefs.GetInt("GameVariant"));
-                Assert.Contains(server.Received, r => r.Script == "UpdateGameMode.php" && r["GameRequest"] == "fb-me" && r["GameMode"] == "5");
+                Assert.Contains(Landed(server, "UpdateGameMode.php", 2), r => r["GameRequest"] == "fb-me" && r["GameMode"] == "5");
                 Assert.True(friend.my_fbscript.WaitForFriendToJoin.activeSelf);
                 Assert.False(friend.my_fbscript.FriendCancledGameGO.activeSelf);
 
                 RealTimeService.Room.Connect("p2");
                 Loads("Level2");
-                Assert.Contains(server.Received, r => r.Script == "EmptyGameMode.php" && r["FacebookID"] == "fb-friend-1");
+                Assert.Contains(Landed(server, "EmptyGameMode.php"), r => r["FacebookID"] == "fb-friend-1");
                 Engine.Step(2);
                 Matchmaker matcher = Find<Matchmaker>();
                 Assert.True(matcher.FriendlyMatchBool);
@@ -408,8 +408,8 @@ namespace Game.Tests
 
                 // Closing the game takes the player offline and clears the challenge waiting for them.
                 Engine.Broadcast("OnApplicationQuit");
-                Assert.True(Engine.RunUntil(() => server.Received.ToArray().Any(r => r.Script == "EmptyGameMode.php" && r["FacebookID"] == "fb-me"), 3));
-                Assert.Contains(server.Received, r => r.Script == "UpdateOnline.php" && r["FacebookID"] == "fb-me" && r["Online"] == "");
+                Assert.Contains(Landed(server, "EmptyGameMode.php"), r => r["FacebookID"] == "fb-me");
+                Assert.Contains(Landed(server, "UpdateOnline.php", 2), r => r["FacebookID"] == "fb-me" && r["Online"] == "");
             }
         }
     }
