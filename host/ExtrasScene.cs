@@ -32,6 +32,7 @@ namespace Host
             // The offline banner: the first picture, then one for each game that ClickBanner opens.
             OfflineBanner banner = Obj("OfflineBanner", typeof(Image), typeof(Animator)).AddComponent<OfflineBanner>();
             banner.Banners = Many("Banner", 5, name => new Sprite { name = name });
+            banner.GetComponent<Image>().sprite = banner.Banners[0];
 
             CheckDownload download = Player.Put<CheckDownload>("CheckDownload");
             download.ShowDownloadBannerGO = Player.Hidden("DownloadBanner");
@@ -80,7 +81,8 @@ namespace Host
             Obj("PackGlow").AddComponent<Rotating>().rotationSpeed = new Vector3(0, 0, 90);
             Obj("JumpingTargets").AddComponent<TargetJumps>().Targets = Many("JumpingTarget", 3, name => new GameObject(name));
             Obj("LoadingArrows").AddComponent<JustArrows>().Arrows = Many("LoadingArrow", 7, Player.Hidden);
-            Obj("PanelAnimation", typeof(Animator), typeof(StartAnimation));
+            GameObject panel = Obj("PanelAnimation", typeof(Animator));
+            panel.AddComponent<StartAnimation>().AnimationController = panel.GetComponent<Animator>();
             Obj("MultiPlayerLevel").AddComponent<LoadMultiPlayerLevel>().LoadingScreen = Player.Hidden("MultiPlayerLoadingScreen");
             // The menu's data holders and the scene's hooks, which hold values and do nothing on their own.
             Obj("MenuData", typeof(ContentScript), typeof(FindElements), typeof(GlobalExpScript), typeof(LeaderBoardElement), typeof(MyExampleScript),

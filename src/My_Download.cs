@@ -63,7 +63,8 @@ public class My_Download : MonoBehaviour {
 		WWW www = new WWW(GeneratedURL);
 		yield return www;
 		
-		File.WriteAllBytes(Application.persistentDataPath + "/ChallengeSeq/Seq" + DownloadingInt.ToString() + ".jpg", www.bytes);
+		if (www.error == null)
+			File.WriteAllBytes(Application.persistentDataPath + "/ChallengeSeq/Seq" + DownloadingInt.ToString() + ".jpg", www.bytes);
 
 		// The bar grows before the index is incremented, so after file 0 it is still at zero
 		// width.

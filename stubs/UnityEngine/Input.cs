@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None = 0, Escape = 27, Home = 278, Menu = 319 }
+    public enum KeyCode { None = 0, Escape = 27, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Home = 278, Menu = 319 }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -28,7 +28,8 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) { return buttonsUp.Contains(button); }
         public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetKeyDown(string name) { return name == "escape" && keysDown.Contains(KeyCode.Escape); }
+        // A key's name: a character names the key of its code ("1" is Alpha1), other keys their KeyCode name in lower case.
+        public static bool GetKeyDown(string name) { return keysDown.Contains(name.Length == 1 ? (KeyCode)name[0] : (KeyCode)System.Enum.Parse(typeof(KeyCode), name, true)); }
 
         /// <summary>The mouse button goes down (true) or up (false) at the position, for the next frame.</summary>
         public static void SetMouseButton(int button, bool down, Vector3 position)

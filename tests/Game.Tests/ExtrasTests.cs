@@ -45,6 +45,9 @@ namespace Game.Tests
                 Assert.Single(InterstitialAd.Shown);
                 Find<WinBoard>().StartWinBoard();
                 Assert.Single(InterstitialAd.Shown);
+                Input.PressKey(KeyCode.Alpha2);
+                Engine.Step();
+                Assert.Contains("Trick", GameObject.Find("VisualBall").GetComponent<Animator>().Played);
             }
         }
 
@@ -243,6 +246,7 @@ namespace Game.Tests
                 Engine.Run(1);
                 Assert.False(sequence.gameObject.activeSelf);
                 Assert.True(Shown("Blizzard"));
+                Assert.Equal(WebServices.SequenceFrames, sequence.Sprite_List.Count);
             }
         }
 
