@@ -1,6 +1,4 @@
-// Stand-in for FinalIK (RootMotion): the goalkeeper's IK components; nothing is solved. The
-// interaction system keeps the reaches it was asked to start, so the host and the tests can read them.
-using System.Collections.Generic;
+// Stand-in for FinalIK (RootMotion): the goalkeeper's IK components; nothing is solved.
 using UnityEngine;
 
 namespace RootMotion.FinalIK
@@ -15,14 +13,9 @@ namespace RootMotion.FinalIK
 
     public class InteractionSystem : MonoBehaviour
     {
-        /// <summary>The reaches started, in order.</summary>
-        public readonly List<KeyValuePair<FullBodyBipedEffector, InteractionObject>> Started = new List<KeyValuePair<FullBodyBipedEffector, InteractionObject>>();
-
         public bool StartInteraction(FullBodyBipedEffector effector, InteractionObject interactionObject, bool interrupt)
         {
-            if (!enabled || interactionObject == null) return false;
-            Started.Add(new KeyValuePair<FullBodyBipedEffector, InteractionObject>(effector, interactionObject));
-            return true;
+            return enabled && interactionObject != null;
         }
 
         public void ResumeAll() { }

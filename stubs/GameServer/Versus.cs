@@ -8,8 +8,8 @@ namespace GameServer
 {
     public partial class WebServices
     {
-        /// <summary>A Facebook player's row: presence and the challenge waiting for them.</summary>
-        class Friend { public string Online = ""; public int GameMode; public string GameRequest = ""; }
+        /// <summary>A Facebook player's row: the game mode of the challenge waiting for them.</summary>
+        class Friend { public int GameMode; }
 
         readonly Dictionary<string, Friend> friends = new Dictionary<string, Friend>();
 
@@ -19,25 +19,20 @@ namespace GameServer
             scripts["GetMaxID.php"] = r => players.Count == 0 ? "" : players.Values.Last().Name + "/" + players.Count;
             scripts["UpdateOnline.php"] = r =>
             {
-                if (!friends.TryGetValue(r["FacebookID"], out Friend f)) friends[r["FacebookID"]] = f = new Friend();
-                f.Online = r["Online"];
+                if (!friends.ContainsKey(r["FacebookID"])) friends[r["FacebookID"]] = new Friend();
                 return "";
             };
             scripts["GetMaxGameMode.php"] = r => (friends.Count == 0 ? 0 : friends.Values.Max(f => f.GameMode)).ToString();
             // A challenge reaches only a player on record.
             scripts["UpdateGameMode.php"] = r =>
             {
-                if (friends.TryGetValue(r["FacebookID"], out Friend f))
-                {
-                    f.GameMode = Number(r["GameMode"]);
-                    f.GameRequest = r["GameRequest"];
-                }
+                if (friends.TryGetValue(r["FacebookID"], out Friend f)) f.GameMode = Number(r["GameMode"]);
                 return "";
             };
             scripts["DownloadGameMode.php"] = r => friends.TryGetValue(r["FacebookID"], out Friend f) ? f.GameMode.ToString() : "";
             scripts["EmptyGameMode.php"] = r =>
             {
-                if (friends.TryGetValue(r["FacebookID"], out Friend f)) { f.GameMode = 0; f.GameRequest = ""; }
+                if (friends.TryGetValue(r["FacebookID"], out Friend f)) f.GameMode = 0;
                 return "";
             };
         }

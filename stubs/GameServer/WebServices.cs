@@ -27,7 +27,7 @@ namespace GameServer
         readonly Dictionary<string, Func<Request, string>> scripts = new Dictionary<string, Func<Request, string>>(StringComparer.OrdinalIgnoreCase);
         TcpListener listener;
 
-        /// <summary>Every request answered, in order.</summary>
+        /// <summary>Every request answered, in order; read it under a lock on it, as it is added to.</summary>
         public readonly List<Request> Received = new List<Request>();
 
         public WebServices()
@@ -94,7 +94,7 @@ namespace GameServer
                     {
                         if (scripts.TryGetValue(request.Script, out Func<Request, string> script))
                         {
-                            Received.Add(request);
+                            lock (Received) Received.Add(request);
                             body = script(request);
                             Console.WriteLine("web services: " + request.Method + " " + request.Script + " -> " + Shorten(request.Script.EndsWith(".php") ? body : body.Length + " bytes"));
                         }

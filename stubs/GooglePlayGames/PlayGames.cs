@@ -27,7 +27,7 @@ namespace GooglePlayGames
                 if (t != null) factory = t.GetMethod("GetPlatformPlayGamesClient", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
                 if (factory != null) break;
             }
-            client = factory != null ? (IPlayGamesClient)factory.Invoke(null, new object[] { config }) : new DummyClient();
+            client = (IPlayGamesClient)factory.Invoke(null, new object[] { config });
             user = new PlayGamesLocalUser(this);
         }
 
@@ -118,15 +118,11 @@ namespace GooglePlayGames.BasicApi
     {
         public static readonly PlayGamesClientConfiguration DefaultConfiguration = new Builder().Build();
 
-        internal bool SavedGames;
-
         public class Builder
         {
-            bool savedGames;
+            public Builder EnableSavedGames() { return this; }
 
-            public Builder EnableSavedGames() { savedGames = true; return this; }
-
-            public PlayGamesClientConfiguration Build() { return new PlayGamesClientConfiguration { SavedGames = savedGames }; }
+            public PlayGamesClientConfiguration Build() { return new PlayGamesClientConfiguration(); }
         }
     }
 

@@ -1,7 +1,6 @@
 // Stand-in for Unity's physics: bodies and colliders keep what they are told (velocity, forces); the
 // physics engine is not rebuilt. A test or the host reports a hit by calling the script's own
-// OnTriggerEnter/OnCollisionEnter; Physics.Raycast/Linecast ask the hits that the host or a test set.
-using System;
+// OnTriggerEnter/OnCollisionEnter; Physics.Raycast/Linecast hit nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -51,21 +50,16 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>What a ray from a point along a direction hits, as the host or a test sets it; null: nothing.</summary>
-        public static Func<Vector3, Vector3, float, Collider> Hit;
-
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
-            Collider c = Hit?.Invoke(origin, direction, maxDistance);
-            hitInfo = new RaycastHit { collider = c };
-            return c != null;
+            hitInfo = new RaycastHit();
+            return false;
         }
 
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo)
         {
-            Collider c = Hit?.Invoke(start, end - start, Vector3.Distance(start, end));
-            hitInfo = new RaycastHit { collider = c };
-            return c != null;
+            hitInfo = new RaycastHit();
+            return false;
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's rendering, audio and animation: plain components that keep what they are told
-// (materials, textures, colours, the clips an AudioSource played, an Animator's states, triggers,
-// bools and floats) so that the host and the tests can read it. Nothing is drawn or played.
+// (materials, textures, colours, the clips an AudioSource played, an Animator's states and triggers)
+// so that the host and the tests can read it. Nothing is drawn or played.
 using System;
 using System.Collections.Generic;
 
@@ -8,13 +8,11 @@ namespace UnityEngine
 {
     public class Material : Object
     {
-        internal readonly Dictionary<string, object> properties = new Dictionary<string, object>();
-
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
 
-        public void SetColor(string name, Color value) { properties[name] = value; }
-        public void SetTexture(string name, Texture value) { properties[name] = value; if (name == "_MainTex") mainTexture = value; }
+        public void SetColor(string name, Color value) { }
+        public void SetTexture(string name, Texture value) { if (name == "_MainTex") mainTexture = value; }
     }
 
     public class Texture : Object
@@ -50,7 +48,7 @@ namespace UnityEngine
 
         public void Apply() { }
 
-        /// <summary>Takes the size of a PNG or JPEG image; its pixels are not decoded.</summary>
+        /// <summary>Takes the size of a PNG image; its pixels are not decoded.</summary>
         public bool LoadImage(byte[] data)
         {
             if (data == null || data.Length < 24) return false;
@@ -58,16 +56,6 @@ namespace UnityEngine
             {
                 width = data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19];
                 height = data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23];
-            }
-            else if (data[0] == 0xFF && data[1] == 0xD8)
-            {
-                for (int i = 2; i + 8 < data.Length; i++)
-                    if (data[i] == 0xFF && (data[i + 1] == 0xC0 || data[i + 1] == 0xC2))
-                    {
-                        height = data[i + 5] << 8 | data[i + 6];
-                        width = data[i + 7] << 8 | data[i + 8];
-                        break;
-                    }
             }
             else return false;
             pixels = new Color[width * height];
@@ -170,8 +158,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public int PlayCount { get; private set; }
-        public void Play() { PlayCount++; }
+        public void Play() { }
     }
 
     public class AudioClip : Object
@@ -223,8 +210,6 @@ namespace UnityEngine
         public readonly List<Event> Events = new List<Event>();
         public readonly List<string> Played = new List<string>();
         public readonly List<string> Triggers = new List<string>();
-        public readonly Dictionary<string, bool> Bools = new Dictionary<string, bool>();
-        public readonly Dictionary<string, float> Floats = new Dictionary<string, float>();
         readonly List<KeyValuePair<Event, float>> pending = new List<KeyValuePair<Event, float>>();
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -247,8 +232,8 @@ namespace UnityEngine
 
         public void Play(string stateName) { Played.Add(stateName); Enter(stateName); }
         public void SetTrigger(string name) { Triggers.Add(name); Enter(name); }
-        public void SetBool(string name, bool value) { Bools[name] = value; if (value) Enter(name); }
-        public void SetFloat(string name, float value) { Floats[name] = value; }
+        public void SetBool(string name, bool value) { if (value) Enter(name); }
+        public void SetFloat(string name, float value) { }
         public void Rebind() { pending.Clear(); }
 
         /// <summary>Runs the clock of the state entered; sends the events whose time has come.</summary>

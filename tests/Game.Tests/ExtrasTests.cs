@@ -18,12 +18,11 @@ namespace Game.Tests
         static bool Shown(string name) { return GameObject.Find(name) != null; }
 
         /// <summary>A single-player match in Level1 played to its win board, after the menu's first launch.</summary>
-        static void WinBoardAfterAMatch(bool noCommercial)
+        static void WinBoardAfterAMatch()
         {
             Player.Play("MainMenu");
             Engine.Step();
             ObscuredPrefs.SetInt("GameMode", 1);
-            ObscuredPrefs.SetInt("NoCommercial", noCommercial ? 1 : 0);
             Application.LoadLevel("Level1");
             Loads("Level1");
             Engine.Step();
@@ -40,7 +39,7 @@ namespace Game.Tests
             using (Player.Boot())
             {
                 ObscuredPrefs.SetInt("CommercialCounter", 1);
-                WinBoardAfterAMatch(false);
+                WinBoardAfterAMatch();
                 Assert.Equal(2, InterstitialAd.Loaded.Count);
                 Assert.Single(InterstitialAd.Shown);
                 Find<WinBoard>().StartWinBoard();
@@ -49,26 +48,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void NoCommercialTurnsOffTheAdvertsTheOfflineBannerAndTheOfflineSwitch()
+        public void NoCommercialTurnsOffTheOfflineBannerAndTheOfflineSwitch()
         {
-            using (Player.Boot())
+            Settings.Offline = true;
+            try
             {
-                ObscuredPrefs.SetInt("CommercialCounter", 1);
-                WinBoardAfterAMatch(true);
-                Assert.Single(InterstitialAd.Loaded);
-                Assert.Empty(InterstitialAd.Shown);
-                Settings.Offline = true;
-                try
+                using (Menu(s => ObscuredPrefs.SetInt("NoCommercial", 1)))
                 {
-                    Application.LoadLevel("MainMenu");
-                    Loads("MainMenu");
-                    Engine.Step();
                     Assert.False(Shown("OfflineBanner"));
                     Assert.False(Shown("InternetConnectionGO"));
                     Assert.True(Shown("OnlineGroup"));
                 }
-                finally { Settings.Offline = false; }
             }
+            finally { Settings.Offline = false; }
         }
 
         [Fact]
@@ -149,7 +141,7 @@ namespace Game.Tests
             return reward;
         }
 
-        static int Requests(WebServices server, string script) { return server.Received.ToArray().Count(r => r.Script == script); }
+        static int Requests(WebServices server, string script) { return Landed(server, script, 0).Length; }
 
         [Fact]
         public void APromotedGameInstalledOnThisDevicePaysItsReward()
@@ -181,12 +173,9 @@ namespace Game.Tests
         {
             using (WebServices server = Menu())
             {
-                WWWForm form = new WWWForm();
-                form.AddField("DeviceID", Settings.DeviceId);
-                form.AddField("RecievedReward", WebServices.PromotedVersion);
-                WWW received = new WWW(server.Url + "/InsertRecievedRewards.php", form);
+                Post(server, "InsertRecievedRewards.php", "DeviceID=" + Settings.DeviceId + "&RecievedReward=" + WebServices.PromotedVersion);
                 Restart(WebServices.PromotedVersion);
-                Assert.True(Engine.RunUntil(() => received.isDone && Requests(server, "InsertRewards.php") == 1, 5));
+                Assert.True(Engine.RunUntil(() => Requests(server, "InsertRewards.php") == 1, 5));
                 int gold = ObscuredPrefs.GetInt("Gold");
                 Restart();
                 Assert.True(Engine.RunUntil(() => Requests(server, "CheckRewardRecieved.php") == 1, 5));

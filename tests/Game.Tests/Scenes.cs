@@ -49,7 +49,7 @@ namespace Game.Tests
         /// <summary>Waits until the web services answered a script so many times: the game does not wait for its posts.</summary>
         public static Request[] Landed(WebServices server, string script, int times = 1)
         {
-            System.Func<Request[]> got = () => server.Received.ToArray().Where(r => r?.Script == script).ToArray();
+            System.Func<Request[]> got = () => { lock (server.Received) return server.Received.Where(r => r.Script == script).ToArray(); };
             Assert.True(System.Threading.SpinWait.SpinUntil(() => got().Length >= times, 5000), script);
             return got();
         }

@@ -23,7 +23,7 @@ namespace Game.Tests
                 {
                     Player.Play("PreloadScene");
                     Assert.True(Engine.RunUntil(() => Engine.ActiveScene == "Tutorial", 10));
-                    Assert.Contains(server.Received, r => r.Script == "OnlineStatus.php");
+                    Scenes.Landed(server, "OnlineStatus.php");
                     Assert.True(Login().LoggedIN);
                     Assert.Equal(Settings.PlayerId, ObscuredPrefs.GetString("GplayNameDataBase"));
                     Assert.Equal("Max", ObscuredPrefs.GetString("GplayName"));

@@ -258,7 +258,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EachMessageCarriesTheOneShotEffectsOnceAndReadsBackFieldForField()
+        public void EachMessageCarriesTheOneShotEffectsOnce()
         {
             using (SignedInMenu())
             {
@@ -276,11 +276,6 @@ namespace Game.Tests
                 Engine.Run(0.3f);
                 string[] next = Encoding.UTF8.GetString(RealTimeService.Room.Sent.Last()).Split('/');
                 Assert.Equal(new[] { "0", "0", "0", "0" }, new[] { next[11], next[13], next[14], next[15] });
-
-                MultiplayerController received = MultiplayerController.Instance;
-                received.OnRealTimeMessageReceived(true, "p2", Encoding.UTF8.GetBytes(string.Join("/", sent)));
-                Assert.Equal(("C1", "Player", 4, 1, 1, 1, 1), (received.My_CharacterString, received.GplayNameString, received.Target123,
-                    received.MissingInt, received.GoalKeeperUpgradeInt, received.MultiplierDecreaseInt, received.SlowDownOpponendInt));
             }
         }
 

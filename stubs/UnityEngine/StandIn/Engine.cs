@@ -39,9 +39,6 @@ namespace UnityEngine.StandIn
         /// <summary>Every exception a message or coroutine threw, as Unity would log it.</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
 
-        /// <summary>Raised after a scene was built and its objects woken.</summary>
-        public static event Action<string> SceneLoaded;
-
         /// <summary>Fills the fields that a scene file would fill for the scene just built.</summary>
         public static Action<IList<GameObject>> SceneFields = SceneFieldFiller.Fill;
 
@@ -51,14 +48,13 @@ namespace UnityEngine.StandIn
             foreach (GameObject go in objects) go.destroyed = true;
             objects.Clear(); buildList.Clear(); destroyQueue.Clear(); coroutines.Clear(); invocations.Clear();
             awoken.Clear(); started.Clear(); loading.Clear(); Exceptions.Clear();
-            pendingScene = -1; Building = false; ActiveScene = ""; QuitRequested = false; SceneLoaded = null;
+            pendingScene = -1; Building = false; ActiveScene = ""; QuitRequested = false;
             Time.Reset();
             PlayerPrefs.DeleteAll();
             if (Settings.PersistentDataPath == Settings.DefaultDataPath && System.IO.Directory.Exists(Settings.DefaultDataPath))
                 System.IO.Directory.Delete(Settings.DefaultDataPath, true);
             Input.Reset();
             Resources.Reset();
-            Physics.Hit = null;
             Application.Reset();
             GooglePlayGames.PlayGamesPlatform.Reset();
             GoogleMobileAds.Api.InterstitialAd.Loaded.Clear();
@@ -69,8 +65,6 @@ namespace UnityEngine.StandIn
         public static void AddScene(string name, Action build) { buildList.Add(new Scene { Name = name, Build = build }); }
 
         public static int SceneIndex(string name) { return buildList.FindIndex(s => s.Name == name); }
-
-        public static string SceneName(int index) { return index >= 0 && index < buildList.Count ? buildList[index].Name : null; }
 
         /// <summary>Loads a scene at once, as the player does with the first scene.</summary>
         public static void Start(string scene)
@@ -429,7 +423,6 @@ namespace UnityEngine.StandIn
                     foreach (Component c in go.components.ToList()) Wake(c);
             foreach (AsyncOperation op in loading) op.Complete();
             loading.Clear();
-            SceneLoaded?.Invoke(scene.Name);
         }
     }
 }
