@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Facebook.Unity;
 
 /// <summary>
 /// The friends page: a friend's entry (SendRequest) opens the challenge panel for that friend, and
 /// the panels that follow a challenge (waiting, cancelled, ready) are shown from SendRequest.
+/// The player signed in with Facebook is kept as "FacebookID" and "MyFBname" before the page reads them.
 /// </summary>
 public class MyFacebook : MonoBehaviour {
 
@@ -17,6 +20,25 @@ public class MyFacebook : MonoBehaviour {
 	public string MyFBId;
 	public string FaceBookChallangeFriendID;
 	public string FriendThatIChallange_ID { get; set; }
+
+	void Awake () {
+		FB.Init(LogIn);
+	}
+
+	void LogIn () {
+		FB.LogInWithReadPermissions(new List<string> { "public_profile" }, OnLogIn);
+	}
+
+	void OnLogIn (ILoginResult result) {
+		if (FB.IsLoggedIn) FB.API("/me?fields=id,name", HttpMethod.GET, KeepPlayer);
+	}
+
+	void KeepPlayer (IGraphResult result) {
+		if (string.IsNullOrEmpty(result.Error)) {
+			ObscuredPrefs.SetString("FacebookID", result.ResultDictionary["id"].ToString());
+			ObscuredPrefs.SetString("MyFBname", result.ResultDictionary["name"].ToString());
+		}
+	}
 
 	void Start () {
 		MyFBId = ObscuredPrefs.GetString("FacebookID");

@@ -344,10 +344,9 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The menu of a player signed in with Facebook, challenging the friend of the friends page.</summary>
+        /// <summary>The menu loaded again, with the Facebook player it keeps, challenging the friend of the friends page.</summary>
         static SendRequest Challenge()
         {
-            ObscuredPrefs.SetString("FacebookID", "fb-me");
             Application.LoadLevel("MainMenu");
             Engine.Step(2);
             SendRequest friend = Find<SendRequest>();
@@ -362,36 +361,43 @@ namespace Game.Tests
         [Fact]
         public void AFriendChallengedJoinsAnUnrankedMatch()
         {
-            using (GameServer.WebServices server = SignedInMenu())
+            Settings.FacebookId = "fb-me";
+            Settings.FacebookName = "Anna";
+            try
             {
-                // The friend's phone: online, and asked before in game variant 4.
-                Post(server, "UpdateOnline.php", "FacebookID=fb-friend-1&Online=1");
-                Post(server, "UpdateGameMode.php", "FacebookID=fb-friend-1&GameMode=4");
-                SendRequest friend = Challenge();
-                Assert.Contains(Landed(server, "UpdateOnline.php", 2), r => r["FacebookID"] == "fb-me" && r["Online"] == "1");
-                Assert.Equal(5u, RealTimeService.Room.Variant);
-                Assert.Equal(5, ObscuredPrefs.GetInt("GameVariant"));
-                Assert.Contains(Landed(server, "UpdateGameMode.php", 2), r => r["GameRequest"] == "fb-me" && r["GameMode"] == "5");
-                Assert.True(friend.my_fbscript.WaitForFriendToJoin.activeSelf);
-                Assert.False(friend.my_fbscript.FriendCancledGameGO.activeSelf);
+                using (GameServer.WebServices server = SignedInMenu())
+                {
+                    // The friend's phone: online, and asked before in game variant 4.
+                    Post(server, "UpdateOnline.php", "FacebookID=fb-friend-1&Online=1");
+                    Post(server, "UpdateGameMode.php", "FacebookID=fb-friend-1&GameMode=4");
+                    SendRequest friend = Challenge();
+                    Assert.Contains(Landed(server, "UpdateOnline.php", 2), r => r["FacebookID"] == "fb-me" && r["Online"] == "1");
+                    Assert.Equal(5u, RealTimeService.Room.Variant);
+                    Assert.Equal(5, ObscuredPrefs.GetInt("GameVariant"));
+                    Assert.Contains(Landed(server, "UpdateGameMode.php", 2), r => r["GameRequest"] == "fb-me" && r["GameMode"] == "5");
+                    Assert.True(friend.my_fbscript.WaitForFriendToJoin.activeSelf);
+                    Assert.False(friend.my_fbscript.FriendCancledGameGO.activeSelf);
 
-                RealTimeService.Room.Connect("p2");
-                Loads("Level2");
-                Assert.Contains(Landed(server, "EmptyGameMode.php"), r => r["FacebookID"] == "fb-friend-1");
-                Engine.Step(2);
-                Matchmaker matcher = Find<Matchmaker>();
-                Assert.True(matcher.FriendlyMatchBool);
-                Assert.Equal(0, ObscuredPrefs.GetInt("GameVariant"));
-                Engine.Run(0.4f);
-                FromOpponent();
-                Engine.Run(8);
-                Assert.True(Find<StartScript>().StartBool);
-                Find<StartScript>().ScoreInt = 100;
-                Engine.Run(67);
-                NoErrors();
-                Assert.Equal("/", Board().Score_Rating_Text.text);
-                Assert.Equal(0, ObscuredPrefs.GetInt("Score"));
+                    RealTimeService.Room.Connect("p2");
+                    Loads("Level2");
+                    Assert.Contains(Landed(server, "EmptyGameMode.php"), r => r["FacebookID"] == "fb-friend-1");
+                    Engine.Step(2);
+                    Matchmaker matcher = Find<Matchmaker>();
+                    Assert.True(matcher.FriendlyMatchBool);
+                    Assert.Equal(0, ObscuredPrefs.GetInt("GameVariant"));
+                    Engine.Run(0.4f);
+                    Assert.Equal("Anna", Encoding.UTF8.GetString(RealTimeService.Room.Sent.Last()).Split('/')[1]);
+                    FromOpponent();
+                    Engine.Run(8);
+                    Assert.True(Find<StartScript>().StartBool);
+                    Find<StartScript>().ScoreInt = 100;
+                    Engine.Run(67);
+                    NoErrors();
+                    Assert.Equal("/", Board().Score_Rating_Text.text);
+                    Assert.Equal(0, ObscuredPrefs.GetInt("Score"));
+                }
             }
+            finally { Settings.FacebookId = Settings.FacebookName = ""; }
         }
 
         [Fact]
@@ -399,6 +405,7 @@ namespace Game.Tests
         {
             using (GameServer.WebServices server = SignedInMenu())
             {
+                ObscuredPrefs.SetString("FacebookID", "fb-me");
                 SendRequest friend = Challenge();
                 Assert.True(friend.my_fbscript.FriendCancledGameGO.activeSelf);
                 Assert.False(friend.my_fbscript.WaitForFriendToJoin.activeSelf);

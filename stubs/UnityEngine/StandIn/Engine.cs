@@ -61,6 +61,7 @@ namespace UnityEngine.StandIn
             Physics.Hit = null;
             Application.Reset();
             GooglePlayGames.PlayGamesPlatform.Reset();
+            Facebook.Unity.FB.Reset();
             GoogleMobileAds.Api.InterstitialAd.Loaded.Clear();
             GoogleMobileAds.Api.InterstitialAd.Shown.Clear();
             AppStore.Reset();

@@ -37,6 +37,12 @@ namespace UnityEngine.StandIn
         /// <summary>The address of the signed-in player's picture (GAME_PLAYER_IMAGE_URL; none by default).</summary>
         public static string PlayerImageUrl = Env("GAME_PLAYER_IMAGE_URL", "");
 
+        /// <summary>The player signed in to Facebook (GAME_FACEBOOK_ID; none by default: not signed in).</summary>
+        public static string FacebookId = Env("GAME_FACEBOOK_ID", "");
+
+        /// <summary>That Facebook player's name (GAME_FACEBOOK_NAME).</summary>
+        public static string FacebookName = Env("GAME_FACEBOOK_NAME", "");
+
         /// <summary>The phone has no connection (GAME_OFFLINE=1): Application.internetReachability says so and requests fail.</summary>
         public static bool Offline = Env("GAME_OFFLINE", "") == "1";
 
