@@ -57,6 +57,7 @@ namespace UnityEngine.StandIn
             Resources.Reset();
             Application.Reset();
             GooglePlayGames.PlayGamesPlatform.Reset();
+            Facebook.Unity.FB.Reset();
             GoogleMobileAds.Api.InterstitialAd.Loaded.Clear();
             GoogleMobileAds.Api.InterstitialAd.Shown.Clear();
             AppStore.Reset();
