@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -222,6 +223,8 @@ namespace Host
             tour.UnlockLevelText = Many<Text>("TournamentUnlock", 3);
             tour.WinningStrike = Objects<Image>("WinningStrike", 7);
             tour.LoosingStrike_X = Objects<Image>("LoosingStrike", 7);
+            foreach (GameObject strike in tour.WinningStrike.Concat(tour.LoosingStrike_X)) strike.SetActive(false);
+            tour.Play_Tournament_Btn = Player.Hidden("Play_Tournament_Btn");
             tour.ProgressBar = Many<Image>("TournamentProgress", 6);
             tour.TournamentBtnGO = Player.Put<Image>("TournamentBtn").gameObject;
             tour.ChallangesBtnGO = Player.Put<Image>("ChallangesBtn").gameObject;

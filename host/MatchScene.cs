@@ -214,6 +214,7 @@ namespace Host
             board2.MultiPlayerGO = matchMaker;
             GameObject commercial = Obj("CommercialGO", typeof(CommercialOn));
             board2.CommercialGO = commercial;
+            board2.BagImg = Hide(Obj("BagImg", typeof(Image))).GetComponent<Image>();
             MultiPlayer_Opponent opponent = matchMaker.AddComponent<MultiPlayer_Opponent>();
             opponent.Player2_GO = player2;
             opponent.DefenderGO = p.Defender;
@@ -450,9 +451,8 @@ namespace Host
             StartMultiPlayerGame start = Opening(p, false);
             p.MainCam.AddComponent<SendMultiPlayerStart>().MainScripts = p.Logic;
             p.MainCam.GetComponent<Animator>().AddEvent("MultiPlayerStartCam", 2f, "Send_MultiPlayer_Start");
-            // The closing move and the tournament's podium move end on StartScript's win board.
-            p.Start.MainCamGO = p.Logic;
-            p.Logic.AddComponent<Animator>().AddEvent("EndAnimation_MultiPlayer", 2f, "StartWinboard").AddEvent("TournamentWinning", 2f, "StartWinboard");
+            // StartScript ends on the same camera: its closing move and the tournament's podium move end on the win board.
+            p.MainCam.GetComponent<Animator>().AddEvent("EndAnimation_MultiPlayer", 2f, "StartWinboard").AddEvent("TournamentWinning", 2f, "StartWinboard");
 
             GameObject matchMaker = p.MatchMaker;
             Matchmaker matcher = matchMaker.GetComponent<Matchmaker>();

@@ -54,6 +54,7 @@ public class MultiPlayer_Start : MonoBehaviour {
 	/// </summary>
 	public void RematchJOW () {
 		WinboardGO.SetActive (false);
+		WinboardGO.GetComponent <MultiPlayer_winBoard> ().CalcOnce = false;
 		IngameBorderGO.SetActive (false);
 		GetComponent <Matchmaker> ().Start_MultiPlayer_Game ();
 

@@ -48,7 +48,7 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 	public GameObject CommercialGO;
 	bool GotItBool;
 	int WinningInt;
-	bool CalcOnce;
+	public bool CalcOnce;
 	float PercantageF2;
 	float PercantageF;
 	int ExperienceInt;
@@ -79,12 +79,12 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 	}
 
 	public void Quit () {
+		MultiPlayerGO.GetComponent <Matchmaker> ().EndGame ();
 		Application.LoadLevel ("MainMenu");
 	}
 
 	IEnumerator ShowWinBoard () {
-		// Nothing in this class clears CalcOnce, so rating, gold and progress are applied at most
-		// once per instance.
+		// A rematch clears CalcOnce, so rating, gold and progress are applied once per match.
 		if (!CalcOnce) {
 			CommercialGO.GetComponent <CommercialOn> ().ShowFullscreen ();
 			CalcOnce = true;

@@ -13,4 +13,12 @@ public class SendMultiPlayerStart : MonoBehaviour {
         MainScripts.GetComponent<StartMultiPlayerGame>().Start_MultiPlayer_GameNow();
 
     }
+
+	/// <summary>
+	/// Forwards the end of the closing camera move to StartScript, which MainScripts must carry.
+	/// </summary>
+	public void StartWinboard ()
+    {
+        MainScripts.GetComponent<StartScript>().StartWinboard();
+    }
 }

@@ -186,6 +186,9 @@ Debug.Log("Power Saved: " + PowerOfShoot );
 
 	public void RematchFunc()
 	{
+		StartScript_Script.TotalShootsStarted = 0;
+		StartScript_Script.TotalShootsHitted = 0;
+		StartScript_Script.NewScoreInt = 0;
 	}
 
 

@@ -163,6 +163,9 @@ namespace Game.Tests
                 Assert.Equal("25", board.GoldText.text);
                 board.Quit();
                 Loads("MainMenu");
+                // The board left the room: a friend challenged now is waited for, as on a fresh menu.
+                Assert.Null(RealTimeService.Room.Listener);
+                Assert.True(Challenge().my_fbscript.FriendCancledGameGO.activeSelf);
             }
             // A loss at the same ratings, in a challenge and the daily event: -31, the stage lost.
             using (SignedInMenu())
@@ -184,6 +187,7 @@ namespace Game.Tests
                 Assert.Equal(1, ObscuredPrefs.GetInt("ChallangeStage1"));
                 Assert.Equal(2, ObscuredPrefs.GetInt("ChallangeResults1"));
                 Assert.Equal(gold, ObscuredPrefs.GetInt("Gold"));
+                Assert.False(Board().BagImg.gameObject.activeSelf);
             }
             // A draw: 75 each, 10 gold, the rating unchanged.
             using (SignedInMenu())
@@ -210,7 +214,10 @@ namespace Game.Tests
             using (SignedInMenu())
             {
                 ObscuredPrefs.SetInt("PackCounter_Multiplayer", 3);
-                Online().ScoreInt = 100;
+                StartScript match = Online();
+                Swipe();
+                Engine.Run(0.6f);
+                Hit(GameObject.Find("Target0"));
                 Engine.Run(67);
                 NoErrors();
                 // The counter wraps to the list's first entry, which adds to Pack1.
@@ -231,7 +238,14 @@ namespace Game.Tests
                 Assert.False(Board().gameObject.activeSelf);
                 Assert.Equal(0, Find<StartScript>().ScoreInt);
                 Assert.Equal(0, Find<Matchmaker>().RematchInt);
+                Assert.Equal((0, 0, 0), (match.TotalShootsStarted, match.TotalShootsHitted, match.NewScoreInt));
+                // The rematch opens on the camera, counts down and plays to its own board.
+                Engine.Run(8);
+                Assert.True(match.StartBool);
+                Engine.Run(67);
                 NoErrors();
+                Assert.Equal("0", Board().TotalShotsText_Player1.text);
+                Assert.Equal(2, ObscuredPrefs.GetInt("GetGamesPlayed"));
             }
         }
 
@@ -296,6 +310,9 @@ namespace Game.Tests
                 Assert.Null(tours.UrbanTourGO.GetComponent<Image>().material);
                 Assert.Same(tours.GrayMat, tours.WorldTourGO.GetComponent<Image>().material);
                 Tournament tour = Find<Tournament>();
+                Assert.DoesNotContain(tour.WinningStrike.Concat(tour.LoosingStrike_X), strike => strike.activeSelf);
+                Assert.True(tour.Start_Tournament_Btn.activeSelf);
+                Assert.False(tour.Play_Tournament_Btn.activeSelf);
                 tour.SelectTournamentEvent(2);
                 Assert.Equal("YOU NEED LEVEL 5", tour.Info_Text.text);
                 tour.SelectTournamentEvent(1);
