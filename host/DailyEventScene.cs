@@ -22,6 +22,7 @@ namespace Host
             dailyEvent.NotenouhgGemsGO = Player.Hidden("NotEnoughGemsGO");
             dailyEvent.StartDailyEventBorderGO = Player.Hidden("StartDailyEventBorderGO");
             dailyEvent.DailyEventInfoBorderGO = Player.Hidden("DailyEventInfoBorderGO");
+            dailyEvent.DailyEventStartedBorderGONotinTop25 = Player.Hidden("DailyEventStartedBorderGONotinTop25");
             dailyEvent.WantToRebuyBorderGO = Player.Hidden("WantToRebuyBorderGO");
             dailyEvent.GemsImg = Player.Hidden("GemsImg");
             dailyEvent.GemsImg2 = Player.Hidden("GemsImg2");
@@ -31,6 +32,12 @@ namespace Host
             timer.ServerMainTainingGO = Player.Hidden("ServerMaintainingGO");
             timer.YouWonSomethingDailyEvent = Player.Hidden("YouWonSomethingDailyEvent");
             timer.YouDidNotWonGO = Player.Hidden("YouDidNotWonGO");
+            // The event's own objects, hidden in its last minutes: its join button and its board.
+            dailyEvent.StartBtnInt_Text = Player.Put<Text>("StartBtnInt_Text");
+            dailyEvent.DailyEventStartedBorderGO = new GameObject("DailyEventStartedBorderGO");
+            dailyEvent.DailyEventNotStartedBorderGO = new GameObject("DailyEventNotStartedBorderGO");
+            timer.ShowOtherDailyEventGOs = new[] { dailyEvent.StartBtnInt_Text.gameObject, dailyEvent.DailyEventStartedBorderGO,
+                dailyEvent.DailyEventStartedBorderGONotinTop25, dailyEvent.DailyEventNotStartedBorderGO };
             timer.GeneralGoldAnimation = GameObject.Find("GeneralGoldAnimation");
 
             GameObject boards = new GameObject("Leaderboards");

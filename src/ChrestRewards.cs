@@ -61,10 +61,10 @@ public class ChrestRewards : MonoBehaviour
         if (!once)
         {
             CardOpeningCounter = 0;
-            // StartSizeX is read here, before any card sets the bar width, so it holds the full
-            // bar width.
+            // StartSizeX is read on the first pack only, before any card sets the bar width, so it
+            // holds the full bar width.
             BagOpeningImage[PackageInt].gameObject.SetActive(true);
-            StartSizeX = CardBarImage.rectTransform.sizeDelta.x;
+            if (StartSizeX == 0) StartSizeX = CardBarImage.rectTransform.sizeDelta.x;
             once = true;
             AllCardsAmountList.Clear();
             All_Cards_ToUnlock.Clear();

@@ -43,8 +43,8 @@ public class IAPManager : MonoBehaviour, IStoreListener
 
     private static string kProductNameGooglePlaySubscription = "com.unity3d.subscription.original";
 
-    private static IStoreController m_StoreController;          // The Unity Purchasing system.
-    private static IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
+    private IStoreController m_StoreController;          // The Unity Purchasing system.
+    private IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
 
     public Text LocalPricing_Gems100;
     public Text LocalPricing_Gems250;

@@ -26,11 +26,11 @@ namespace Game.Tests
             });
         }
 
-        /// <summary>Ann (p2, card C3) joins the event, paying 80 gold into the pot, and scores so many points today.</summary>
+        /// <summary>Ann (p2, card C7) joins the event, paying 80 gold into the pot, and scores so many points today.</summary>
         static void Rival(WebServices server, int dailyScore)
         {
             Post(server, "dailypricepot.php", "EntyFee=80");
-            Post(server, "dailyhighscore.php", "GooglePlayID=p2&HighScore=" + dailyScore + "&PictureUrl=C3&GooglePlayName=Ann");
+            Post(server, "dailyhighscore.php", "GooglePlayID=p2&HighScore=" + dailyScore + "&PictureUrl=C7&GooglePlayName=Ann");
         }
 
         /// <summary>The phone opens the menu after the event's day ended, here and on the server.</summary>
@@ -47,6 +47,7 @@ namespace Game.Tests
             using (WebServices server = Menu(s => Post(s, "dailypricepot.php", "EntyFee=80")))
             {
                 DailyEvent daily = Find<DailyEvent>();
+                Assert.False(daily.DailyEventStartedBorderGONotinTop25.activeSelf);
                 ObscuredPrefs.SetInt("Gold", 150);
                 daily.Start_Daily_EventOrJoin();
                 Assert.True(daily.StartDailyEventBorderGO.activeSelf);
@@ -118,7 +119,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheClockSendsTheDayScoreAndTheEndPaysTheWinner()
+        public void TheClockSendsTheDayScoreHidesTheEventInItsLastMinutesAndTheEndPaysTheWinner()
         {
             using (WebServices server = Menu(s =>
             {
@@ -133,6 +134,14 @@ namespace Game.Tests
                 Assert.Equal("900", sent["HighScore"]);
                 Assert.Equal(ObscuredPrefs.GetString("CurrentPlayer"), sent["PictureUrl"]);
                 Assert.StartsWith("2h ", Find<DailyEventTimer>().UI_Timer_Text[0].text);
+
+                ObscuredPrefs.SetString("DailyTimer", DateTime.Now.AddSeconds(200).ToBinary().ToString());
+                Application.LoadLevel("MainMenu");
+                Engine.Step();
+                DailyEvent daily = Find<DailyEvent>();
+                DailyEventTimer last = Find<DailyEventTimer>();
+                Assert.True(Engine.RunUntil(() => last.ServerMainTainingGO.activeSelf && !daily.DailyEventNotStartedBorderGO.activeSelf, 3));
+                Assert.False(daily.StartBtnInt_Text.gameObject.activeSelf);
 
                 DayEnded(server);
                 ObscuredPrefs.SetInt("Gold", 100);
@@ -202,7 +211,7 @@ namespace Game.Tests
                 Assert.Equal(new[] { "Ann", "Max", "-" }, topTen.GooglePlayNames_Text.Take(3).Select(t => t.text));
                 Assert.Equal(new[] { "900", "500", "-" }, topTen.HighScores_Text.Take(3).Select(t => t.text));
                 Assert.Equal(new[] { "80", "0", "-" }, topTen.Gold_Text.Take(3).Select(t => t.text));
-                Assert.Equal(new[] { "C3", ObscuredPrefs.GetString("CurrentPlayer"), "ZNo Card" }, topTen.PictureUrl.Take(3).Select(i => i.sprite.name));
+                Assert.Equal(new[] { "C7", ObscuredPrefs.GetString("CurrentPlayer"), "ZNo Card" }, topTen.PictureUrl.Take(3).Select(i => i.sprite.name));
                 Assert.Equal(Color.yellow, topTen.GooglePlayNames_Text[1].color);
                 Assert.Equal("p2", topTen.TopTenGOs[0].GetComponent<GplayIDInfos>().GpLayID);
                 Assert.Equal("-", topTen.GooglePlayNames_Text[9].text);
@@ -221,6 +230,7 @@ namespace Game.Tests
             }))
             {
                 Highscore_Leaderboard board = Find<Highscore_Leaderboard>();
+                ObscuredPrefs.SetString("CurrentPlayer", "C10");
                 board.Highscore_Leaderboard_Btn();
                 Assert.True(board.HighScoreGO.activeSelf);
                 Assert.Same(board.GreenImg, board.HighScoreSprite.sprite);
@@ -230,7 +240,7 @@ namespace Game.Tests
                 Assert.True(Engine.RunUntil(() => board.Names_Text[1].text == "Max", 3));
                 Assert.Equal("2.", board.YourPos_Text.text);
                 Assert.Equal(new[] { "3000", "1200" }, board.HighScore_Text.Take(2).Select(t => t.text));
-                Assert.Equal(new[] { "ZNo Card", ObscuredPrefs.GetString("CurrentPlayer") }, board.GPlayImageSprite.Take(2).Select(i => i.sprite.name));
+                Assert.Equal(new[] { "ZNo Card", "C10" }, board.GPlayImageSprite.Take(2).Select(i => i.sprite.name));
                 Assert.Equal(Color.yellow, board.Names_Text[1].color);
                 Assert.Equal("p2", board.HighscoreLeaderBoard[0].GetComponent<GplayIDInfos>().GpLayID);
             }
@@ -241,7 +251,7 @@ namespace Game.Tests
         {
             using (WebServices server = Menu(s =>
             {
-                Post(s, "UpdateRankScore.php", "GooglePlayID=p2&RankScore=40&PictureUrl=C3&GooglePlayName=Ann");
+                Post(s, "UpdateRankScore.php", "GooglePlayID=p2&RankScore=40&PictureUrl=C12&GooglePlayName=Ann");
                 ObscuredPrefs.SetInt("Score", 70);
             }))
             {
@@ -252,7 +262,7 @@ namespace Game.Tests
                 Assert.True(Engine.RunUntil(() => board.Names_Text[1].text == "Ann", 3));
                 Assert.Equal("1.", board.YourPos_Text.text);
                 Assert.Equal(new[] { "70", "40" }, board.RankScore_Text.Take(2).Select(t => t.text));
-                Assert.Equal("C3", board.GPlayImageSprite[1].sprite.name);
+                Assert.Equal("C12", board.GPlayImageSprite[1].sprite.name);
                 Assert.Equal("me", board.RankScoreLeaderBoard[0].GetComponent<GplayIDInfos>().GpLayID);
             }
         }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Facebook.Unity.Example;
 using GameServer;
@@ -51,6 +50,13 @@ namespace Game.Tests
             using (Menu())
             {
                 ChrestRewards rewards = Find<ShopScript>().chestrewardScript;
+                // The rares at level 4, 20 cards from the next: the pack's last card, a rare, leaves its bar part full.
+                foreach (string rare in new[] { "C3", "C7", "C8" })
+                {
+                    ES2.Save("CardExist", rare + ".txt?tag=CardExist");
+                    ES2.Save(4, rare + ".txt?tag=CurrentLevel");
+                    ES2.Save(0, rare + ".txt?tag=Cards");
+                }
                 rewards.gameObject.SetActive(true);
                 rewards.CalcAmountOfCards(1);
                 int count = rewards.All_Cards_ToUnlock.Count;
@@ -83,6 +89,11 @@ namespace Game.Tests
                 Assert.False(rewards.gameObject.activeSelf);
                 Assert.True(rewards.NaviBarGO.activeSelf);
                 Assert.Equal(gold + 50, Pref("Gold"));
+
+                Find<ShopScript>().BuyCardPack("Rare");
+                Engine.Run(0.6f);
+                float filled = (float)(rewards.CardAmountBeforeUnlock[0] + rewards.AllCardsAmountList[0]) / rewards.CurrentCard_ToUnlock_Level[0];
+                Assert.Equal(200 * System.Math.Min(1, filled), rewards.CardBarImage.rectTransform.sizeDelta.x, 3);
             }
         }
 
@@ -210,17 +221,9 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>A new start of the app: IAPManager's store (kept in statics) is not connected yet.</summary>
-        static void NewAppStart()
-        {
-            foreach (string field in new[] { "m_StoreController", "m_StoreExtensionProvider" })
-                typeof(IAPManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
         [Fact]
-        public void StorePurchasesAreUnpaidUnlessApprovedAndAnApprovedOneGrantsItsProduct()
+        public void StorePurchasesAreUnpaidUnlessApprovedAndAnApprovedOneGrantsItsProductAlsoAfterTheMenuLoadsAgain()
         {
-            NewAppStart();
             using (Menu())
             {
                 IAPManager store = Find<IAPManager>();
@@ -251,6 +254,14 @@ namespace Game.Tests
                 store.BuyConsumable("gems5000");
                 store.RestorePurchases();
                 Assert.Equal(150, Pref("Gems"));
+
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                store = Find<IAPManager>();
+                Assert.Equal("1.99 €", store.LocalPricing_Gems100.text);
+                AppStore.ApproveNextPurchase();
+                store.BuyConsumable("gems100");
+                Assert.Equal("250", GameObject.Find("GemsText").GetComponent<Text>().text);
             }
         }
 
