@@ -47,7 +47,7 @@ namespace Host
             reward.RewardImage = Player.Hidden("RewardImage");
             reward.RewardImage.AddComponent<Image>();
 
-            // The sequences downloaded folder by folder; the start button plays them.
+            // The sequences downloaded folder by folder, each into its own; the start button plays the first.
             My_Download sequences = Player.Put<My_Download>("SequenceDownload");
             sequences.ProjectFolderString = "Sequences/";
             sequences.SubFolderOnServer = new List<string> { "Fire", "Snow" };
@@ -58,7 +58,7 @@ namespace Host
             GameObject played = Player.Hidden("ChallengeSequence");
             played.AddComponent<Image>();
             played.AddComponent<AudioSource>();
-            played.AddComponent<UI_Sequence>().SequenceFolder = "ChallengeSeq";
+            played.AddComponent<UI_Sequence>().SequenceFolder = "ChallengeSeq/Fire";
             BlizzardScript blizzard = Obj("Blizzard", typeof(Image)).AddComponent<BlizzardScript>();
             blizzard.SequenceFolder = "Blizzard";
             blizzard.SequenceOnStart = true;

@@ -70,9 +70,11 @@ public class CheckDownload : MonoBehaviour {
 	
 		// The reward coroutine runs on this object and only completes if the object stays active
 		// for the 1.25 s delay.
-		StartCoroutine(DelayOfDownload());
 		// GetReward2 is 1 while the reward is pending and becomes 2 once the gold is added.
-		ObscuredPrefs.SetInt("GetReward2" , 1);
+		if(ObscuredPrefs.GetInt("GetReward2") != 2){
+			StartCoroutine(DelayOfDownload());
+			ObscuredPrefs.SetInt("GetReward2" , 1);
+		}
 		ObscuredPrefs.SetInt("DoNotShowItAgainBro2", 1);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.fightingapp");
 
@@ -83,6 +85,8 @@ public class CheckDownload : MonoBehaviour {
 
 		// After the delay, 1000 gold is added to the stored total, e.g. 250 becomes 1250.
 		yield return new WaitForSeconds(1.25f);
+		// A second tap's coroutine finds the gold already added.
+		if(ObscuredPrefs.GetInt("GetReward2") == 2) yield break;
 		ShowRewardBannerGO.SetActive(true);
 		int getGold = ObscuredPrefs.GetInt ("Gold");
 		getGold += 1000;

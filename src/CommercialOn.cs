@@ -28,8 +28,11 @@ public class CommercialOn : MonoBehaviour
     {
         // Any non-zero value disables adverts.
         if (NoCommercial == 0){
-			if (FullScreenVideointerstitial!=null)
+			if (FullScreenVideointerstitial!=null){
 		     FullScreenVideointerstitial.Show();
+		     // An interstitial shows once: the next one is loaded for the next call.
+		     RequestFullscreen();
+			}
 				else{
 					RequestFullscreen();
 					FullScreenVideointerstitial.Show();

@@ -497,6 +497,10 @@ public class DailyEvent : MonoBehaviour
             int.TryParse(w.text, out Current_Daily_EventTimeSeconds);
             ObscuredPrefs.SetInt("DailyEventSecondsLeft", Current_Daily_EventTimeSeconds);
         }
+        else
+        {
+            ObscuredPrefs.SetInt("NewDailyEventDay", 0);
+        }
     }
 
     IEnumerator YourGoldAndPos(WWW w)
@@ -570,6 +574,7 @@ public class DailyEvent : MonoBehaviour
                                         YourCurrentPos_Text.text = "-";
                                         YourPos1_Text.text = "-";
                                         YourPos2_Text.text = "-";
+                                        YourPos3_Text.text = "-";
                                     }
                                 }
                             }

@@ -326,7 +326,8 @@ public class DailyEventTimer : MonoBehaviour {
 
             int CurrentBestPos = ObscuredPrefs.GetInt("DailyBestRank");
 
-            if (DailyEventPos<CurrentBestPos)
+            // 0 stands for no rank: none saved yet, or none this day.
+            if (DailyEventPos > 0 && (CurrentBestPos == 0 || DailyEventPos < CurrentBestPos))
             {
                 ObscuredPrefs.SetInt("DailyBestRank", DailyEventPos);
             }
@@ -342,6 +343,11 @@ public class DailyEventTimer : MonoBehaviour {
          
             GetServerTime();
            
+        }
+        else
+        {
+            // The day's reward is still to be claimed: the next start asks again.
+            ObscuredPrefs.SetInt("GotServerTime", 1);
         }
     }
 }

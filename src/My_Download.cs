@@ -48,7 +48,7 @@ public class My_Download : MonoBehaviour {
 
 	public void StartDownload()
 	{
-		Directory.CreateDirectory(Application.persistentDataPath + "/ChallengeSeq");
+		foreach (string SubFolder in SubFolderOnServer) Directory.CreateDirectory(Application.persistentDataPath + "/ChallengeSeq/" + SubFolder);
 		StartCoroutine(Test());
 	}
 
@@ -64,7 +64,7 @@ public class My_Download : MonoBehaviour {
 		yield return www;
 		
 		if (www.error == null)
-			File.WriteAllBytes(Application.persistentDataPath + "/ChallengeSeq/Seq" + DownloadingInt.ToString() + ".jpg", www.bytes);
+			File.WriteAllBytes(Application.persistentDataPath + "/ChallengeSeq/" + SubFolderOnServer[FolderCounter] + "/Seq" + DownloadingInt.ToString() + ".jpg", www.bytes);
 
 		// The bar grows before the index is incremented, so after file 0 it is still at zero
 		// width.

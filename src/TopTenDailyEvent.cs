@@ -182,5 +182,6 @@ public class TopTenDailyEvent : MonoBehaviour
                 ObscuredPrefs.SetInt("GetAgainMainMenu", 1);
             }
         }   
+        w.Dispose();
     }
 }

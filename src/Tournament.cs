@@ -555,13 +555,15 @@ public class Tournament : MonoBehaviour {
 	public void StartTournament_Click_Button(){
 		int ActiveTournamentID = ObscuredPrefs.GetInt("GetLastSelectedTournament");
 		
-		EntryFeeGems.text = GoldEntryFeeInt[ActiveTournamentID].ToString();
-		PriceText.text = Prices[ActiveTournamentID].ToString();
+		// With no stored selection, tour 1 is the one started below, so its fee applies.
+		int FeeTournamentID = ActiveTournamentID == 0 ? 1 : ActiveTournamentID;
+		EntryFeeGems.text = GoldEntryFeeInt[FeeTournamentID].ToString();
+		PriceText.text = Prices[FeeTournamentID].ToString();
 		if(!CantPlayitBool){
 			int GlobalGems = ObscuredPrefs.GetInt ("Gems");
 			// Gems are taken only when there are enough, so the balance never goes below zero
 			// here. For example, 10 gems and a fee of 4 leave 6.
-			if(GlobalGems >= GoldEntryFeeInt[ActiveTournamentID] ){
+			if(GlobalGems >= GoldEntryFeeInt[FeeTournamentID] ){
 				
 				if(ActiveTournamentID != 0){
 					// Stores the ID itself as the started flag; Start only checks that it is above
@@ -589,7 +591,7 @@ public class Tournament : MonoBehaviour {
 						ObscuredPrefs.SetInt("GetLastSelectedTournament",1);
 						ObscuredPrefs.SetInt("TournamentStarted"+"1",1);
 						
-						GlobalGems = GlobalGems - GoldEntryFeeInt[ActiveTournamentID];
+						GlobalGems = GlobalGems - GoldEntryFeeInt[FeeTournamentID];
 						GlobalGoldText.text = GlobalGems.ToString();
 						ObscuredPrefs.SetInt ("Gems", GlobalGems);
 						

@@ -193,6 +193,13 @@ namespace Game.Tests
                 Assert.False(timer.YouDidNotWonGO.activeSelf || timer.YouWonSomethingDailyEvent.activeSelf);
                 Assert.Equal(500, ObscuredPrefs.GetInt("DailyScore"));
                 Assert.Equal(1, ObscuredPrefs.GetInt("ParticipateDailyEvent"));
+
+                // Back online, the next start claims the day's reward.
+                server.Start();
+                Application.LoadLevel("MainMenu");
+                Engine.Run(1.1f);
+                Landed(server, "claimReward.php");
+                Assert.True(Engine.RunUntil(() => ObscuredPrefs.GetInt("DailyScore") == 0, 3));
             }
         }
 

@@ -40,7 +40,8 @@ namespace Game.Tests
             {
                 ObscuredPrefs.SetInt("CommercialCounter", 1);
                 WinBoardAfterAMatch();
-                Assert.Equal(2, InterstitialAd.Loaded.Count);
+                // The menu's, Level1's, and the next one, loaded once the first was shown.
+                Assert.Equal(3, InterstitialAd.Loaded.Count);
                 Assert.Single(InterstitialAd.Shown);
                 Find<WinBoard>().StartWinBoard();
                 Assert.Single(InterstitialAd.Shown);
@@ -119,10 +120,14 @@ namespace Game.Tests
                 int gold = ObscuredPrefs.GetInt("Gold");
                 download.ClickOnDownload();
                 Assert.Equal(1, ObscuredPrefs.GetInt("GetReward2"));
+                download.ClickOnDownload();
                 Engine.Run(1.3f);
                 Assert.Equal(gold + 1000, ObscuredPrefs.GetInt("Gold"));
                 Assert.Equal(2, ObscuredPrefs.GetInt("GetReward2"));
                 Assert.True(Shown("DownloadRewardBanner"));
+                download.ClickOnDownload();
+                Engine.Run(1.3f);
+                Assert.Equal(gold + 1000, ObscuredPrefs.GetInt("Gold"));
 
                 download.DoNotShotItAgain();
                 Assert.Equal("X", download.DontShowItAgainText.text);
@@ -130,7 +135,7 @@ namespace Game.Tests
                 Assert.Equal(0, ObscuredPrefs.GetInt("DoNotShowItAgainBro2"));
                 Find<LinkTheGame>().ClickBanner();
                 Assert.Equal(1, ObscuredPrefs.GetInt("NotRateAgain"));
-                Assert.Equal(2, Application.OpenedUrls.Count);
+                Assert.Equal(4, Application.OpenedUrls.Count);
             }
         }
 
@@ -206,8 +211,9 @@ namespace Game.Tests
                 Assert.Equal("DONE", download.ProgressText.text);
                 Assert.Equal(300, download.ProgressDownloadBar.rectTransform.sizeDelta.x);
                 UI_Sequence sequence = Resources.FindObjectsOfTypeAll<UI_Sequence>().Single();
-                for (int n = 0; n < WebServices.SequenceFrames; n++)
-                    Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, sequence.SequenceFolder, "Seq" + n + ".jpg")));
+                foreach (string folder in download.SubFolderOnServer)
+                    for (int n = 0; n < WebServices.SequenceFrames; n++)
+                        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "ChallengeSeq", folder, "Seq" + n + ".jpg")));
                 sequence.BlizzardFunc();
                 Image image = sequence.GetComponent<Image>();
                 Engine.Step(2);
