@@ -315,6 +315,8 @@ public class My_Reward_Server_System : MonoBehaviour
 		Debug.Log ("PIC LINK " + PictureLink);
 		WWW www = new WWW (PictureLink);
 		yield return www;
+		// A failed download is kept for no picture: the next start asks for it again.
+		if (www.error != null) yield break;
 		if (www.isDone)
 		{
 			Debug.Log ("DL IMAGE");

@@ -177,6 +177,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APromotionPictureThatFailedToDownloadIsAskedForAgain()
+        {
+            using (WebServices server = Menu(s => s.Handle("Promotion.png", r => throw new IOException())))
+            {
+                Assert.True(Engine.RunUntil(() => Requests(server, "Promotion.png") >= 1, 5));
+                Engine.Run(1);
+                int n = Requests(server, "Promotion.png");
+                Assert.False(File.Exists(Application.persistentDataPath + "/Reward.png"));
+                Assert.Equal(0, ObscuredPrefs.GetInt("Picture_Created_With_Version"));
+                Restart();
+                Assert.True(Engine.RunUntil(() => Requests(server, "Promotion.png") > n, 5));
+            }
+        }
+
+        [Fact]
         public void ARewardAlreadyReceivedIsNotPaidAgain()
         {
             using (WebServices server = Menu())
