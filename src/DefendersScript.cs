@@ -87,6 +87,7 @@ public class DefendersScript : MonoBehaviour
 		// Baseline that rage and the stronger-over-time modes subtract from; TackleDelayF itself
 		// drifts.
 		Start_TackleF = TackleDelayF;
+		StartTimeF = startscript.Timer;
 	}
 
 	/// <summary>

@@ -45,8 +45,9 @@ public class GoldCoinsMultiplayer : MonoBehaviour
 				Timer = 0;
 				CounterInt++;
 				
-				// The label is cleared only once the running value reaches zero or less.
-				if(CoinsEntyfeeInt <= 0){
+				// The label is cleared once the running value reaches zero or less, or the last coin
+				// is shown.
+				if(CoinsEntyfeeInt <= 0 || CounterInt == GoldCoins.Length){
 					GoldText.text = string.Empty;
 				}
 			}

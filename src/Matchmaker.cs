@@ -134,9 +134,9 @@ public class Matchmaker : MonoBehaviour
         {
             ObscuredPrefs.SetInt("GameVariant", 0);
             int MaxStadium = startMultiplayerGameScript.AllStadiums.Length - 1;
-            // The int overload of Random.Range excludes its upper bound, so with this bound the
-            // last stadium is never picked. With 5 stadiums the result is 0 to 3.
-            GetRndStadium = UnityEngine.Random.Range(0, MaxStadium);
+            // The int overload of Random.Range excludes its upper bound, so the bound is one past
+            // the last stadium. With 5 stadiums the result is 0 to 4.
+            GetRndStadium = UnityEngine.Random.Range(0, MaxStadium + 1);
             // The friend reset leaves ConnectedBool untouched, unlike the ranked reset, so an
             // existing connection survives.
             MultiPlayerReset_Friend();
@@ -523,8 +523,7 @@ public class Matchmaker : MonoBehaviour
         {
             RandomRange = UnityEngine.Random.Range(1, 3);
         }
-        // Unlike the online path, this passes the local player's name rather than the opponent's.
-        GameLogicGO.GetComponent<StartScript>().CreatePrefabs(ObscuredPrefs.GetString("CurrentPlayer"), RandomRange);
+        GameLogicGO.GetComponent<StartScript>().CreatePrefabs(GetRndOpponend, RandomRange);
         GameLogicGO.GetComponent<StartMultiPlayerGame>().StartFirstAnimation();
         OfflineStart.GetComponent<ShowGameObject>().Show();
         // Set so that quitting from now on is counted as a loss.

@@ -92,9 +92,11 @@ public class MouseSwipe : MonoBehaviour
             {
                 secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                 SwipeHeight = Vector2.Distance(StartSwipeV2, secondPressPos) / Screen.height;
+                PressedBool = false;
 
 
-                // Swipes shorter than 20% of the screen height are ignored, so taps do not shoot.
+                // Swipes shorter than 20% of the screen height end the press without a shot, so taps
+                // do not shoot.
                 if (SwipeHeight > 0.2f)
                 {
                     Vector2 VectorSpeed = secondPressPos - firstPressPos / 2;

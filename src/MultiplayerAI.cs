@@ -85,7 +85,7 @@ public class MultiplayerAI : MonoBehaviour
 
         //extra
 
-        if (Shoots_Hitted % 2 == 0 &Shoots_Hitted != 0)
+        if (Shoots_Hitted % 2 == 0 &Shoots_Hitted != 0 & DidYouHittedInt < Shoots_Hitted)
         {
 			ExtreMBool = true;
 			ExtraMCounter++;

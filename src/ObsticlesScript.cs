@@ -125,10 +125,10 @@ public class ObsticlesScript : MonoBehaviour {
 					if (DifCounter > 5 && DifCounter <= 6) {
 						ChooseObsticleInteger = 6;
 					}
-					if (DifCounter > 7 && DifCounter <= 8) {
+					if (DifCounter > 6 && DifCounter <= 7) {
 						ChooseObsticleInteger = 7;
 					}
-					if (DifCounter > 8) {
+					if (DifCounter > 7) {
 						ChooseObsticleInteger = 8;
 					}
 
@@ -155,10 +155,10 @@ public class ObsticlesScript : MonoBehaviour {
 					if (DifCounter > 5 && DifCounter <= 6) {
 						ChooseObsticleInteger = 6;
 					}
-					if (DifCounter > 7 && DifCounter <= 8) {
+					if (DifCounter > 6 && DifCounter <= 7) {
 						ChooseObsticleInteger = 7;
 					}
-					if (DifCounter > 8) {
+					if (DifCounter > 7) {
 						ChooseObsticleInteger = 8;
 					}
 				}
@@ -184,10 +184,10 @@ public class ObsticlesScript : MonoBehaviour {
 					if (DifCounter > 5 && DifCounter <= 6) {
 						ChooseObsticleInteger = 6;
 					}
-					if (DifCounter > 7 && DifCounter <= 8) {
+					if (DifCounter > 6 && DifCounter <= 7) {
 						ChooseObsticleInteger = 7;
 					}
-					if (DifCounter > 8) {
+					if (DifCounter > 7) {
 						ChooseObsticleInteger = 8;
 					}
 				}
@@ -213,10 +213,10 @@ public class ObsticlesScript : MonoBehaviour {
 					if (DifCounter > 5 && DifCounter <= 6) {
 						ChooseObsticleInteger = 6;
 					}
-					if (DifCounter > 7 && DifCounter <= 8) {
+					if (DifCounter > 6 && DifCounter <= 7) {
 						ChooseObsticleInteger = 7;
 					}
-					if (DifCounter > 8) {
+					if (DifCounter > 7) {
 						ChooseObsticleInteger = 8;
 					}
 				}
@@ -244,10 +244,10 @@ public class ObsticlesScript : MonoBehaviour {
 						if (DifCounter > 5 && DifCounter <= 6) {
 							ChooseObsticleInteger = 6;
 							}
-						if (DifCounter > 7 && DifCounter <= 8) {
+						if (DifCounter > 6 && DifCounter <= 7) {
 							ChooseObsticleInteger = 7;
 							}
-						if (DifCounter > 8) {
+						if (DifCounter > 7) {
 							ChooseObsticleInteger = 8;
 							}
 						}

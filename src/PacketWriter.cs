@@ -100,7 +100,7 @@ public class PacketWriter
 
 	public void Write(string value)
 	{
-		writer.Write((UInt32)value.Length);
+		writer.Write((UInt32)Encoding.UTF8.GetByteCount(value));
 		writer.Write(Encoding.UTF8.GetBytes(value));
 	}
 

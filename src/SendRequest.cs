@@ -93,7 +93,8 @@ public class SendRequest : MonoBehaviour
 	{
 		yield return w1;
 		
-		if(w1.error == null && w1.isDone)
+		// Answers that come back once the friend has joined are ignored.
+		if(w1.error == null && w1.isDone && once)
 		{
 			if(w1.text == string.Empty || w1.text == "0")
 			{
@@ -104,6 +105,7 @@ public class SendRequest : MonoBehaviour
 			else
 			{
 				yield return new WaitForSeconds(1);
+				CheckIfFriendCancled(FacebookID);
 			}
 		}
 	}

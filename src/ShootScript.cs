@@ -668,7 +668,7 @@ GoalKeeperGO.transform.LookAt(PlayerGO.transform.position);
 			SlowDownGoalKeeper = false;
 	}
 
-	if ((SlowDownGoalKeeper == false ) && (ActivateGoalKeeperFreezeBool == false) )
+	else if ((SlowDownGoalKeeper == false ) && (ActivateGoalKeeperFreezeBool == false) )
 	{
 				StartScript_Script.ResetGoalKeeper();
 					
@@ -690,9 +690,8 @@ GoalKeeperGO.transform.LookAt(PlayerGO.transform.position);
 
 
 
-	// Evaluated after the flags are consumed, so the freeze UI is shown only for a flag still set
-	// at this point.
-	if ((ActivateDefenderFreezeBool == true ) || (ActivateGoalKeeperFreezeBool == true) )
+	// The flags are consumed by now, so the freeze UI follows the ice blocks they put up.
+	if ((StartScript_Script.IceBlockGO.activeSelf == true ) || (StartScript_Script.IceBlockGO_Goalkeeper.activeSelf == true) )
 	{
 		FreezeUI_GO.SetActive(true);
 	}

@@ -200,7 +200,7 @@ public class StartScript : MonoBehaviour {
 		}
 		if(Player1_Prefab.GetComponent<PlayerInfo>().Multiplier_SingleShot_Bool && Player1LevelInt>= Player1_Prefab.GetComponent<PlayerInfo>().Multiplier_SingleShot_UnlockedLevel)
 		{
-			Multiplier_SingleShot_Bool = true;
+			z_DoubleMultiplier_Counter();
 		}
 		if(Player1_Prefab.GetComponent<PlayerInfo>().Upgrade_GoalKeeper_Opponend_Bool && Player1LevelInt>= Player1_Prefab.GetComponent<PlayerInfo>().Upgrade_GoalKeeper_Opponend_UnlockedLevel)
 		{
@@ -945,17 +945,11 @@ public GameObject Rage_ParticleGO;
 				
 			}
 			
-			// This counter is reset to 0 on every goal that does not fire and to 1 when it does,
-			// so it never climbs past 1 and the period of 11 is not reached from here.
 			if(Decreaseultiplier_Counter % 11 == 0 && Decreaseultiplier_Counter != 0&&Decreaseultiplier_CounterBool)
 			{
 				MultiplierDecreasedBool = true;
-				Decreaseultiplier_Counter = 1;
-				MatchMakerGO.GetComponent<Matchmaker>().MultiplierDecreaseInt2 = 1;
-			}
-			else
-			{
 				Decreaseultiplier_Counter = 0;
+				MatchMakerGO.GetComponent<Matchmaker>().MultiplierDecreaseInt2 = 1;
 			}
 			
 			if(DestroyGameObjectsr_Counter % 6 == 0 && DestroyGameObjectsr_Counter != 0&&DestroyGameObjects_Bool)
@@ -1300,7 +1294,7 @@ public GameObject Rage_ParticleGO;
 			{
 				Timer -= Time.deltaTime;
 			}
-			else
+			else if(Time.timeScale > 0)
 			{
 				Timer -= Time.deltaTime * 1/Time.timeScale;
 			}

@@ -28,15 +28,15 @@ public class Trajectory : MonoBehaviour {
 		OptimalDirection = EndPosGO.transform.position - transform.position ;
 		Gravity = 9.81f;
 		time = 1;
-		// ShootAngle goes through Mathf.Cos and Sin here, which take radians.
-		xt = speed * time * Mathf.Cos (ShootAngle);
-		yt = speed * time * Mathf.Sin (ShootAngle) - Gravity / 2 * time * time;
+		// ShootAngle is in degrees, as ShootBall tilts by it; Mathf.Cos and Sin take radians.
+		xt = speed * time * Mathf.Cos (ShootAngle / Mathf.Rad2Deg);
+		yt = speed * time * Mathf.Sin (ShootAngle / Mathf.Rad2Deg) - Gravity / 2 * time * time;
 		rt = xt / yt;
 		// Samples the flight at whole seconds 0 to 19 with x = v·t·cos a and y = v·t·sin a −
 		// g·t²/2. For example, speed 10 and angle 0 at t = 2 give x = 20 and y = −19.62.
 		for (int i = 0; i < 20; ++i) { 
-			xt = speed * i * Mathf.Cos (ShootAngle);
-			yt = speed * i * Mathf.Sin (ShootAngle) - Gravity / 2 * i * i;
+			xt = speed * i * Mathf.Cos (ShootAngle / Mathf.Rad2Deg);
+			yt = speed * i * Mathf.Sin (ShootAngle / Mathf.Rad2Deg) - Gravity / 2 * i * i;
 			PosList.Add (new Vector3(xt,yt,0));
 		}
 

@@ -22,11 +22,12 @@ public static class Utils
 	public static void CopyToStream(Stream src, Stream dst, byte[] buffer, int numBytes)
 	{
 		// Copies exactly numBytes in chunks no larger than the buffer. Short reads are handled by
-		// looping.
+		// looping; a source that ends first throws.
 		while (numBytes > 0)
 		{
 			int curbyte = Math.Min(buffer.Length, numBytes);
 			int read = src.Read(buffer, 0, curbyte);
+			if (read == 0) throw new EndOfStreamException();
 			dst.Write(buffer, 0, read);
 			numBytes -= read;
 		}

@@ -154,8 +154,8 @@ public class projectileTargeter : MonoBehaviour
      		int disableInt = 0;
       // Finds the first sampled point (every third index) that is still ahead of the ball in z, so
       // markers for the part already flown are not placed again. Setting interval to 150 ends the
-      // loop. Reading index interval + 5 needs trajectoryPoints to hold at least 150 entries.
-      for (int interval = 0; interval < 150; ++interval)
+      // loop. The search stops 5 short of the end, so index interval + 5 stays in trajectoryPoints.
+      for (int interval = 0; interval < trajectoryPoints.Count - 5; ++interval)
       {
       	if(interval%3==0)
       	{
@@ -185,7 +185,7 @@ public class projectileTargeter : MonoBehaviour
 					
 				if(interval > 5)
 				{
-				Vector3 direction =   trajectoryPosition2 - trajectoryPosition2;
+				Vector3 direction =   trajectoryPosition2 - ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead - 0.033f);
 				
 				
 				
@@ -234,7 +234,7 @@ public class projectileTargeter : MonoBehaviour
         
 					Vector3 trajectoryPosition = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					trajectoryPoints[interval] = trajectoryPosition;
-					if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
+					if(interval/3 < ViewTrajecTory.Length && interval%3==0)
 					{
          			ViewTrajecTory[interval/3].transform.position = trajectoryPosition;
          		}
@@ -246,7 +246,7 @@ public class projectileTargeter : MonoBehaviour
 				
 				
 				
-				if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
+				if(interval/3 < ViewTrajecTory.Length && interval%3==0)
 				{
 				Vector3 go_direction = Vector3.RotateTowards(ViewTrajecTory[interval/3].transform.forward, direction, 360.0f, 0);
 						ViewTrajecTory[interval/3].transform.rotation = Quaternion.LookRotation(go_direction);
@@ -296,7 +296,7 @@ public class projectileTargeter : MonoBehaviour
         
 					Vector3 trajectoryPosition = ComputePositionAtTimeAhead(startPosition, _startVelocity, gravity, timeAhead);
 					trajectoryPoints[interval] = trajectoryPosition;
-					if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
+					if(interval/3 < ViewTrajecTory.Length && interval%3==0)
 					{
          			ViewTrajecTory[interval/3].transform.position = trajectoryPosition;
          		}
@@ -308,7 +308,7 @@ public class projectileTargeter : MonoBehaviour
 				
 				
 				
-				if(interval < ViewTrajecTory.Length - 1 && interval%3==0)
+				if(interval/3 < ViewTrajecTory.Length && interval%3==0)
 				{
 				Vector3 go_direction = Vector3.RotateTowards(ViewTrajecTory[interval/3].transform.forward, direction, 360.0f, 0);
 						ViewTrajecTory[interval/3].transform.rotation = Quaternion.LookRotation(go_direction);

@@ -49,6 +49,7 @@ public class trajectoryCalculator : MonoBehaviour {
                             lineRendererToDrawTrajectory.SetVertexCount(i);
                         }
                     }
+                    lastPosition = newPosition;
                 }
             }
         }

@@ -34,10 +34,22 @@ namespace Game.Tests
                 Engine.Run(3.5f);
                 Assert.True(match.StartBool);
                 NoErrors();
+                // A tap in the aiming rect, then a long drag from above it: no shot.
+                Input.SetMouseButton(0, true, new Vector3(540, 100, 0));
+                Engine.Step();
+                Input.SetMouseButton(0, false, new Vector3(540, 150, 0));
+                Engine.Step();
+                Input.SetMouseButton(0, true, new Vector3(540, 1500, 0));
+                Engine.Step();
+                Input.SetMouseButton(0, false, new Vector3(540, 1000, 0));
+                Engine.Run(0.6f);
+                Assert.Equal(0, match.TotalShootsStarted);
                 Swipe();
                 Engine.Run(0.6f);
                 NoErrors();
                 Assert.Equal(1, match.TotalShootsStarted);
+                // The preview places each of its markers along the path.
+                Assert.Equal(10, Find<projectileTargeter>().ViewTrajecTory.Select(m => m.transform.position).Distinct().Count());
                 Hit(GameObject.Find("Target0"));
                 NoErrors();
                 Assert.Equal(75, match.ScoreInt);
@@ -86,7 +98,13 @@ namespace Game.Tests
                 From("MainMenu");
                 Find<LoadLevel>().PlayPractice();
                 Loads("Practice");
+                // The test ball's path, drawn for an angle in degrees, runs as far forward each second as the ball it shoots.
+                Trajectory test = Find<Trajectory>();
+                test.ShootAngle = 45;
                 Engine.Step();
+                Input.PressKey(KeyCode.Alpha1);
+                Engine.Step();
+                Assert.Equal(test.GetComponent<Rigidbody>().velocity.z, test.xt / 19, 3);
                 StartMultiPlayerGame start = Find<StartMultiPlayerGame>();
                 start.StartFirstAnimation();
                 Engine.Run(5.5f);
@@ -244,6 +262,33 @@ namespace Game.Tests
                 Assert.True(shoot.PowerShotBool);
                 shoot.StartNewBall();
                 Assert.True(shoot.GlowGameObject.activeSelf);
+                NoErrors();
+            }
+        }
+
+        [Fact]
+        public void TheOneShotMultiplierTheMultiplierDecreaseAndTheKeeperFreezeComeWithTheirSeries()
+        {
+            using (Player.Boot())
+            {
+                StartScript match = Started(1);
+                ObscuredPrefs.SetString("CurrentPlayer", "C5");
+                ES2.Save(2, "C5.txt?tag=CurrentLevel");
+                match.CreatePrefabs("C2", 1);
+                match.Z_Decreaseultiplier();
+                match.Z_Activate_FreezeGoalKeeper();
+                match.Z_SlowDownDefender();
+                ShootScript shoot = Find<ShootScript>();
+                GameObject target = GameObject.Find("Target0");
+                for (int i = 0; i < 4; i++) Hit(target);
+                // The fourth goal both freezes and slows the keeper: the freeze holds.
+                shoot.StartNewBall();
+                Assert.Equal(0f, match.GoalKeeperGO.GetComponent<Animator>().speed);
+                for (int i = 4; i < 11; i++) Hit(target);
+                Assert.Equal(1, Find<Matchmaker>().MultiplierDecreaseInt2);
+                Hit(target);
+                shoot.StartNewBall();
+                Assert.Equal("x6", match.MultiPlayerText.text);
                 NoErrors();
             }
         }

@@ -119,6 +119,7 @@ namespace Game.Tests
             {
                 Post(server, "UpdateRankScore.php", "GooglePlayID=p2&RankScore=40&PictureUrl=C3&GooglePlayName=Ann");
                 Post(server, "UpdateRankScore.php", "GooglePlayID=p3&RankScore=10&PictureUrl=C2&GooglePlayName=Bob");
+                Random.InitState(8);
                 Versus();
                 Engine.Run(12);
                 Matchmaker matcher = Find<Matchmaker>();
@@ -130,7 +131,10 @@ namespace Game.Tests
                 MultiplayerAI ai = Find<MultiplayerAI>();
                 Assert.Equal(card.LegendaryBool ? 2.5f : card.EpicBool ? 2.75f : card.RareBool ? 3f : 3.25f, ai.IntervallF);
                 Assert.Equal(75 - 6 * 10, ai.HitPercentage);
-                Engine.Run(60);
+                // The defender plays the computer's card, not the player's own.
+                Assert.Equal(card.DefenderFreezeBool, Resources.FindObjectsOfTypeAll<DefendersScript>().Single().FreezingBool2);
+                // The computer's bonus counter runs its cycle of six through the match.
+                Assert.False(Engine.RunUntil(() => ai.ExtraMCounter > 6, 60));
                 Assert.InRange(ai.Shoots_Started, 60 / 5, 60 / 2);
                 Engine.Run(10);
                 NoErrors();
@@ -255,12 +259,13 @@ namespace Game.Tests
             using (SignedInMenu())
             {
                 ObscuredPrefs.SetInt("Score", 20);
-                Online();
+                StartScript match = Online();
                 RealTimeService.Room.Listener.OnPeersDisconnected(new[] { "p2" });
                 Engine.Run(0.4f);
                 Matchmaker matcher = Find<Matchmaker>();
                 Assert.True(matcher.ShowDiscoonectBorderGO.activeSelf);
                 Assert.Equal(0f, Time.timeScale);
+                Assert.InRange(match.Timer, 50f, 60f);
                 matcher.ExitGame();
                 Assert.Equal(1f, Time.timeScale);
                 Assert.Equal(0, ObscuredPrefs.GetInt("Score"));
@@ -413,7 +418,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AChallengeToAFriendWhoIsNotThereIsCancelled()
+        public void AChallengeToAFriendWhoIsNotThereOrLeavesIsCancelled()
         {
             using (GameServer.WebServices server = SignedInMenu())
             {
@@ -429,6 +434,16 @@ namespace Game.Tests
                 Engine.Broadcast("OnApplicationQuit");
                 Assert.Contains(Landed(server, "EmptyGameMode.php"), r => r["FacebookID"] == "fb-me");
                 Assert.Contains(Landed(server, "UpdateOnline.php", 2), r => r["FacebookID"] == "fb-me" && r["Online"] == "");
+            }
+            // A friend who is there, then closes the game while the challenge waits: it is cancelled.
+            using (GameServer.WebServices server = SignedInMenu())
+            {
+                Post(server, "UpdateOnline.php", "FacebookID=fb-friend-1&Online=1");
+                SendRequest friend = Challenge();
+                Assert.True(friend.my_fbscript.WaitForFriendToJoin.activeSelf);
+                Post(server, "EmptyGameMode.php", "FacebookID=fb-friend-1");
+                Assert.True(Engine.RunUntil(() => friend.my_fbscript.FriendCancledGameGO.activeSelf, 3));
+                Assert.Null(RealTimeService.Room.Listener);
             }
         }
     }
