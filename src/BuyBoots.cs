@@ -117,6 +117,8 @@ public class BuyBoots : MonoBehaviour {
 					Special_Ball_Text[CurrenINT].text += (", EXTRA TIME");
 				}
 			}
+			Ball_Accuracy_Text[0].text = ("Curve: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
+			Ball_Power_Text[0].text = ("Power: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 
 
 		}
@@ -169,9 +171,6 @@ public class BuyBoots : MonoBehaviour {
 			Ball_Accuracy_Text[1].text = ("Curve: "+(AvaibleBoots_SPECIAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
 			Ball_Power_Text[1].text = ("Power: "+(AvaibleBoots_SPECIAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 		}
-
-		Ball_Accuracy_Text[0].text = ("Curve: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
-		Ball_Power_Text[0].text = ("Power: "+(AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 
 	}
 
@@ -370,7 +369,7 @@ public class BuyBoots : MonoBehaviour {
 				ObscuredPrefs.SetInt(BuyList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().TextureName + "Store", 1);	
 				Global_Money_GO.GetComponent<globalMoney>().CalcMoney(BuyList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Price);
 				// Builds the names "Boots0", "Boots1" and so on, and keeps those marked owned.
-				for(int i=0; i <= BuyList.Count; i++){
+				for(int i=0; i < AllAvaibleBoots.Count; i++){
 					YourBootses.Add("Boots"+(i).ToString(""));
 					if(ObscuredPrefs.GetInt (YourBootses[i] + "Store") == 1 ){
 						EarnedBootses.Add(YourBootses[i] );

@@ -364,12 +364,12 @@ public class CardLevelCheck : MonoBehaviour {
 		CardsInt = ES2.Load<int>(Card_PlayerPref.name + ".txt?tag=Cards");
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().CommonBool) {
 			if (intgeter >= Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
-				intgeter = intgeter - Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-				GoldText.text = intgeter.ToString();
-				StartCoroutine (PlayAnim ());
-				audioS.PlayOneShot(UpgradeSound);
 				if (Common_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
+					intgeter = intgeter - Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
+					GoldText.text = intgeter.ToString();
+					StartCoroutine (PlayAnim ());
+					audioS.PlayOneShot(UpgradeSound);
 					CardsInt = CardsInt - Common_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					// The stats are scaled before the level increments, so the growth uses the
@@ -387,10 +387,10 @@ public class CardLevelCheck : MonoBehaviour {
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().RareBool) {
 			if (intgeter >= Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
-				intgeter = intgeter - Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-				GoldText.text = intgeter.ToString();
 				if (Rare_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
+					intgeter = intgeter - Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
+					GoldText.text = intgeter.ToString();
 					CardsInt = CardsInt - Rare_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());
@@ -406,10 +406,10 @@ public class CardLevelCheck : MonoBehaviour {
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().EpicBool) {
 			if (intgeter >= Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
-				intgeter = intgeter - Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-				GoldText.text = intgeter.ToString();
 				if (Epic_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
+					intgeter = intgeter - Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
+					GoldText.text = intgeter.ToString();
 					CardsInt = CardsInt - Epic_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());
@@ -425,10 +425,10 @@ public class CardLevelCheck : MonoBehaviour {
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().LegendaryBool) {
 			if (intgeter >= Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
-				intgeter = intgeter - Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-				GoldText.text = intgeter.ToString();
 				if (Legendary_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
+					intgeter = intgeter - Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
+					GoldText.text = intgeter.ToString();
 					CardsInt = CardsInt - Legendary_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());

@@ -164,7 +164,7 @@ public class ClothesTattosCustom : MonoBehaviour
         // under "BootsCurve".
         for (int i = 0; i < AllBootsPrefab.Count; i++)
         {
-            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounter])
+            if (Avaible_Boots.Count > 0 && AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounter])
             {
                 ObscuredPrefs.SetInt("BootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
                 CurveText.text = ObscuredPrefs.GetInt("BootsCurve") + "%";
@@ -174,7 +174,7 @@ public class ClothesTattosCustom : MonoBehaviour
         }
         for (int i = 0; i < AllBootsPrefab.Count; i++)
         {
-            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounterFemale])
+            if (Avaible_Boots.Count > 0 && AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounterFemale])
             {
                 ObscuredPrefs.SetInt("FemaleBootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
                 CurveText.text = ObscuredPrefs.GetInt("FemaleBootsCurve") + "%";
@@ -204,7 +204,7 @@ public class ClothesTattosCustom : MonoBehaviour
             TattosCounter--;
             if (TattosCounter < 0)
             {
-                TattosCounter = AllAvaibleTattos.Count - 1;
+                TattosCounter = System.Math.Max(AllAvaibleTattos.Count - 1, 0);
             }
             ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
             if (AllAvaibleTattos.Count > 0)
@@ -220,7 +220,7 @@ public class ClothesTattosCustom : MonoBehaviour
 
             // The saved number is parsed from a prefab name of the form "Tattoo N", so "Tattoo 12"
             // saves 12. If parsing fails, TryParse leaves 0 and 0 is saved.
-            string result = AllAvaibleTattos[TattosCounter].name;
+            string result = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : string.Empty;
             result = result.Replace("Tattoo ", string.Empty);
 
             int.TryParse(result, out int number);
@@ -231,11 +231,11 @@ public class ClothesTattosCustom : MonoBehaviour
             TattosCounterFemale--;
             if (TattosCounterFemale < 0)
             {
-                TattosCounterFemale = AllAvaibleTattos.Count - 1;
+                TattosCounterFemale = System.Math.Max(AllAvaibleTattos.Count - 1, 0);
             }
             // The owned-list position is saved so Start can restore the same tattoo.
             ObscuredPrefs.SetInt("TattoosCustomizationFemale", TattosCounterFemale);
-            string result = AllAvaibleTattos[TattosCounterFemale].name;
+            string result = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : string.Empty;
             result = result.Replace("Tattoo ", string.Empty);
             int.TryParse(result, out int number);
             ObscuredPrefs.SetInt("TattoosFemale", number);
@@ -269,7 +269,7 @@ public class ClothesTattosCustom : MonoBehaviour
 
             // Saved before the texture swap, so Start restores this position next load.
             ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
-            string result = AllAvaibleTattos[TattosCounter].name;
+            string result = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : string.Empty;
             result = result.Replace("Tattoo ", string.Empty);
 
             int.TryParse(result, out int number);
@@ -294,7 +294,7 @@ public class ClothesTattosCustom : MonoBehaviour
                 TattosCounterFemale = 0;
             }
             ObscuredPrefs.SetInt("TattoosCustomizationFemale", TattosCounterFemale);
-            string result = AllAvaibleTattos[TattosCounterFemale].name;
+            string result = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : string.Empty;
             result = result.Replace("Tattoo ", string.Empty);
             int.TryParse(result, out int number);
             ObscuredPrefs.SetInt("TattoosFemale", number);
@@ -318,6 +318,7 @@ public class ClothesTattosCustom : MonoBehaviour
     /// </summary>
     public void BootSwap_L()
     {
+        if (Avaible_Boots.Count == 0) return;
         if (ObscuredPrefs.GetInt("FemaleSelected") == 0)
         {
 
@@ -406,6 +407,7 @@ public class ClothesTattosCustom : MonoBehaviour
     /// </summary>
     public void BootSwap_R()
     {
+        if (Avaible_Boots.Count == 0) return;
         if (ObscuredPrefs.GetInt("FemaleSelected") == 0)
         {
 

@@ -42,9 +42,7 @@ public class FirstTimeScript : MonoBehaviour {
 
                     //For Savegame etc.
                     ES2.Save(1, go.name + ".txt?tag=Cards");
-                    // This key has no card name in front of it, so every unlocked card writes to
-                    // the same entry.
-                    ES2.Save(1, ".txt?tag=CurrentLevel");
+                    ES2.Save(1, go.name + ".txt?tag=CurrentLevel");
                     ES2.Save("CardExist", go.name + ".txt?tag=CardExist");
                 }
             }

@@ -43,8 +43,16 @@ public class GlassesCustom : MonoBehaviour
 				AvaibleGlasses.Add (LoadAllGlasseses [i] as GameObject);
 			}
 		}
+		// A pick is found again by its saved load index, since glasses unlocked later shift the
+		// list positions.
+		if (GlassCounter != 0) {
+			GlassCounter = AvaibleGlasses.IndexOf (LoadAllGlasseses [ObscuredPrefs.GetInt ("Glass")] as GameObject);
+		}
+		if (GlassCounterFemale != 0) {
+			GlassCounterFemale = AvaibleGlasses.IndexOf (LoadAllGlasseses [ObscuredPrefs.GetInt ("GlassFemale")] as GameObject);
+		}
 
-		// A saved counter past the current list length throws here.
+		// A saved pick that is no longer unlocked throws here.
 		if (AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ()) {
 			Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
 			GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);

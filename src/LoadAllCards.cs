@@ -609,15 +609,15 @@ public class LoadAllCards : MonoBehaviour {
 			
 					// iNDIKATOR FOR LAST PLAYER
 
-				for (int i = 0; i < All_My_Players.Count; i++) {
+				for (int i = 0; i < AvaiblePlayers.Count; i++) {
 
-				if (ReadPlayerGO.gameObject == All_My_Players [i]) {
+				if (ReadPlayerGO.gameObject == AvaiblePlayers [i]) {
 						Last_CardSelection = PlayerCards [i].GetComponent<ShowPlayerSelection> ().CardSelectionGO;
 						PlayerCards [i].GetComponent<ShowPlayerSelection> ().CardSelectionGO.SetActive (true);
-						PlayerCards [i].GetComponent<ShowPlayerSelection> ().CardSelectionGO.GetComponent<Image> ().color = All_My_Players [i].GetComponent<PlayerInfo> ().UI_Color;
+						PlayerCards [i].GetComponent<ShowPlayerSelection> ().CardSelectionGO.GetComponent<Image> ().color = AvaiblePlayers [i].GetComponent<PlayerInfo> ().UI_Color;
 						// This startup ShowPlayer call raises ShowPlayerInt to 1 for an owned
 						// player, so the voice stays silent when the screen first opens.
-						ShowPlayer (All_My_Players [i], All_Upgrade_Gold_Text [i]);
+						ShowPlayer (AvaiblePlayers [i], All_Upgrade_Gold_Text [i]);
 				
 					}
 					}

@@ -85,9 +85,6 @@ public class ShopCards : MonoBehaviour {
 
         float RndCardGetFloat;
 
-        // The weights need not add up to 100, because the roll below is scaled to their sum.
-        float RndNumberMax = (PercentageChanceCommon[levelInt] + PercentageChanceRare[levelInt] + PercentageChanceEpic[levelInt] + PercentageChanceLegendary[levelInt]);
-
         // Drops every card whose MaximumReachedInt is 1 after LoadAllCardJustCardInfos, so maxed
         // cards are never offered. The i-- keeps the element that shifts into index i from being
         // skipped. The same pattern repeats for each rarity.
@@ -131,32 +128,41 @@ public class ShopCards : MonoBehaviour {
             }
         }
 
+        // A rarity with no card left to offer weighs nothing, so the roll never lands on an empty
+        // list.
+        float CommonWeight = AllCommons.Count > 0 ? PercentageChanceCommon[levelInt] : 0;
+        float RareWeight = AllRares.Count > 0 ? PercentageChanceRare[levelInt] : 0;
+        float EpicWeight = AllEpics.Count > 0 ? PercentageChanceEpic[levelInt] : 0;
+        float LegendaryWeight = AllLegendary.Count > 0 ? PercentageChanceLegendary[levelInt] : 0;
+        // The weights need not add up to 100, because the roll below is scaled to their sum.
+        float RndNumberMax = (CommonWeight + RareWeight + EpicWeight + LegendaryWeight);
+
         // Gives a value from 0 up to the weight sum. With weights 60, 25, 10 and 5 the sum is 100:
         // a roll up to 60 is common, above 60 up to 85 rare, up to 95 epic, and above 95
         // legendary.
         RndCardGetFloat = UnityEngine.Random.Range(00f, (RndNumberMax*100)) / 100;
 
-        if(RndCardGetFloat <= PercentageChanceCommon[levelInt]){
+        if(RndCardGetFloat <= CommonWeight){
             RndCardGetInt = UnityEngine.Random.Range(0, AllCommons.Count);
             ObscuredPrefs.SetString("ShopCards" + CardCounter, AllCommons[RndCardGetInt].name);
             // Removing the pick keeps the next slots from repeating the same card.
             AllCommons.RemoveAt(RndCardGetInt);
         }
 
-        if (RndCardGetFloat > PercentageChanceCommon[levelInt] &&  RndCardGetFloat <= (PercentageChanceCommon[levelInt] + PercentageChanceRare[levelInt])) {
+        if (RndCardGetFloat > CommonWeight &&  RndCardGetFloat <= (CommonWeight + RareWeight)) {
             RndCardGetInt = UnityEngine.Random.Range(0, AllRares.Count);
             ObscuredPrefs.SetString("ShopCards" + CardCounter, AllRares[RndCardGetInt].name);
             AllRares.RemoveAt(RndCardGetInt);
         }
 
-        if (RndCardGetFloat >= (PercentageChanceCommon[levelInt] + PercentageChanceRare[levelInt]) && RndCardGetFloat <= (PercentageChanceCommon[levelInt] + PercentageChanceRare[levelInt] + PercentageChanceEpic[levelInt])) {
+        if (RndCardGetFloat > (CommonWeight + RareWeight) && RndCardGetFloat <= (CommonWeight + RareWeight + EpicWeight)) {
             RndCardGetInt = UnityEngine.Random.Range(0, AllEpics.Count);
             ObscuredPrefs.SetString("ShopCards" + CardCounter, AllEpics[RndCardGetInt].name);
             AllEpics.RemoveAt(RndCardGetInt);
 
         }
 
-        if (RndCardGetFloat > (PercentageChanceCommon[levelInt] + PercentageChanceRare[levelInt] + PercentageChanceEpic[levelInt])) {
+        if (RndCardGetFloat > (CommonWeight + RareWeight + EpicWeight)) {
             RndCardGetInt = UnityEngine.Random.Range(0, AllLegendary.Count);
             ObscuredPrefs.SetString("ShopCards" + CardCounter, AllLegendary[RndCardGetInt].name);
             AllLegendary.RemoveAt(RndCardGetInt);
@@ -296,8 +302,6 @@ public class ShopCards : MonoBehaviour {
             // After RecalcStart this ends at 3, since the slots are refreshed in order.
             shopbtnScript.ShopCardInt = 1;
 
-            ShowUp_Level_Text.text = Card1_Level_Text.text;
-
             // With a CardsInt of 0, the slot shows an unlock prompt instead of a level.
             if(cardlevelScript.CardsInt != 0) {
                 Card1_Level_Text.text = "Level " + cardlevelScript.CurrentLevelInt.ToString();
@@ -308,6 +312,7 @@ public class ShopCards : MonoBehaviour {
                 Card1_CardCounter_Text.text = "UNLOCK NOW";
             }
 
+            ShowUp_Level_Text.text = Card1_Level_Text.text;
             ShowUp_CardCounter_Text.text = Card1_CardCounter_Text.text;
 
             // The bar grows in equal steps per card. With a full width of 200 and 10 cards to
@@ -400,8 +405,6 @@ public class ShopCards : MonoBehaviour {
 
             shopbtnScript.ShopCardInt = 2;
 
-            ShowUp_Level_Text.text = Card2_Level_Text.text;
-
             if (cardlevelScript.CardsInt != 0) {
                 Card2_Level_Text.text = "Level " + cardlevelScript.CurrentLevelInt.ToString();
                 Card2_CardCounter_Text.text = cardlevelScript.CardsInt + "/" + cardlevelScript.Card_To_Upgrade;
@@ -411,6 +414,7 @@ public class ShopCards : MonoBehaviour {
                 Card2_CardCounter_Text.text = "UNLOCK NOW";
             }
 
+            ShowUp_Level_Text.text = Card2_Level_Text.text;
             ShowUp_CardCounter_Text.text = Card2_CardCounter_Text.text;
 
             float ArrowSizeChangeFloat = StartArrowSizeF / cardlevelScript.Card_To_Upgrade;
@@ -488,8 +492,6 @@ public class ShopCards : MonoBehaviour {
 
             shopbtnScript.ShopCardInt = 3;
 
-            ShowUp_Level_Text.text = Card3_Level_Text.text;
-
             if (cardlevelScript.CardsInt != 0) {
                 Card3_Level_Text.text = "Level " + cardlevelScript.CurrentLevelInt.ToString();
                 Card3_CardCounter_Text.text = cardlevelScript.CardsInt + "/" + cardlevelScript.Card_To_Upgrade;
@@ -499,6 +501,7 @@ public class ShopCards : MonoBehaviour {
                 Card3_CardCounter_Text.text = "UNLOCK NOW";
             }
 
+            ShowUp_Level_Text.text = Card3_Level_Text.text;
             ShowUp_CardCounter_Text.text = Card3_CardCounter_Text.text;
 
             float ArrowSizeChangeFloat = StartArrowSizeF / cardlevelScript.Card_To_Upgrade;

@@ -47,6 +47,7 @@ public void StartSpecial()
 
 		NewAvaibleSpecialOfferBorders.Clear();
 		AvaibleSpecialOffersID.Clear();
+		PopupInt = 0;
 
 		for (int i = 0; i<  SpecialOffersObscuredPrefs.Count; i++) 
 		{
@@ -55,8 +56,6 @@ public void StartSpecial()
 
 						NewAvaibleSpecialOfferBorders.Add(SpecialOfferBorders[i]);
 
-					// PopupInt is not reset here, so a call after Start adds to the count Start
-					// already made.
 					PopupInt++;
 
 										AvaibleSpecialOffersID.Add(PopupInt);

@@ -70,6 +70,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WithNoBootsOrTattoosOwnedTheOutfitScreenOpensAndItsSwapsDoNothing()
+        {
+            using (Menu(s => { ObscuredPrefs.SetInt("FirstTimeInt1", 1); ObscuredPrefs.SetInt("Hair28", 1); }))
+            {
+                ClothesTattosCustom outfit = Find<ClothesTattosCustom>();
+                Assert.Empty(outfit.Avaible_Boots);
+                outfit.BootSwap_L();
+                outfit.BootSwap_R();
+                outfit.TattosSwapRight();
+                outfit.TattosSwapLeft();
+                Assert.Equal(0, Pref("TattoosCustomization"));
+
+                ObscuredPrefs.SetInt("Tattoo 8", 1);
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact]
         public void OnlyUnlockedHairsCycleAndEachGenderKeepsItsStyleAndColour()
         {
             using (Menu())
@@ -101,6 +121,11 @@ namespace Game.Tests
                 hair.HairSwapLeft();
                 Assert.True(hairs[11].activeSelf);
                 Assert.Equal(2, Pref("HairStyle"));
+                Female(true);
+                hair.HairColorSwapRight();
+                Female(false);
+                hair.HairSwapLeft();
+                Assert.Equal(5, Pref("HairColor"));
             }
         }
 
@@ -127,6 +152,11 @@ namespace Game.Tests
                 Assert.Equal(7, Pref("GlassFemale"));
                 Assert.Equal(2, Pref("GlassFemaleCustomization"));
                 Assert.Equal(0, Pref("GlassCustomization"));
+
+                ObscuredPrefs.SetInt("Glasses 1", 1);
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                Assert.Equal("Glasses7", Texture(Find<GlassesCustom>().GlasseMesh_Female, 0));
             }
         }
 

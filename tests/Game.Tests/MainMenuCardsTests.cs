@@ -21,6 +21,7 @@ namespace Game.Tests
                 Assert.True(ES2.Exists("C1.txt?tag=CardExist"));
                 Assert.True(ES2.Exists("C2.txt?tag=CardExist"));
                 Assert.False(ES2.Exists("C3.txt?tag=CardExist"));
+                Assert.False(ES2.Exists(".txt?tag=CurrentLevel"));
                 Assert.Equal("C1", ObscuredPrefs.GetString("CurrentPlayer"));
                 Assert.Equal(500 + 50, ObscuredPrefs.GetInt("Gold"));
                 Assert.Equal(50, ObscuredPrefs.GetInt("Gems"));
@@ -62,6 +63,13 @@ namespace Game.Tests
                 Assert.Equal("-", locked.PlayerCardsText.text);
                 Assert.Equal("C2", ObscuredPrefs.GetString("CurrentPlayer"));
                 Assert.Equal(cards.BeepBeepSound, cards.GetComponent<AudioSource>().Played.Last());
+
+                Application.LoadLevel("MainMenu");
+                Engine.Step(2);
+                cards = Find<LoadAllCards>();
+                Assert.True(cards.PlayerCards[1].GetComponent<ShowPlayerSelection>().CardSelectionGO.activeSelf);
+                Assert.False(cards.PlayerCards[4].GetComponent<ShowPlayerSelection>().CardSelectionGO.activeSelf);
+                Assert.Same(cards.All_Upgrade_Gold_Text[1], cards.LastUsedGoldText);
             }
         }
 
@@ -87,7 +95,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UpgradeWithTooLittleGoldChangesNothing()
+        public void UpgradeWithTooLittleGoldOrTooFewCardsChangesNothing()
         {
             using (Menu())
             {
@@ -102,6 +110,17 @@ namespace Game.Tests
                 Assert.Equal(1, ES2.Load<int>("C1.txt?tag=CurrentLevel"));
                 Assert.Equal(0, ObscuredPrefs.GetInt("Experience"));
                 Assert.Equal(check.NotEnougGoldSound, check.audioS.Played.Last());
+
+                ObscuredPrefs.SetInt("Gold", 10000);
+                foreach (string name in new[] { "C2", "C3", "C4", "C5" })
+                {
+                    check.Upgrade_Just_CardInt(Card(name), 0);
+                    Find<LoadAllCards>().ShowPlayer(Card(name), null);
+                    Find<LoadAllCards>().UpgradeCurrentSelectedPlayer();
+                    Assert.Equal(10000, ObscuredPrefs.GetInt("Gold"));
+                    Assert.Equal(1, ES2.Load<int>(name + ".txt?tag=CurrentLevel"));
+                }
+                Assert.DoesNotContain(check.UpgradeSound, check.audioS.Played);
             }
         }
 

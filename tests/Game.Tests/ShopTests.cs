@@ -153,15 +153,19 @@ namespace Game.Tests
             using (MenuWithDailyCards(("C1", 1), ("C3", 1), ("C4", 1)))
             {
                 ShopCards shop = Find<ShopCards>();
-                GameObject top = Resources.Load("PlayerPrefabs/C11") as GameObject;
-                ES2.Save("CardExist", "C11.txt?tag=CardExist");
-                ES2.Save(3, "C11.txt?tag=CurrentLevel");
-                ES2.Save(1, "C11.txt?tag=Cards");
+                string[] top = { "C5", "C11", "C12" };
+                foreach (string name in top)
+                {
+                    ES2.Save("CardExist", name + ".txt?tag=CardExist");
+                    ES2.Save(3, name + ".txt?tag=CurrentLevel");
+                    ES2.Save(1, name + ".txt?tag=Cards");
+                }
                 ObscuredPrefs.SetInt("NewDayInt", 0);
-                Random.InitState(4);
+                Random.InitState(12);
                 shop.RecalcStart();
-                Assert.DoesNotContain(top, shop.AllLegendary);
-                Assert.DoesNotContain("C11", new[] { 1, 2, 3 }.Select(i => ObscuredPrefs.GetString("ShopCards" + i)));
+                Assert.Empty(shop.AllLegendary);
+                string[] offered = new[] { 1, 2, 3 }.Select(i => ObscuredPrefs.GetString("ShopCards" + i)).ToArray();
+                Assert.Equal(3, offered.Except(top).Distinct().Count());
                 Assert.Equal(1, Pref("NewDayInt"));
             }
         }
@@ -298,6 +302,11 @@ namespace Game.Tests
                 Assert.Equal(1, Pref("SpecialOffer"));
                 Assert.True(offers.SoldOutGO.activeSelf);
                 Assert.False(offers.SpecialOfferList[1].activeSelf);
+
+                for (int i = 0; i < 9; i++) ObscuredPrefs.SetInt("Purchased_SpecialOffer" + i, 1);
+                popup = Find<SpecialOfferPopup>();
+                popup.StartSpecial();
+                Assert.False(popup.gameObject.activeSelf);
             }
         }
 
@@ -326,10 +335,21 @@ namespace Game.Tests
                 boots.BuySuperBall(1);
                 Assert.Equal(1, Pref("Boots8Store"));
                 Assert.Equal(25 - 20, Pref("Money"));
+                Assert.Equal(2, Pref("Boots"));
                 Assert.Equal("BONUS POINTS, EXTRA TIME", boots.Special_Ball_Text[1].text);
                 boots.BuySuperBall(1);
                 Assert.Equal(0, Pref("Boots9Store"));
                 Assert.Single(boots.AvaibleBoots_SPECIAL);
+            }
+        }
+
+        [Fact]
+        public void TheBootsShopOpensWithEveryNormalBootOwned()
+        {
+            using (Menu(s => { foreach (Object boot in Resources.LoadAll("BootsPrefab").Take(32)) ObscuredPrefs.SetInt(boot.name + "Store", 1); }))
+            {
+                Assert.Empty(Find<BuyBoots>().AvaibleBoots_NORMAL);
+                Assert.Empty(Engine.Exceptions);
             }
         }
 
