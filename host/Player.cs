@@ -12,8 +12,9 @@ namespace Host
         public static WebServices Boot()
         {
             Engine.Reset();
-            // A new launch: the game's room, kept across scenes, starts empty as in a new process.
+            // A new launch: the game's room and on-screen log, kept across scenes, start empty as in a new process.
             typeof(MultiplayerController).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(DatafloxDebugConsole).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Scenes.Register();
             return new WebServices().Start();
         }

@@ -174,7 +174,11 @@ public class DatafloxDebugConsole : MonoBehaviour
 	}
 	void OnGUI()
 	{
-		GUI.skin = ConsoleSkin;
+		// A console made by the instance getter has no skin; it draws with the default one.
+		if (ConsoleSkin != null)
+		{
+			GUI.skin = ConsoleSkin;
+		}
 
 		if (GUILayout.Button("Toggle Debug"))
 		{
@@ -202,7 +206,7 @@ public class DatafloxDebugConsole : MonoBehaviour
 			scrollPosition = GUILayout.BeginScrollView(scrollPosition);
 
 			//If label becomes unselectable, scrollview draggin is disabled. Nice!
-			GUILayout.Label(messageString, ConsoleSkin.GetStyle("ConsoleStyle"));
+			GUILayout.Label(messageString, ConsoleSkin != null ? ConsoleSkin.GetStyle("ConsoleStyle") : ConsoleStyle);
 
 			GUILayout.EndScrollView();
 

@@ -54,12 +54,12 @@ public class GetPlayerProfileGplayID : MonoBehaviour {
         if (w4.error == null)
         {
             PlayerDLString = w4.text;
-            // The buffer is only reset when there was no error; after a failed request, text left
-            // over from an earlier download is parsed again.
+            // The buffer is only reset when there was no error; a failed request parses nothing,
+            // so text left over from an earlier download is not shown again.
             successLogin4 = string.Empty;
         }
 
-        if (w4.isDone && PlayerDLString != null)
+        if (w4.isDone && w4.error == null && PlayerDLString != null)
         {
             counter = 0;
             for (int i = 0; i < PlayerDLString.Length; i++)

@@ -115,7 +115,7 @@ public class Highscore_Leaderboard : MonoBehaviour
         {
         }
 
-        if (w1.isDone)
+        if (w1.isDone && w1.error == null)
         {
             PlayerDLString = w1.text;
 
@@ -143,7 +143,7 @@ public class Highscore_Leaderboard : MonoBehaviour
             successLogin4 = string.Empty;
         }
 
-        if (w1.isDone)
+        if (w1.isDone && w1.error == null)
         {
             Debug.Log("DOWNLOAD HIGHSCORE " + w1.text);
 

@@ -19,6 +19,7 @@ public class Ingame_Login : MonoBehaviour {
     public string PlayerNameString;
     public GameObject NoInternetConnectionGO;
 	private bool StartMainMenu;
+	private bool TriedAuthenticate;
     public bool LoggedIN;
 
     void Awake() {
@@ -104,6 +105,7 @@ public class Ingame_Login : MonoBehaviour {
         {
 
             LoggedIN = true;
+            TriedAuthenticate = false;
 
             // Done makes the ID and display name be captured only once.
             if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Done") == 0)
@@ -120,14 +122,12 @@ public class Ingame_Login : MonoBehaviour {
 
                     PlayerNameString = PlayGamesPlatform.Instance.GetUserDisplayName();
                     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("GplayName", PlayerNameString);
-                    // All digits are joined into one string, and that string is removed only where
-                    // it appears whole. "Max12" gives "12" and becomes "Max", but "A1b2" gives
-                    // "12", which does not occur, so the name stays.
+                    // Every digit is removed: "Max12" becomes "Max" and "A1b2" becomes "Ab".
                     string ResultNum = Regex.Replace(PlayerNameString, @"[^0-9]", string.Empty);
 
                     if (ResultNum != string.Empty)
                     {
-                        PlayerNameString = PlayerNameString.Replace(ResultNum, string.Empty);
+                        PlayerNameString = Regex.Replace(PlayerNameString, @"[0-9]", string.Empty);
                     }
 
                     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("GplayName", PlayerNameString);
@@ -141,8 +141,11 @@ public class Ingame_Login : MonoBehaviour {
         else
         {
             LoggedIN = false;
-            // When not signed in, each poll tries again. A success reconfigures the platform with
+            // When not signed in, one poll tries to sign in; later polls try again only after the
+            // player was signed in once more (ReLogin). A success reconfigures the platform with
             // saved games enabled.
+            if (TriedAuthenticate) return;
+            TriedAuthenticate = true;
             Social.localUser.Authenticate((bool success) =>
             {
                 if (success)

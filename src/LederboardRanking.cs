@@ -110,7 +110,7 @@ public class LederboardRanking : MonoBehaviour {
 		{
 		}
 		
-		if (w1.isDone)
+		if (w1.isDone && w1.error == null)
 		{
 			PlayerDLString = w1.text;
 			
@@ -147,7 +147,7 @@ public class LederboardRanking : MonoBehaviour {
 			 successLogin4 = String.Empty;
 		}
 		
-		if(w1.isDone)
+		if(w1.isDone && w1.error == null)
 		{
 			 // DL_Counter is the row index; each row list needs one entry per record or indexing
 			 // fails.

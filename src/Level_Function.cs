@@ -19,17 +19,19 @@ public class Level_Function : MonoBehaviour {
 
     /// <summary>
     /// Subtracts each level's cost in turn. With costs {20, 30, 40} and 50 experience, 50−20=30
-    /// keeps index 0, and 30−30=0 stops. Adding 20 back equals that cost, so the bar reads 0/30 and
-    /// level 1 is stored.
+    /// keeps index 0, and 30−30=0 stops. Adding that 30 back equals its cost, so the bar reads 0/30
+    /// and level 1 is stored. With 60 experience, 10−40 stops at index 2: the bar reads 10/40.
     /// </summary>
     void Start()
     {
         int TempExperienceInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Experience");
+        int SubtractedIndex = 0;
         for (int i = 0; i < LevelEXP.Count; i++)
         {
             if (NotCalcAnymore == false)
             {
                 TempExperienceInt -= (int)LevelEXP[i];
+                SubtractedIndex = i;
                 if (TempExperienceInt > 0)
                 {
                     smallest = i;                                                                  
@@ -42,8 +44,8 @@ public class Level_Function : MonoBehaviour {
 
         }
         // For PLAYER Bar
-        TempExperienceInt += (int)LevelEXP[smallest];
-        if (TempExperienceInt == LevelEXP[smallest])
+        TempExperienceInt += (int)LevelEXP[SubtractedIndex];
+        if (TempExperienceInt == LevelEXP[SubtractedIndex])
         {
             TempExperienceInt = 0;
 
@@ -51,7 +53,7 @@ public class Level_Function : MonoBehaviour {
         }
         else
         {
-            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[smallest].ToString("");
+            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[SubtractedIndex].ToString("");
         }
 
         smallest++;

@@ -136,16 +136,16 @@ public class MainGui : MonoBehaviour
             int MyScore2 = ObscuredPrefs.GetInt("TargetScoreStage");
 
 
-            if (ObscuredPrefs.GetInt("  CgkIqoS6kYQMEAIQBQ") == 0)
+            if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBQ") == 0)
             {
 
                 if (MyScore2 >= 50)
                 {
-                    Social.ReportProgress("  CgkIqoS6kYQMEAIQBQ", 100.0f, (bool success) =>
+                    Social.ReportProgress("CgkIqoS6kYQMEAIQBQ", 100.0f, (bool success) =>
                     {
                         if (success)
                         {
-                            ObscuredPrefs.SetInt("  CgkIqoS6kYQMEAIQBQ", 1);
+                            ObscuredPrefs.SetInt("CgkIqoS6kYQMEAIQBQ", 1);
                             int AmountInt = ObscuredPrefs.GetInt("AllAchievements");
                             AmountInt += 1;
                             ObscuredPrefs.SetInt("AllAchievements", AmountInt);
@@ -175,16 +175,16 @@ public class MainGui : MonoBehaviour
 
             int MyFinish = ObscuredPrefs.GetInt("FinishedTargetMode");
 
-            if (ObscuredPrefs.GetInt(" CgkIqoS6kYQMEAIQBg") == 0)
+            if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBg") == 0)
             {
 
                    if (MyFinish == 1)
                     {
-                        Social.ReportProgress(" CgkIqoS6kYQMEAIQBg", 100.0f, (bool success) =>
+                        Social.ReportProgress("CgkIqoS6kYQMEAIQBg", 100.0f, (bool success) =>
                         {
                             if (success)
                             {
-                            ObscuredPrefs.SetInt(" CgkIqoS6kYQMEAIQBg", 1);
+                            ObscuredPrefs.SetInt("CgkIqoS6kYQMEAIQBg", 1);
                                 int AmountInt = ObscuredPrefs.GetInt("AllAchievements");
                                 AmountInt += 1;
                                 ObscuredPrefs.SetInt("AllAchievements", AmountInt);
@@ -196,15 +196,15 @@ public class MainGui : MonoBehaviour
 
             int MyScore3 = ObscuredPrefs.GetInt("HighscoreArcade");
 
-            if (ObscuredPrefs.GetInt(" CgkIqoS6kYQMEAIQBw") == 0)
+            if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBw") == 0)
             {
                 if (MyScore3 >= 50000)
                 {
-                    Social.ReportProgress(" CgkIqoS6kYQMEAIQBw", 100.0f, (bool success) =>
+                    Social.ReportProgress("CgkIqoS6kYQMEAIQBw", 100.0f, (bool success) =>
                     {
                         if (success)
                         {
-                            ObscuredPrefs.SetInt(" CgkIqoS6kYQMEAIQBw", 1);
+                            ObscuredPrefs.SetInt("CgkIqoS6kYQMEAIQBw", 1);
                             int AmountInt = ObscuredPrefs.GetInt("AllAchievements");
                             AmountInt += 1;
                             ObscuredPrefs.SetInt("AllAchievements", AmountInt);
@@ -285,15 +285,15 @@ public class MainGui : MonoBehaviour
             }
 
 
-            if (ObscuredPrefs.GetInt(" CgkIqoS6kYQMEAIQDA") == 0)
+            if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQDA") == 0)
             {
                 if (MyScore4 >= 50000)
                 {
-                   Social.ReportProgress(" CgkIqoS6kYQMEAIQDA", 100.0f, (bool success) =>
+                   Social.ReportProgress("CgkIqoS6kYQMEAIQDA", 100.0f, (bool success) =>
                     {
                         if (success)
                         {
-                            ObscuredPrefs.SetInt(" CgkIqoS6kYQMEAIQDA", 1);
+                            ObscuredPrefs.SetInt("CgkIqoS6kYQMEAIQDA", 1);
                             int AmountInt = ObscuredPrefs.GetInt("AllAchievements");
                             AmountInt += 1;
                             ObscuredPrefs.SetInt("AllAchievements", AmountInt);
@@ -409,10 +409,14 @@ public class MainGui : MonoBehaviour
 			{
 
 				Texture2D tmpX = ((IUserProfile)Social.localUser).image;
-				// The sprite covers the whole profile texture, with its pivot at the centre.
-				G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
-				G_Play_Image.gameObject.SetActive(true);
-				G_Play_Image.color = Color.white;
+				// The profile image is null until it has loaded; then the avatar is left as it is.
+				if (tmpX != null)
+				{
+					// The sprite covers the whole profile texture, with its pivot at the centre.
+					G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
+					G_Play_Image.gameObject.SetActive(true);
+					G_Play_Image.color = Color.white;
+				}
 
 		
 				LoggedIN = true;
@@ -591,12 +595,11 @@ public class MainGui : MonoBehaviour
 
         int MplayerDifficulty = ObscuredPrefs.GetInt("TotalDifficulty"); 
 
-        // The rate uses the scaled wins, e.g. 700 and 3 losses give 700/703.
-        float WinRate =playerwins / ((float)playerwins + (float)Mplayerlooses);
+        // The rate uses the unscaled wins, e.g. 7 wins and 3 losses give 7/10.
+        float WinRate =playerwins2 / ((float)playerwins2 + (float)Mplayerlooses);
 
-        // The cast applies to WinRate alone, so it becomes 0 or 1 before the multiply. For
-        // example, 0.99 gives 0, and the clamp below then lifts the result to 1.
-        int FullScore = (int)WinRate * playerwins2 / 2;
+        // The cast applies to the whole product, e.g. 0.7 * 7 / 2 gives 2.
+        int FullScore = (int)(WinRate * playerwins2 / 2);
 
         // The floor keeps the submitted score at least 1.
         if (FullScore < 1)
@@ -617,11 +620,17 @@ public class MainGui : MonoBehaviour
             AverageDifficulty = 1;
         }
 
-        // Both sides are ints, so this divides with truncation, e.g. 10 / 6 gives 1.
-        float Difficulty = MplayerDifficulty / AverageDifficulty;
+        // Divided as floats, e.g. 10 / 6 gives 1.67.
+        float Difficulty = (float)MplayerDifficulty / AverageDifficulty;
      
 
-        FullScore *= (int)Difficulty;
+        FullScore = (int)(FullScore * Difficulty);
+
+        // The scaled score keeps the floor of 1 too.
+        if (FullScore < 1)
+        {
+            FullScore = 1;
+        }
 
         Social.ReportScore(FullScore, "CgkIqoS6kYQMEAIQDg", (bool success) => { });
         //high score best players
@@ -655,9 +664,12 @@ public class MainGui : MonoBehaviour
 				{
 
 					Texture2D tmpX = ((IUserProfile)Social.localUser).image;
-					G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
-					G_Play_Image.gameObject.SetActive(true);
-					G_Play_Image.color = Color.white;
+					if (tmpX != null)
+					{
+						G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
+						G_Play_Image.gameObject.SetActive(true);
+						G_Play_Image.color = Color.white;
+					}
 
 
 					Authenticate();

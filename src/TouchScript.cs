@@ -157,11 +157,10 @@ public class TouchScript : MonoBehaviour
                                 My_ScrollScript.smallestInt = My_ScrollScript.smallestInt + 1;
 
 
-                                // A long drag forward is clamped at page 2, not at the last
-                                // element.
-                                if (My_ScrollScript.smallestInt > 2)
+                                // A long drag forward is clamped to the last element.
+                                if (My_ScrollScript.smallestInt > My_ScrollScript.UI_Elements.Length - 1)
                                 {
-                                    My_ScrollScript.smallestInt = 2;
+                                    My_ScrollScript.smallestInt = My_ScrollScript.UI_Elements.Length - 1;
                                 }
                             }
                         }

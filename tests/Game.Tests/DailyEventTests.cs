@@ -289,6 +289,12 @@ namespace Game.Tests
                 Assert.Equal("3000", profile.HighScore_Text.text);
                 Assert.Equal("1", profile.DailyRanK_Text.text);
                 Assert.Equal("0 / 48", profile.CardsCollected_text.text);
+
+                profile.GplayInfoBorderGO.SetActive(false);
+                server.Stop();
+                row.SendGPlayID();
+                Engine.Run(1);
+                Assert.False(profile.GplayInfoBorderGO.activeSelf);
             }
         }
     }

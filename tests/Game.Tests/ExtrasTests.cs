@@ -240,6 +240,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMessageLoggedBeforeAnyConsoleShowsInANewOne()
+        {
+            using (Menu())
+            {
+                DatafloxDebugConsole.Log("logged first");
+                Engine.Step();
+                Assert.Contains(GUILayout.Labels, label => label.Contains("logged first"));
+            }
+        }
+
+        [Fact]
         public void TheDebugToolsShowTheLogAddCurrenciesAndWipeTheSaves()
         {
             using (SignedInMenu())

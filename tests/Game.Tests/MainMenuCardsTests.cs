@@ -136,6 +136,7 @@ namespace Game.Tests
                 Level_Function level = Find<Level_Function>();
                 Assert.Equal(2, ObscuredPrefs.GetInt("MyLevel"));
                 Assert.Equal("2", level.Level_Text.text);
+                Assert.Equal("10/40", level.EXPERIENCEBARTEXT.text);
                 Assert.True(level.ShowLevelUpBorder.activeSelf);
                 Assert.Equal(2, ObscuredPrefs.GetInt("LastTime_MyLevel"));
 

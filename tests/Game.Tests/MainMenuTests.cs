@@ -250,18 +250,31 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("HighscoreTimeAttack", 120000);
                 ObscuredPrefs.SetInt("HighscoreTarget", 4321);
                 ObscuredPrefs.SetInt("MultiPlayerWins", 7);
+                ObscuredPrefs.SetInt("TargetScoreStage", 50);
+                ObscuredPrefs.SetInt("FinishedTargetMode", 1);
+                ObscuredPrefs.SetInt("HighscoreArcade", 50000);
+                ObscuredPrefs.SetInt("HighscoreExpert", 50000);
                 gui.ShowAchivements();
                 Assert.Equal(1, ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAQ"));
                 Assert.Equal(1, ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAg"));
                 Assert.Equal(0, ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAw"));
-                Assert.Equal(3, ObscuredPrefs.GetInt("AllAchievements"));
-                Assert.Equal(100.0, NativeClient.Achievements["CgkIqoS6kYQMEAIQEQ"]);
+                Assert.Equal(9, ObscuredPrefs.GetInt("AllAchievements"));
+                foreach (string id in new[] { "CgkIqoS6kYQMEAIQEQ", "CgkIqoS6kYQMEAIQBQ", "CgkIqoS6kYQMEAIQBg", "CgkIqoS6kYQMEAIQBw", "CgkIqoS6kYQMEAIQDA" })
+                    Assert.Equal(100.0, NativeClient.Achievements[id]);
 
                 gui.ShowLeaderBoard();
                 Assert.Equal(7, NativeClient.Scores.Count);
                 Assert.Equal(4321, NativeClient.Scores["CgkIwaLZrMYPEAIQHA"]);
                 Assert.Equal(700, NativeClient.Scores["CgkIqoS6kYQMEAIQDw"]);
                 Assert.Equal(new[] { "achievements", "leaderboards" }, NativeClient.Shown);
+                ObscuredPrefs.SetInt("MultiPlayerWins", 25);
+                ObscuredPrefs.SetInt("Multiplayerlooses", 2);
+                gui.ShowLeaderBoard();
+                Assert.Equal(2, NativeClient.Scores["CgkIqoS6kYQMEAIQDg"]);
+                ObscuredPrefs.SetInt("MultiPlayerWins", 1);
+                ObscuredPrefs.SetInt("Multiplayerlooses", 1);
+                gui.ShowLeaderBoard();
+                Assert.Equal(1, NativeClient.Scores["CgkIqoS6kYQMEAIQDg"]);
 
                 gui.SignOut();
                 gui.Login2();
@@ -285,7 +298,7 @@ namespace Game.Tests
                 Find<MainGui>().LoggedIN = true;
                 GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
                 Find<MainGui>().ShowAchivements();
-                Assert.Equal(0, ObscuredPrefs.GetInt(" CgkIqoS6kYQMEAIQBw"));
+                Assert.Equal(0, ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBw"));
                 Assert.Equal(0, ObscuredPrefs.GetInt("AllAchievements"));
                 Assert.Empty(NativeClient.Shown);
             }
