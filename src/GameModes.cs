@@ -33,7 +33,7 @@ public class GameModes : MonoBehaviour
 			// Stage is 1-based; an unset or zero stage is repaired and saved as 1.
 			if (GetLevel < 1) {
 				GetLevel = 1;
-				ObscuredPrefs.SetInt ("TimeAttackStage", (int)1);
+				ObscuredPrefs.SetInt ("TimeAttackStage", 1);
 			}
 			Level_Text.text = GetLevel.ToString ();
 			// Goal is 5000 + 500 per stage, e.g. stage 3 needs 6500 and stage 4 shows 7000.
@@ -44,15 +44,15 @@ public class GameModes : MonoBehaviour
 		//Target Score
 		if (GetGameMode == 2) {
 			// When NoStartBanner is set, the banner is skipped and the game starts at once.
-			int CushStatus = ObscuredPrefs.GetInt ("NoStartBanner");
-			if (CushStatus == 0) {
+			int NoStartBanner = ObscuredPrefs.GetInt ("NoStartBanner");
+			if (NoStartBanner == 0) {
 				UI_Timer.SetActive (true);
 				Destroy (UI_Ball);
 				TargetScoreGO.SetActive (true);
 				int GetLevel = ObscuredPrefs.GetInt ("TargetScoreStage");
 				if (GetLevel < 1) {
 					GetLevel = 1;
-					ObscuredPrefs.SetInt ("TargetScoreStage", (int)1);
+					ObscuredPrefs.SetInt ("TargetScoreStage", 1);
 				}
 
 				Level_Text.text = GetLevel.ToString ();
@@ -71,7 +71,7 @@ public class GameModes : MonoBehaviour
 			int GetLevel = ObscuredPrefs.GetInt ("ArcadeModeStage");
 			if (GetLevel < 1) {
 				GetLevel = 1;
-				ObscuredPrefs.SetInt ("ArcadeModeStage", (int)1);
+				ObscuredPrefs.SetInt ("ArcadeModeStage", 1);
 			}
 			Level_Text.text = GetLevel.ToString ();
 			ScoreText.text = (5000 + GetLevel * 500).ToString ();
@@ -85,7 +85,7 @@ public class GameModes : MonoBehaviour
 			int GetLevel = ObscuredPrefs.GetInt ("ExpertModeStage");
 			if (GetLevel < 1) {
 				GetLevel = 1;
-				ObscuredPrefs.SetInt ("ExpertModeStage", (int)1);
+				ObscuredPrefs.SetInt ("ExpertModeStage", 1);
 			}
 			Level_Text.text = GetLevel.ToString ();
 			// Expert starts lower: 1000 + 500 per stage, e.g. stage 2 is 2000.
@@ -100,7 +100,7 @@ public class GameModes : MonoBehaviour
 			int GetLevel = ObscuredPrefs.GetInt ("TargetScoreStage");
 			if (GetLevel < 1) {
 				GetLevel = 1;
-				ObscuredPrefs.SetInt ("TargetScoreStage", (int)1);
+				ObscuredPrefs.SetInt ("TargetScoreStage", 1);
 			}
 		}
 	}

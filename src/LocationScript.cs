@@ -23,11 +23,11 @@ public class LocationScript : MonoBehaviour {
 
 
         int GameModeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("GameMode");
-        int TargetTrashCanChal = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("TargetScoreStage");
+        int TargetScoreStage = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("TargetScoreStage");
 
         // Mode 2 with a target stage from 70 to 89 always gets the winter grass look (8), whatever
         // location was stored.
-        if (TargetTrashCanChal >= 70 && TargetTrashCanChal < 90 && GameModeInt == 2)
+        if (TargetScoreStage >= 70 && TargetScoreStage < 90 && GameModeInt == 2)
         {
             LocationInt = 8;
             if (LocationInt == 8)

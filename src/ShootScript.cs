@@ -172,10 +172,10 @@ public bool StartTimerBool;
 StartPos = Ball.transform.position;
 PlayerAnimC = PlayerGO.GetComponent<Animator>();
 
-GameObject PlayerprefG =  Resources.Load("PlayerPrefabs/" + ObscuredPrefs.GetString("CurrentPlayer") ) as GameObject ;
+GameObject PlayerPrefab =  Resources.Load("PlayerPrefabs/" + ObscuredPrefs.GetString("CurrentPlayer") ) as GameObject ;
 
 // The loaded power is overwritten on the next line, so every shot math below runs with 100.
-FakePowerShot = ES2.Load<float>(PlayerprefG.name + ".txt?tag=Power");
+FakePowerShot = ES2.Load<float>(PlayerPrefab.name + ".txt?tag=Power");
 
 FakePowerShot = 100f;
 

@@ -27,21 +27,21 @@ public class StartScene : MonoBehaviour
 	{
 		if(!TutorialBool)
 		{
-			int GameMode1 = ObscuredPrefs.GetInt("GameMode");
+			int GameMode = ObscuredPrefs.GetInt("GameMode");
 			// Game mode 100 keeps the inspector-assigned PlayerGO.
-			if(GameMode1 !=100)
+			if(GameMode !=100)
 			{
-				int YourInt1 =ObscuredPrefs.GetInt("YourPlayer");
-				if(YourInt1<=1)
+				int YourPlayer =ObscuredPrefs.GetInt("YourPlayer");
+				if(YourPlayer<=1)
 				{
-					PlayerGO = AllAvaibleChars[YourInt1];
+					PlayerGO = AllAvaibleChars[YourPlayer];
 					
-					if(YourInt1==0)
+					if(YourPlayer==0)
 					{
 						Destroy(DestroyShadow[1]);
 					}
 					
-					if(YourInt1==1)
+					if(YourPlayer==1)
 					{
 						Destroy(DestroyShadow[0]);
 					}
@@ -68,7 +68,7 @@ public class StartScene : MonoBehaviour
 	public void StartGame()
 	{			
 		PlayerGO.GetComponent<Animator>().Play("StartAnimation");
-		StartCoroutine(WaitAndPrint(1.0f));
+		StartCoroutine(CountDown(1.0f));
 		
 		StartCounterImage.gameObject.SetActive(true);
 		MainCamGO.SetActive(false);
@@ -79,7 +79,7 @@ public class StartScene : MonoBehaviour
 		GameLogicGO.GetComponent<StartScript>().StartBtnGO.SetActive(false);
 	}
 	
-	IEnumerator WaitAndPrint(float waitTime) 
+	IEnumerator CountDown(float waitTime) 
 	{
 		for(int i=0;i<DestroyGO.Length;i++)
 		{

@@ -9,14 +9,14 @@ public class Tutorial : MonoBehaviour {
 
 	public void StartIt () {
 		StageInt = 0;
-	StartCoroutine(myEnum());
+	StartCoroutine(ShowStages());
 	}
 	/// <summary>
 	/// Shows stages 0, 1 and 2 for 3 seconds each, then starts itself again, so it loops. All four
 	/// arrays need at least three entries and no fewer than Pictures, since every index is used in
 	/// each.
 	/// </summary>
-	IEnumerator myEnum()
+	IEnumerator ShowStages()
 	{
 		for (int i = 0; i < Pictures.Length; i++) {
 			Pictures[i].SetActive(false);
@@ -56,7 +56,7 @@ public class Tutorial : MonoBehaviour {
 		if (StageInt == 2) {
 			StageInt = 0;
 			yield return new WaitForSeconds(3);
-			StartCoroutine(myEnum());
+			StartCoroutine(ShowStages());
 		}
 	}
 	

@@ -43,7 +43,7 @@ public class WeatherScript : MonoBehaviour {
 				if(NightGOs[i])
 				Destroy(NightGOs[i]);
 			}
-			int buy = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("YourPlayer");
+			int YourPlayerInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("YourPlayer");
 			for (int i = 0; i < DayGOs.Length; i++) {
 				DayGOs[i].SetActive(true);
 			}
@@ -83,10 +83,10 @@ public class WeatherScript : MonoBehaviour {
 				}
 				
 			}
-			int buy = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("YourPlayer");
+			int YourPlayerInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("YourPlayer");
 			// YourPlayer indexes Cloth_Material, so it must be within that array. That material
 			// turns grey at night.
-			Cloth_Material[buy].color = Color.grey;
+			Cloth_Material[YourPlayerInt].color = Color.grey;
 			}
 		// Start and end objects of both sets are hidden after the weather setup.
 		for (int i = 0; i < End_Start_GO_NIGHT.Length; i++) {
