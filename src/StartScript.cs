@@ -76,14 +76,14 @@ public class StartScript : MonoBehaviour {
 	/// 1 gives obstacle level 1, level 4 gives 3. Level 0 or below is passed on to the goalkeeper
 	/// unchanged.
 	/// </summary>
-	public void MultiplayerGoalKeeper(int GoalKeeperLevel2)
+	public void MultiplayerGoalKeeper(int Level)
 	{
-		GetComponent<ObsticlesScript> ().ObistclesLevel3 = GoalKeeperLevel2 - 1;
+		GetComponent<ObsticlesScript> ().ObistclesLevel3 = Level - 1;
 		if(GetComponent<ObsticlesScript> ().ObistclesLevel3<=0)
 		{
 			GetComponent<ObsticlesScript> ().ObistclesLevel3 = 1;
 		}
-		GoalKeeperLevel = GoalKeeperLevel2;
+		GoalKeeperLevel = Level;
 		GoalKeeperLevel_Text.text = GoalKeeperLevel.ToString ();
 		gameObject.GetComponent<GoalKeeperLevelUp>().LevelGoalKeeperUp(GoalKeeperLevel);
 	}
@@ -532,48 +532,48 @@ public GameObject Rage_ParticleGO;
 	/// </summary>
 	public void Z_RandomBall()
 	{
-		int TempInt = Random.Range (0, 11);
-		if(TempInt==0)
+		int RandomAbility = Random.Range (0, 11);
+		if(RandomAbility==0)
 		{
 			Z_Activate_FireBall();
 		}
-		if(TempInt==1)
+		if(RandomAbility==1)
 		{
 			Z_Activate_FreezeDefender();
 		}
-		if(TempInt==2)
+		if(RandomAbility==2)
 		{
 			Z_Activate_FreezeGoalKeeper();
 		}
-		if(TempInt==3)
+		if(RandomAbility==3)
 		{
 			Z_SlowDownDefender();
 		}
-		if(TempInt==4)
+		if(RandomAbility==4)
 		{
 			Z_Activate_Rage();
 		}
-		if(TempInt==5)
+		if(RandomAbility==5)
 		{
 			Z_DownGradeGoalKeeper();
 		}
-		if(TempInt==6)
+		if(RandomAbility==6)
 		{
 			z_IncreaseMultiplierCounter();
 		}
-		if(TempInt==7)
+		if(RandomAbility==7)
 		{
 			z_DoubleMultiplier_Counter();
 		}
-		if(TempInt==8)
+		if(RandomAbility==8)
 		{
 			Z_Decreaseultiplier();
 		}
-		if(TempInt==9)
+		if(RandomAbility==9)
 		{
 			Z_DestroyGameObjects();
 		}
-		if(TempInt==10)
+		if(RandomAbility==10)
 		{
 			z_SlowDown_Opponend();
 		}
@@ -1209,9 +1209,9 @@ public GameObject Rage_ParticleGO;
 	public void ExtraScoreFunc()
 	{
 		
-		int TempInt = 75* MultiPlayer;
-		ExtraEarnedPointsGO.GetComponent<Text>().text = "+"+TempInt.ToString();
-		ExtraEarnedPointsGO.GetComponent<SendPointsBack>().Points = TempInt;
+		int ExtraPoints = 75* MultiPlayer;
+		ExtraEarnedPointsGO.GetComponent<Text>().text = "+"+ExtraPoints.ToString();
+		ExtraEarnedPointsGO.GetComponent<SendPointsBack>().Points = ExtraPoints;
 		ExtraEarnedPointsGO.GetComponent<Animator>().Play("ExtraPointsEarned");
 	}
 	
@@ -1393,10 +1393,10 @@ public GameObject Rage_ParticleGO;
 			// test whether this win completes the sixth stage; the saved value is not changed
 			// here.
 			if (ObscuredPrefs.GetInt ("CH_T_Play") == 1) {
-				int NewTempInt = ObscuredPrefs.GetInt ("GetLastSelectedTournament");
-				int NewTempInt2 = ObscuredPrefs.GetInt ("TournamentStage" + NewTempInt.ToString ());
-				NewTempInt2 ++;
-				if (NewTempInt2 == 6) {
+				int SelectedTournament = ObscuredPrefs.GetInt ("GetLastSelectedTournament");
+				int TournamentStage = ObscuredPrefs.GetInt ("TournamentStage" + SelectedTournament.ToString ());
+				TournamentStage ++;
+				if (TournamentStage == 6) {
 					Player.GetComponent<Animator>().Play("Cheering");
 					CelebrationBool = true;
 				}
@@ -1407,10 +1407,10 @@ public GameObject Rage_ParticleGO;
 			// In challenge mode the stored stage is compared without adding one, unlike the
 			// tournament check above.
 			if (ObscuredPrefs.GetInt ("CH_T_Play") == 2) {
-				int NewTempInt = ObscuredPrefs.GetInt ("GetLastSelectedChallange");
-				int NewTempInt2 = ObscuredPrefs.GetInt ("ChallangeStage" + NewTempInt.ToString ());
+				int SelectedChallange = ObscuredPrefs.GetInt ("GetLastSelectedChallange");
+				int ChallangeStage = ObscuredPrefs.GetInt ("ChallangeStage" + SelectedChallange.ToString ());
 
-				if (NewTempInt2 == 10) {
+				if (ChallangeStage == 10) {
 					Player.GetComponent<Animator>().Play("Cheering");
 					CelebrationBool = true;
 				}

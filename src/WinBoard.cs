@@ -94,13 +94,13 @@ public class WinBoard : MonoBehaviour
 
             // Counts boards shown; a full-screen commercial is requested on every second one.
             // Example: stored 3 becomes 4, which is even, so one is requested.
-            int GetIGCounrter = ObscuredPrefs.GetInt("CommercialCounter");
+            int CommercialCounter = ObscuredPrefs.GetInt("CommercialCounter");
 
-            GetIGCounrter++;
+            CommercialCounter++;
 
-            ObscuredPrefs.SetInt("CommercialCounter", GetIGCounrter);
+            ObscuredPrefs.SetInt("CommercialCounter", CommercialCounter);
 
-            if (GetIGCounrter%2 == 0 && GetIGCounrter != 0)
+            if (CommercialCounter%2 == 0 && CommercialCounter != 0)
             {
 
                 CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();
@@ -214,9 +214,9 @@ public class WinBoard : MonoBehaviour
 
             // Equals 600 × stage², cut to whole hundreds. Stage 10 needs 60000; stage 0 needs 0,
             // so any score reaches it.
-            float fFloat = (300f) * (TargetScoreStage) * 10f / 5f * TargetScoreStage;
+            float TargetScoreF = (300f) * (TargetScoreStage) * 10f / 5f * TargetScoreStage;
 
-            int TargetScoreInt = (int)(fFloat / 100);
+            int TargetScoreInt = (int)(TargetScoreF / 100);
 
             TargetScoreInt = TargetScoreInt * 100;
 
@@ -418,20 +418,20 @@ public class WinBoard : MonoBehaviour
 
             // ExperienceInt / 30 is integer division before the float, so the fraction is lost:
             // 675 gives 22, or 44 with DoubleGold.
-            float fad = ExperienceInt / 30;
+            float GoldF = ExperienceInt / 30;
 
             
 
             if (ObscuredPrefs.GetInt("DoubleGold") == 1)
                 {
-                fad = fad * 2;
+                GoldF = GoldF * 2;
                 }
-            GoldText.text = ((int)fad).ToString();
+            GoldText.text = ((int)GoldF).ToString();
 
 
             int GetGold = ObscuredPrefs.GetInt("Gold");
 
-            GetGold = GetGold + (int)fad;
+            GetGold = GetGold + (int)GoldF;
 
             ObscuredPrefs.SetInt("Gold", GetGold);
 
@@ -451,9 +451,9 @@ public class WinBoard : MonoBehaviour
             {
 
 
-                int fad = ObscuredPrefs.GetInt("TargetScoreStage");
+                int TargetScoreStage = ObscuredPrefs.GetInt("TargetScoreStage");
 
-                if (fad == 10)
+                if (TargetScoreStage == 10)
                 {
 
                     float f = 10;
@@ -470,7 +470,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 20)
+                if (TargetScoreStage == 20)
                 {
 
                     float f = 20;
@@ -486,7 +486,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 30)
+                if (TargetScoreStage == 30)
                 {
 
                     float f = 40;
@@ -502,7 +502,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 40)
+                if (TargetScoreStage == 40)
                 {
 
                     float f = 80;
@@ -518,7 +518,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 50)
+                if (TargetScoreStage == 50)
                 {
 
                     float f = 160;
@@ -534,7 +534,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 60)
+                if (TargetScoreStage == 60)
                 {
 
                     float f = 320;
@@ -550,7 +550,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 70)
+                if (TargetScoreStage == 70)
                 {
 
                     float f = 640;
@@ -566,7 +566,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 80)
+                if (TargetScoreStage == 80)
                 {
 
                     float f = 1280;
@@ -582,7 +582,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 90)
+                if (TargetScoreStage == 90)
                 {
 
                     float f = 2560;
@@ -598,7 +598,7 @@ public class WinBoard : MonoBehaviour
                     ObscuredPrefs.SetInt("Gold", GetGold);
 
                 }
-                if (fad == 100)
+                if (TargetScoreStage == 100)
                 {
 
                     float f = 5120;
@@ -625,18 +625,18 @@ public class WinBoard : MonoBehaviour
         {
 
             // Same as time attack with divisor 27: 675 gives 25.
-            float fad = ExperienceInt / 27;
+            float GoldF = ExperienceInt / 27;
 
             if (ObscuredPrefs.GetInt("DoubleGold") == 1)
             {
-                fad = fad * 2;
+                GoldF = GoldF * 2;
             }
-            GoldText.text = ((int)fad).ToString();
+            GoldText.text = ((int)GoldF).ToString();
 
 
             int GetGold = ObscuredPrefs.GetInt("Gold");
 
-            GetGold = GetGold + (int)fad;
+            GetGold = GetGold + (int)GoldF;
 
             ObscuredPrefs.SetInt("Gold", GetGold);
 
@@ -649,18 +649,18 @@ public class WinBoard : MonoBehaviour
         {
 
             // Divisor 22: 675 gives 30.
-            float fad = ExperienceInt / 22;
+            float GoldF = ExperienceInt / 22;
 
             if (ObscuredPrefs.GetInt("DoubleGold") == 1)
             {
-                fad = fad * 2;
+                GoldF = GoldF * 2;
             }
-            GoldText.text = ((int)fad).ToString();
+            GoldText.text = ((int)GoldF).ToString();
 
 
             int GetGold = ObscuredPrefs.GetInt("Gold");
 
-            GetGold = GetGold + (int)fad;
+            GetGold = GetGold + (int)GoldF;
 
             ObscuredPrefs.SetInt("Gold", GetGold);
 
@@ -676,18 +676,18 @@ public class WinBoard : MonoBehaviour
         if (GameMode > 4)
         {
 
-            float fad = ExperienceInt / 25 ;
+            float GoldF = ExperienceInt / 25 ;
 
             if (ObscuredPrefs.GetInt("DoubleGold") == 1)
             {
-                fad = fad * 2;
+                GoldF = GoldF * 2;
             }
-            GoldText.text = ((int)fad).ToString();
+            GoldText.text = ((int)GoldF).ToString();
 
 
             int GetGold = ObscuredPrefs.GetInt("Gold");
 
-            GetGold = GetGold + (int)fad;
+            GetGold = GetGold + (int)GoldF;
 
             ObscuredPrefs.SetInt("Gold", GetGold);
 

@@ -336,12 +336,12 @@ public class projectileTargeter : MonoBehaviour
        
     }
 
-    IEnumerator PlayNotTargetReaction(float TimeInt)
+    IEnumerator PlayNotTargetReaction(float ImpactTime)
    {
    	// The look animation starts 0.3 s before the ball reaches the keeper's plane. WaitForSeconds
    	// with a negative value does not wait.
-   	TimeInt -= 0.3f;
-   	yield return new WaitForSeconds(TimeInt);
+   	ImpactTime -= 0.3f;
+   	yield return new WaitForSeconds(ImpactTime);
    	   if(NoTargetFoundBool){
    	if(FinalTargetGO.transform.position.x < GoalKeeperGO.transform.position.x)
    		{GoalKeeperAnimC.Play("LookRight");}
@@ -484,19 +484,19 @@ IEnumerator DelayCalc()
 
 
     /// <summary>
-    /// IntergerInt is the trajectory step of the hit and must be at least 1, because point
-    /// IntergerInt - 1 is read. AnimationName must match a GoalAreas object name, or AreaInt keeps
+    /// HitStep is the trajectory step of the hit and must be at least 1, because point
+    /// HitStep - 1 is read. AnimationName must match a GoalAreas object name, or AreaInt keeps
     /// its value from the previous call.
     /// </summary>
-    IEnumerator PlayGoalKeeperAnimationOnTime(string AnimationName,int IntergerInt)
+    IEnumerator PlayGoalKeeperAnimationOnTime(string AnimationName,int HitStep)
     {
     if(!PowerShotBool2)
     {
-    	int RandomRnage = Random.Range(0, 1000);
+    	int RandomRoll = Random.Range(0, 1000);
     // The result of 250 + Range(0, 1000) is at least 250, so IK reach is turned off unless 75 ×
     // level is above that roll. For example, level 4 gives 300, which keeps IK on only for rolls
     // below 50.
-    if(250 + RandomRnage > 75*GoalKeeperlevelInt)
+    if(250 + RandomRoll > 75*GoalKeeperlevelInt)
     {IKoffBool = true;}
     else
     {IKoffBool = false;}
@@ -528,7 +528,7 @@ IEnumerator DelayCalc()
 						{DelayTime = 0;}
 
 
-		float GetX_Dif = GoalKeeperGO.transform.position.x - trajectoryPoints[IntergerInt - 1].x;
+		float GetX_Dif = GoalKeeperGO.transform.position.x - trajectoryPoints[HitStep - 1].x;
         // The keeper does not dive when the ball lands farther from him than his reach. Reach
         // grows by 0.3 per level and shrinks by 7 × reaction time and by PowerF. The first check
         // covers offsets of −1 and above, the second covers offsets below −1.
