@@ -104,7 +104,7 @@ public class ObsticlesScript : MonoBehaviour {
 			}
 			// Prefab names end in the level number, e.g. level 3 loads Pillar3 at Pillars[2].
 			if (ChooseObsticleInt == 1) {
-				CreatedGO = Instantiate (Resources.Load ("Obsticles/Pillar" + ObistclesLevel3.ToString ())as GameObject, Pillars [ObistclesLevel3 - 1].transform.position, Pillars [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+				CreatedGO = Instantiate (Resources.Load ("Obsticles/Pillar" + ObistclesLevel3.ToString ())as GameObject, Pillars [ObistclesLevel3 - 1].transform.position, Pillars [ObistclesLevel3 - 1].transform.rotation);
 				// DifCounter is bucketed into whole steps, e.g. 2.5 gives 3.
 				if (DifCounter != 0) {
 					if (DifCounter <= 1) {
@@ -135,7 +135,7 @@ public class ObsticlesScript : MonoBehaviour {
 				}
 			}
 			if (ChooseObsticleInt == 2) {
-				CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+				CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation);
 				if (DifCounter != 0) {
 					if (DifCounter <= 1) {
 						ChooseObsticleInteger = 1;
@@ -164,7 +164,7 @@ public class ObsticlesScript : MonoBehaviour {
 				}
 			}
 			if (ChooseObsticleInt == 3) {
-				CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+				CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation);
 				if (DifCounter != 0) {
 					if (DifCounter <= 1) {
 						ChooseObsticleInteger = 1;
@@ -193,7 +193,7 @@ public class ObsticlesScript : MonoBehaviour {
 				}
 			}
 			if (ChooseObsticleInt == 4) {
-				CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+				CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation);
 				if (DifCounter != 0) {
 					if (DifCounter <= 1) {
 						ChooseObsticleInteger = 1;
@@ -224,7 +224,7 @@ public class ObsticlesScript : MonoBehaviour {
 			// Choice 5 spawns a wall only when GameMode is 2.
 			if (ChooseObsticleInt == 5) {
 				if (GameMode == 2) {
-					CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+					CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation);
 						if (DifCounter != 0) {
 						if (DifCounter <= 1) {
 							ChooseObsticleInteger = 1;
@@ -260,8 +260,8 @@ public class ObsticlesScript : MonoBehaviour {
 			if (CreatedGO) {
 				
 				// Horizontal direction from the obstacle towards the goal centre.
-				Vector3 B = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
-				B = new Vector3 (B.x, 0, B.z);
+				Vector3 DirectionToGoal = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
+				DirectionToGoal = new Vector3 (DirectionToGoal.x, 0, DirectionToGoal.z);
 				float randomx = UnityEngine.Random.Range (1, 1500);
 				randomx = randomx / 1000;
 				float randomz = UnityEngine.Random.Range (1, 1500);
@@ -271,7 +271,7 @@ public class ObsticlesScript : MonoBehaviour {
 				if (ChooseObsticleInt != 4) {
 					// The obstacle moves a tenth of the ball to goal distance towards the goal;
 					// with the ball 20 away it moves 2.
-					CreatedGO.transform.position = CreatedGO.transform.position + B.normalized * 1 * DistanceBallMiddle / 10;
+					CreatedGO.transform.position = CreatedGO.transform.position + DirectionToGoal.normalized * 1 * DistanceBallMiddle / 10;
 					
 				}
 
@@ -299,12 +299,12 @@ public class ObsticlesScript : MonoBehaviour {
 				ObistclesLevel3 = 3;
 			}
 			
-			CreatedGO = Instantiate (Resources.Load ("Obsticles/Concrete" + ObistclesLevel3.ToString ())as GameObject, Concrete [ObistclesLevel3 - 1].transform.position, Concrete [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+			CreatedGO = Instantiate (Resources.Load ("Obsticles/Concrete" + ObistclesLevel3.ToString ())as GameObject, Concrete [ObistclesLevel3 - 1].transform.position, Concrete [ObistclesLevel3 - 1].transform.rotation);
 
-			Vector3 B = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
-			B = new Vector3 (B.x, 0, B.z);
+			Vector3 DirectionToGoal = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
+			DirectionToGoal = new Vector3 (DirectionToGoal.x, 0, DirectionToGoal.z);
 			float DistanceBallMiddle = Vector3.Distance (BallGO.transform.position, MiddlePointGoalGO.transform.position);
-			CreatedGO.transform.position = CreatedGO.transform.position + B.normalized * 1 * DistanceBallMiddle / 10; 
+			CreatedGO.transform.position = CreatedGO.transform.position + DirectionToGoal.normalized * 1 * DistanceBallMiddle / 10; 
 
 			
 		}
@@ -327,12 +327,12 @@ public class ObsticlesScript : MonoBehaviour {
 				ObistclesLevel3 = 9;
 			}
 			
-			CreatedGO = Instantiate (Resources.Load ("Obsticles/Pillar" + ObistclesLevel3.ToString ())as GameObject, Pillars [ObistclesLevel3 - 1].transform.position, Pillars [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+			CreatedGO = Instantiate (Resources.Load ("Obsticles/Pillar" + ObistclesLevel3.ToString ())as GameObject, Pillars [ObistclesLevel3 - 1].transform.position, Pillars [ObistclesLevel3 - 1].transform.rotation);
 
-			Vector3 B = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
-			B = new Vector3 (B.x, 0, B.z);
+			Vector3 DirectionToGoal = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
+			DirectionToGoal = new Vector3 (DirectionToGoal.x, 0, DirectionToGoal.z);
 			float DistanceBallMiddle = Vector3.Distance (BallGO.transform.position, MiddlePointGoalGO.transform.position);
-			CreatedGO.transform.position = CreatedGO.transform.position + B.normalized * 1 * DistanceBallMiddle / 10;
+			CreatedGO.transform.position = CreatedGO.transform.position + DirectionToGoal.normalized * 1 * DistanceBallMiddle / 10;
 
 			
 		}
@@ -353,12 +353,12 @@ public class ObsticlesScript : MonoBehaviour {
 				ObistclesLevel3 = 9;
 			}
 			
-			CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+			CreatedGO = Instantiate (Resources.Load ("Obsticles/Box" + ObistclesLevel3.ToString ())as GameObject, BoxPos [ObistclesLevel3 - 1].transform.position, BoxPos [ObistclesLevel3 - 1].transform.rotation);
 
-			Vector3 B = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
-			B = new Vector3 (B.x, 0, B.z);
+			Vector3 DirectionToGoal = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
+			DirectionToGoal = new Vector3 (DirectionToGoal.x, 0, DirectionToGoal.z);
 			float DistanceBallMiddle = Vector3.Distance (BallGO.transform.position, MiddlePointGoalGO.transform.position);
-			CreatedGO.transform.position = CreatedGO.transform.position + B.normalized * 1 * DistanceBallMiddle / 10;
+			CreatedGO.transform.position = CreatedGO.transform.position + DirectionToGoal.normalized * 1 * DistanceBallMiddle / 10;
 
 			
 		}
@@ -380,12 +380,12 @@ public class ObsticlesScript : MonoBehaviour {
 				ObistclesLevel3 = 9;
 			}
 			
-			CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation)as GameObject;
+			CreatedGO = Instantiate (Resources.Load ("Obsticles/Wall" + ObistclesLevel3.ToString ())as GameObject, WallsPos [ObistclesLevel3 - 1].transform.position, WallsPos [ObistclesLevel3 - 1].transform.rotation);
 
-			Vector3 B = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
-			B = new Vector3 (B.x, 0, B.z);
+			Vector3 DirectionToGoal = MiddlePointGoalGO.transform.position - CreatedGO.transform.position;
+			DirectionToGoal = new Vector3 (DirectionToGoal.x, 0, DirectionToGoal.z);
 			float DistanceBallMiddle = Vector3.Distance (BallGO.transform.position, MiddlePointGoalGO.transform.position);
-			CreatedGO.transform.position = CreatedGO.transform.position + B.normalized * 1 * DistanceBallMiddle / 10;
+			CreatedGO.transform.position = CreatedGO.transform.position + DirectionToGoal.normalized * 1 * DistanceBallMiddle / 10;
 
 			
 		}

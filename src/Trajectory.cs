@@ -42,7 +42,7 @@ public class Trajectory : MonoBehaviour {
 
 
 		for (int i = 0; i < 20; ++i) { 
-			GameObject go = Instantiate(projectile,transform.position,transform.rotation) as GameObject;
+			GameObject go = Instantiate(projectile,transform.position,transform.rotation);
 			// Markers go to the sampled points as world positions, not relative to this object.
 			go.transform.position = PosList[i];
 		}
