@@ -218,9 +218,9 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 					if (!MultiPlayerGO.GetComponent <Matchmaker> ().FriendlyMatchBool) {
 						int DailyScore = ObscuredPrefs.GetInt ("DailyScore");
 						// Adds the score / 10000 * 50, truncated. Example: 25000 points adds 125.
-						float CalculatingNum11 = ((float) TotalScoreInt2 / 10000);
-						CalculatingNum11 = CalculatingNum11 * 50;
-						DailyScore = DailyScore + (int) CalculatingNum11;
+						float DailyPoints = ((float) TotalScoreInt2 / 10000);
+						DailyPoints = DailyPoints * 50;
+						DailyScore = DailyScore + (int) DailyPoints;
 						ObscuredPrefs.SetInt ("DailyScore", DailyScore);
 					}
 				}
@@ -314,12 +314,12 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 				}	
 
 				// Every win pays 25 gold, whatever the mode or friendly flag.
-				int TempGold45 = ObscuredPrefs.GetInt ("Gold");
-				TempGold45 = TempGold45 + 25;
-				ObscuredPrefs.SetInt ("Gold", TempGold45);
-				int Temp_Killed = ObscuredPrefs.GetInt ("MultiPlayerWins");
-				Temp_Killed = Temp_Killed + 1;
-				ObscuredPrefs.SetInt ("MultiPlayerWins", Temp_Killed);
+				int Gold = ObscuredPrefs.GetInt ("Gold");
+				Gold = Gold + 25;
+				ObscuredPrefs.SetInt ("Gold", Gold);
+				int Wins = ObscuredPrefs.GetInt ("MultiPlayerWins");
+				Wins = Wins + 1;
+				ObscuredPrefs.SetInt ("MultiPlayerWins", Wins);
 				GoldText.text = "25";
 			}
 			#endregion
@@ -338,20 +338,20 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 					int TournamentStage = ObscuredPrefs.GetInt ("TournamentStage" + TournamentSelected.ToString ());
 					ObscuredPrefs.SetInt ("TournamentStage" + TournamentSelected.ToString (), TournamentStage);
 
-					int TournamentWins = ObscuredPrefs.GetInt ("TournamentLooses" + TournamentSelected.ToString ());
-					TournamentWins = TournamentWins + 1;
-					ObscuredPrefs.SetInt ("TournamentLooses" + TournamentSelected.ToString (), TournamentWins);
+					int TournamentLooses = ObscuredPrefs.GetInt ("TournamentLooses" + TournamentSelected.ToString ());
+					TournamentLooses = TournamentLooses + 1;
+					ObscuredPrefs.SetInt ("TournamentLooses" + TournamentSelected.ToString (), TournamentLooses);
 				}
 
 				//Challanges mode
 				if (ObscuredPrefs.GetInt ("CH_T_Play") == 2) {
-					int TournamentSelected = ObscuredPrefs.GetInt ("GetLastSelectedChallange");
+					int ChallangeSelected = ObscuredPrefs.GetInt ("GetLastSelectedChallange");
 
-					int TournamentStage = ObscuredPrefs.GetInt ("ChallangeStage" + TournamentSelected.ToString ());
-					TournamentStage = TournamentStage + 1;
-					ObscuredPrefs.SetInt ("ChallangeStage" + TournamentSelected.ToString (), TournamentStage);
+					int ChallangeStage = ObscuredPrefs.GetInt ("ChallangeStage" + ChallangeSelected.ToString ());
+					ChallangeStage = ChallangeStage + 1;
+					ObscuredPrefs.SetInt ("ChallangeStage" + ChallangeSelected.ToString (), ChallangeStage);
 
-					ObscuredPrefs.SetInt ("ChallangeResults" + TournamentStage.ToString (), 2);
+					ObscuredPrefs.SetInt ("ChallangeResults" + ChallangeStage.ToString (), 2);
 				}
 
 
@@ -372,12 +372,12 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 			// A draw pays 10 gold and counts toward MultiPlayerWins. No tournament, challenge or
 			// daily progress changes.
 			if (WinningInt == 3) {
-				int TempGold45 = ObscuredPrefs.GetInt ("Gold");
-				TempGold45 = TempGold45 + 10;
-				ObscuredPrefs.SetInt ("Gold", TempGold45);
-				int Temp_Killed = ObscuredPrefs.GetInt ("MultiPlayerWins");
-				Temp_Killed = Temp_Killed + 1;
-				ObscuredPrefs.SetInt ("MultiPlayerWins", Temp_Killed);
+				int Gold = ObscuredPrefs.GetInt ("Gold");
+				Gold = Gold + 10;
+				ObscuredPrefs.SetInt ("Gold", Gold);
+				int Wins = ObscuredPrefs.GetInt ("MultiPlayerWins");
+				Wins = Wins + 1;
+				ObscuredPrefs.SetInt ("MultiPlayerWins", Wins);
 				GoldText.text = "10";
 			}
 			#endregion
