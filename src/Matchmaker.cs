@@ -461,8 +461,8 @@ public class Matchmaker : MonoBehaviour
 
         UnityEngine.Object[] LoadAllObjects =  Resources.LoadAll("PlayerPrefabs/");
         // The upper bound is exclusive, so the last loaded prefab is never chosen.
-        int RandomRange3 = UnityEngine.Random.Range(0, LoadAllObjects.Length - 1);
-        GetRndOpponend = LoadAllObjects[RandomRange3].name;
+        int OpponendIndex = UnityEngine.Random.Range(0, LoadAllObjects.Length - 1);
+        GetRndOpponend = LoadAllObjects[OpponendIndex].name;
         WWW w3 = new WWW("http://www.game-server.example/SoccerKids/GetMaxID.php");
         StartCoroutine(DownloadOpponendName(w3));
         GameObject LoadOpponend = Resources.Load("PlayerPrefabs/" + GetRndOpponend) as GameObject;
@@ -504,26 +504,26 @@ public class Matchmaker : MonoBehaviour
 
         //Sound
         multiplayerSoundScript.StartSound2(ObscuredPrefs.GetString("CurrentPlayer"), GetRndOpponend);
-        int RandomRange = 1;
+        int OpponendLevel = 1;
         // Sets the computer's level. Common is 1 to 9, rare 1 to 7, epic 1 to 3, legendary 1 to 2,
         // because upper bounds are exclusive.
         if (LoadOpponend.GetComponent<PlayerInfo>().CommonBool == true)
         {
-            RandomRange = UnityEngine.Random.Range(1, 10);
+            OpponendLevel = UnityEngine.Random.Range(1, 10);
         }
         if (LoadOpponend.GetComponent<PlayerInfo>().RareBool == true)
         {
-            RandomRange = UnityEngine.Random.Range(1, 8);
+            OpponendLevel = UnityEngine.Random.Range(1, 8);
         }
         if (LoadOpponend.GetComponent<PlayerInfo>().EpicBool == true)
         {
-            RandomRange = UnityEngine.Random.Range(1, 4);
+            OpponendLevel = UnityEngine.Random.Range(1, 4);
         }
         if (LoadOpponend.GetComponent<PlayerInfo>().LegendaryBool == true)
         {
-            RandomRange = UnityEngine.Random.Range(1, 3);
+            OpponendLevel = UnityEngine.Random.Range(1, 3);
         }
-        GameLogicGO.GetComponent<StartScript>().CreatePrefabs(GetRndOpponend, RandomRange);
+        GameLogicGO.GetComponent<StartScript>().CreatePrefabs(GetRndOpponend, OpponendLevel);
         GameLogicGO.GetComponent<StartMultiPlayerGame>().StartFirstAnimation();
         OfflineStart.GetComponent<ShowGameObject>().Show();
         // Set so that quitting from now on is counted as a loss.
@@ -543,27 +543,27 @@ public class Matchmaker : MonoBehaviour
         if (w.error == null && w.isDone)
         {
 
-            string Text = w.text;
-            string SaveText = string.Empty;
-            for (int i = 0; i < Text.Length; i++)
+            string ReplyText = w.text;
+            string OpponendName = string.Empty;
+            for (int i = 0; i < ReplyText.Length; i++)
             {
                 
-                if (Text[i] != '/')
+                if (ReplyText[i] != '/')
                 {
-                    SaveText += Text[i];
+                    OpponendName += ReplyText[i];
                     
                 }
                 else
                 {
                     // Setting the index to the length ends the loop at the first '/'.
-                    i = Text.Length;
+                    i = ReplyText.Length;
                 }
                 
             }
-            OpponendGPlayName = SaveText;
-            OpponendNameText.text = SaveText;
-            OpponendScoreBoardText.text = SaveText;
-            Player2ScoreBoardText.text = SaveText;
+            OpponendGPlayName = OpponendName;
+            OpponendNameText.text = OpponendName;
+            OpponendScoreBoardText.text = OpponendName;
+            Player2ScoreBoardText.text = OpponendName;
         }
     }
 
