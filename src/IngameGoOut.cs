@@ -71,8 +71,8 @@ public class IngameGoOut : MonoBehaviour {
         }
         if (GameModeInt == 5)
         {
-            int HighscoreTCInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreBarricade");
-            if (CurrentScoreInt > HighscoreTCInt && CurrentScoreInt != 0)
+            int HighscoreBarricadeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreBarricade");
+            if (CurrentScoreInt > HighscoreBarricadeInt && CurrentScoreInt != 0)
             {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreBarricade", CurrentScoreInt);
             }
@@ -80,8 +80,8 @@ public class IngameGoOut : MonoBehaviour {
 
         if (GameModeInt == 6)
         {
-            int HighscoreSignChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscorePolesChallenge");
-            if (CurrentScoreInt > HighscoreSignChallangeInt && CurrentScoreInt != 0)
+            int HighscorePolesChallengeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscorePolesChallenge");
+            if (CurrentScoreInt > HighscorePolesChallengeInt && CurrentScoreInt != 0)
             {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscorePolesChallenge", CurrentScoreInt);
             }
@@ -89,16 +89,16 @@ public class IngameGoOut : MonoBehaviour {
 
         if (GameModeInt == 7)
         {
-            int HighscoreBarelChallangeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreCardBordChallenge");
-            if (CurrentScoreInt > HighscoreBarelChallangeInt && CurrentScoreInt != 0)
+            int HighscoreCardBordChallengeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreCardBordChallenge");
+            if (CurrentScoreInt > HighscoreCardBordChallengeInt && CurrentScoreInt != 0)
             {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreCardBordChallenge", CurrentScoreInt);
             }
         }
         if (GameModeInt == 8)
         {
-            int HighscoreWheelsInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreWallChallenge");
-            if (CurrentScoreInt > HighscoreWheelsInt && CurrentScoreInt != 0)
+            int HighscoreWallChallengeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("HighscoreWallChallenge");
+            if (CurrentScoreInt > HighscoreWallChallengeInt && CurrentScoreInt != 0)
             {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("HighscoreWallChallenge", CurrentScoreInt);
             }

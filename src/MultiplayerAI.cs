@@ -42,9 +42,9 @@ public class MultiplayerAI : MonoBehaviour
         Multiplier = 1;
 
         //difficulty factor
-        int usedso = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("FirstEasyPacks");
-        usedso *= 6;
-        HitPercentage = 75 - usedso;
+        int EasyPacks = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("FirstEasyPacks");
+        EasyPacks *= 6;
+        HitPercentage = 75 - EasyPacks;
         if (HitPercentage > 80)
         {
             HitPercentage = 80;

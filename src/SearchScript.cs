@@ -14,9 +14,9 @@ public class SearchScript : MonoBehaviour {
 
             // Logs each child that has a box, capsule or sphere collider but no Rigidbody. A child
             // with several such colliders is logged once per collider.
-            var SphereCollider = C.gameObject.GetComponent<BoxCollider>();
+            var BoxCollider = C.gameObject.GetComponent<BoxCollider>();
 
-            if (SphereCollider)
+            if (BoxCollider)
             {
                 var Rigidbody = C.gameObject.GetComponent<Rigidbody>();
 
@@ -29,9 +29,9 @@ public class SearchScript : MonoBehaviour {
 
             }
 
-            var SphereCollider2 = C.gameObject.GetComponent<CapsuleCollider>();
+            var CapsuleCollider = C.gameObject.GetComponent<CapsuleCollider>();
 
-            if (SphereCollider2)
+            if (CapsuleCollider)
             {
                 var Rigidbody = C.gameObject.GetComponent<Rigidbody>();
 
@@ -44,9 +44,9 @@ public class SearchScript : MonoBehaviour {
 
             }
 
-            var SphereCollider3 = C.gameObject.GetComponent<SphereCollider>();
+            var SphereCollider = C.gameObject.GetComponent<SphereCollider>();
 
-            if (SphereCollider3)
+            if (SphereCollider)
             {
                 var Rigidbody = C.gameObject.GetComponent<Rigidbody>();
 

@@ -25,8 +25,8 @@ public static class Utils
 		// looping; a source that ends first throws.
 		while (numBytes > 0)
 		{
-			int curbyte = Math.Min(buffer.Length, numBytes);
-			int read = src.Read(buffer, 0, curbyte);
+			int chunkSize = Math.Min(buffer.Length, numBytes);
+			int read = src.Read(buffer, 0, chunkSize);
 			if (read == 0) throw new EndOfStreamException();
 			dst.Write(buffer, 0, read);
 			numBytes -= read;
