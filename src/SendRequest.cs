@@ -54,11 +54,10 @@ public class SendRequest : MonoBehaviour
 			Debug.Log("Max GameMode " + MaxId.ToString());
 			
 			MaxId++;
-			uint _MaxId = (uint) MaxId;
 			
 			ObscuredPrefs.SetInt("GameVariant",MaxId);
 
-			GooglePlayGames.PlayGamesPlatform.Instance.RealTime.CreateQuickGame(1, 2, _MaxId, MultiplayerController.Instance);
+			GooglePlayGames.PlayGamesPlatform.Instance.RealTime.CreateQuickGame(1, 2, (uint) MaxId, MultiplayerController.Instance);
 			once = true;
 			
 			
