@@ -76,14 +76,14 @@ public class MainGui : MonoBehaviour
 
 			InfoText3.text = "Show Archievements";
 
-			int MyScore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
+			int MyTimeAttackScore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
 
             // Each string here is both the saved flag key and the reported achievement id, so the
             // two uses in each block must stay identical character for character.
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAQ") == 0)
             {
 
-                if (MyScore >= 50000)
+                if (MyTimeAttackScore >= 50000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQAQ", 100.0f, (bool success) =>
                     {
@@ -102,7 +102,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAg") == 0)
             {
-                if (MyScore >= 100000)
+                if (MyTimeAttackScore >= 100000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQAg", 100.0f, (bool success) =>
                     {
@@ -118,7 +118,7 @@ public class MainGui : MonoBehaviour
             }
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQAw") == 0)
             {
-                if (MyScore >= 200000)
+                if (MyTimeAttackScore >= 200000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQAw", 100.0f, (bool success) =>
                     {
@@ -133,13 +133,13 @@ public class MainGui : MonoBehaviour
                 }
             }
 
-            int MyScore2 = ObscuredPrefs.GetInt("TargetScoreStage");
+            int MyTargetStage = ObscuredPrefs.GetInt("TargetScoreStage");
 
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBQ") == 0)
             {
 
-                if (MyScore2 >= 50)
+                if (MyTargetStage >= 50)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQBQ", 100.0f, (bool success) =>
                     {
@@ -156,7 +156,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIwaLZrMYPEAIQBQ") == 0)
             {
-                 if (MyScore2 >= 75)
+                 if (MyTargetStage >= 75)
                 {
                     Social.ReportProgress("CgkIwaLZrMYPEAIQBQ", 100.0f, (bool success) =>
                     {
@@ -194,11 +194,11 @@ public class MainGui : MonoBehaviour
             }
 
 
-            int MyScore3 = ObscuredPrefs.GetInt("HighscoreArcade");
+            int MyArcadeScore = ObscuredPrefs.GetInt("HighscoreArcade");
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQBw") == 0)
             {
-                if (MyScore3 >= 50000)
+                if (MyArcadeScore >= 50000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQBw", 100.0f, (bool success) =>
                     {
@@ -215,7 +215,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQCA") == 0)
             {
-                if (MyScore3 >= 100000)
+                if (MyArcadeScore >= 100000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQCA", 100.0f, (bool success) =>
                     {
@@ -232,7 +232,7 @@ public class MainGui : MonoBehaviour
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQCQ") == 0)
             {
 
-                if (MyScore3 >= 200000)
+                if (MyArcadeScore >= 200000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQCQ", 100.0f, (bool success) =>
                     {
@@ -248,11 +248,11 @@ public class MainGui : MonoBehaviour
             }
 
 
-            int MyScore4 = ObscuredPrefs.GetInt("HighscoreExpert");
+            int MyExpertScore = ObscuredPrefs.GetInt("HighscoreExpert");
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQCg") == 0)
             {
-                if (MyScore4 >= 10000)
+                if (MyExpertScore >= 10000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQCg", 100.0f, (bool success) =>
                     {
@@ -269,7 +269,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQCw") == 0)
             {
-                if (MyScore4 >= 25000)
+                if (MyExpertScore >= 25000)
                 {
                     Social.ReportProgress("CgkIqoS6kYQMEAIQCw", 100.0f, (bool success) =>
                     {
@@ -287,7 +287,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQDA") == 0)
             {
-                if (MyScore4 >= 50000)
+                if (MyExpertScore >= 50000)
                 {
                    Social.ReportProgress("CgkIqoS6kYQMEAIQDA", 100.0f, (bool success) =>
                     {
@@ -302,11 +302,11 @@ public class MainGui : MonoBehaviour
                 }
             }
 
-            int MyScore5 = ObscuredPrefs.GetInt("MultiPlayerWins");
+            int MyWins = ObscuredPrefs.GetInt("MultiPlayerWins");
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQEQ") == 0)
             {
-                if (MyScore5 >= 5)
+                if (MyWins >= 5)
                 {
                    Social.ReportProgress("CgkIqoS6kYQMEAIQEQ", 100.0f, (bool success) =>
                     {
@@ -326,7 +326,7 @@ public class MainGui : MonoBehaviour
             {
 
 
-                if (MyScore5 >= 25)
+                if (MyWins >= 25)
                 {
                    Social.ReportProgress("CgkIqoS6kYQMEAIQEg", 100.0f, (bool success) =>
                     {
@@ -343,7 +343,7 @@ public class MainGui : MonoBehaviour
 
             if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQEw") == 0)
             {
-                if (MyScore5 >= 100)
+                if (MyWins >= 100)
                 {
                    Social.ReportProgress("CgkIqoS6kYQMEAIQEw", 100.0f, (bool success) =>
                     {
@@ -361,7 +361,7 @@ public class MainGui : MonoBehaviour
 
            if (ObscuredPrefs.GetInt("CgkIqoS6kYQMEAIQFA") == 0)
             {
-                if (MyScore5 >= 500)
+                if (MyWins >= 500)
                 {
                    Social.ReportProgress("CgkIqoS6kYQMEAIQFA", 100.0f, (bool success) =>
                     {
@@ -408,12 +408,12 @@ public class MainGui : MonoBehaviour
 			if (success == true)
 			{
 
-				Texture2D tmpX = ((IUserProfile)Social.localUser).image;
+				Texture2D profileImage = ((IUserProfile)Social.localUser).image;
 				// The profile image is null until it has loaded; then the avatar is left as it is.
-				if (tmpX != null)
+				if (profileImage != null)
 				{
 					// The sprite covers the whole profile texture, with its pivot at the centre.
-					G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
+					G_Play_Image.sprite = Sprite.Create(profileImage, new Rect(0, 0, profileImage.width, profileImage.height), new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color = Color.white;
 				}
@@ -481,10 +481,10 @@ public class MainGui : MonoBehaviour
 					   // false).
 					   if (!once)
 					   {
-						   string userImageUrl2 = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
-						   if (userImageUrl2 != "" && userImageUrl2 != null)
+						   string userImageUrl = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
+						   if (userImageUrl != "" && userImageUrl != null)
 						   {
-							   StartCoroutine(Get_Other_Player_Image(userImageUrl2));
+							   StartCoroutine(Get_Other_Player_Image(userImageUrl));
 						   }
 					   }
 					   LoggedIN = true;
@@ -506,10 +506,10 @@ public class MainGui : MonoBehaviour
 				LoadLeveGO.GetComponent<LoadLevel>().Connected_Bool = true;
 				if (!once)
 				{
-					string userImageUrl2 = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
-					if (userImageUrl2 != "" && userImageUrl2 != null)
+					string userImageUrl = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
+					if (userImageUrl != "" && userImageUrl != null)
 					{
-						StartCoroutine(Get_Other_Player_Image(userImageUrl2));
+						StartCoroutine(Get_Other_Player_Image(userImageUrl));
 					}
 				}
 			}
@@ -571,7 +571,7 @@ public class MainGui : MonoBehaviour
 	public void ShowLeaderBoard()
 	{
 		int gscore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
-		Social.ReportScore(gscore, "CgkIwaLZrMYPEAIQGw", (bool success2) => { });
+		Social.ReportScore(gscore, "CgkIwaLZrMYPEAIQGw", (bool success) => { });
 
 		gscore = ObscuredPrefs.GetInt("HighscoreTarget");
 		Social.ReportScore(gscore, "CgkIwaLZrMYPEAIQHA", (bool success) => { });
@@ -588,18 +588,18 @@ public class MainGui : MonoBehaviour
 		Social.ReportScore(playerwins, "CgkIqoS6kYQMEAIQDw", (bool success) => { });
 
         //high score best players
-        int playerwins2 = ObscuredPrefs.GetInt("MultiPlayerWins");
-        Social.ReportScore(playerwins2, "CgkIqoS6kYQMEAIQEA", (bool success) => { });
+        int unscaledWins = ObscuredPrefs.GetInt("MultiPlayerWins");
+        Social.ReportScore(unscaledWins, "CgkIqoS6kYQMEAIQEA", (bool success) => { });
 
         int Mplayerlooses = ObscuredPrefs.GetInt("Multiplayerlooses");
 
         int MplayerDifficulty = ObscuredPrefs.GetInt("TotalDifficulty"); 
 
         // The rate uses the unscaled wins, e.g. 7 wins and 3 losses give 7/10.
-        float WinRate =playerwins2 / ((float)playerwins2 + (float)Mplayerlooses);
+        float WinRate =unscaledWins / ((float)unscaledWins + Mplayerlooses);
 
         // The cast applies to the whole product, e.g. 0.7 * 7 / 2 gives 2.
-        int FullScore = (int)(WinRate * playerwins2 / 2);
+        int FullScore = (int)(WinRate * unscaledWins / 2);
 
         // The floor keeps the submitted score at least 1.
         if (FullScore < 1)
@@ -663,10 +663,10 @@ public class MainGui : MonoBehaviour
 				if (success == true)
 				{
 
-					Texture2D tmpX = ((IUserProfile)Social.localUser).image;
-					if (tmpX != null)
+					Texture2D profileImage = ((IUserProfile)Social.localUser).image;
+					if (profileImage != null)
 					{
-						G_Play_Image.sprite = Sprite.Create(tmpX, new Rect(0, 0, tmpX.width, tmpX.height), new Vector2(0.5f, 0.5f));
+						G_Play_Image.sprite = Sprite.Create(profileImage, new Rect(0, 0, profileImage.width, profileImage.height), new Vector2(0.5f, 0.5f));
 						G_Play_Image.gameObject.SetActive(true);
 						G_Play_Image.color = Color.white;
 					}
