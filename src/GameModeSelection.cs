@@ -16,14 +16,14 @@ public class GameModeSelection : MonoBehaviour
 
 	//NEW
 	public GameObject LocationUnlockGO;
-	int CurrentEXP;
+	int CurrentLevel;
 	public Text UnlockedText;
 
 	// Use this for initialization
 	void Start ()
 	{
 		LocationInt = ObscuredPrefs.GetInt ("LocationDesign");
-		CurrentEXP = ObscuredPrefs.GetInt ("MyLevel");
+		CurrentLevel = ObscuredPrefs.GetInt ("MyLevel");
 		// Weather is reset, then the left and right swipes cancel out to redisplay the saved
 		// location with its correct weather and lock state.
 		ObscuredPrefs.SetInt("Weather",0);
@@ -52,7 +52,7 @@ public class GameModeSelection : MonoBehaviour
 		// Locations 4-7 set weather 1 and are locked while MyLevel is 10 or below.
 		if (LocationInt > 3 && LocationInt <= 7) {
 			ObscuredPrefs.SetInt ("Weather", 1); 
-			if (CurrentEXP <= 10) {
+			if (CurrentLevel <= 10) {
 				LocationUnlockGO.SetActive (true);
 				UnlockedText.text = "Unlocked with level 5";
 			} else {
@@ -64,7 +64,7 @@ public class GameModeSelection : MonoBehaviour
 		// Locations from 8 on are locked while MyLevel is 20 or below.
 		if (LocationInt > 7) {
 			ObscuredPrefs.SetInt ("Weather", 0);
-			if (CurrentEXP <= 20) {
+			if (CurrentLevel <= 20) {
 				LocationUnlockGO.SetActive (true);
 				UnlockedText.text = "Unlocked with level 10";
 			} else {
@@ -94,7 +94,7 @@ public class GameModeSelection : MonoBehaviour
 		
 		if (LocationInt > 3 && LocationInt <= 7) {
 			ObscuredPrefs.SetInt ("Weather", 1); 
-			if (CurrentEXP <= 10) {
+			if (CurrentLevel <= 10) {
 				LocationUnlockGO.SetActive (true);
 				UnlockedText.text = "Unlocked with level 5";
 			} else {
@@ -104,7 +104,7 @@ public class GameModeSelection : MonoBehaviour
 
 		if (LocationInt > 7) {
 			ObscuredPrefs.SetInt ("Weather", 0);
-			if (CurrentEXP <= 20) {
+			if (CurrentLevel <= 20) {
 				LocationUnlockGO.SetActive (true);
 				UnlockedText.text = "Unlocked with level 10";
 			} else {

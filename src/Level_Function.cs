@@ -6,7 +6,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Level_Function : MonoBehaviour {
 
-    private int smallest;
+    private int LevelReached;
 
     public List<float> LevelEXP = new List<float>();
 
@@ -34,7 +34,7 @@ public class Level_Function : MonoBehaviour {
                 SubtractedIndex = i;
                 if (TempExperienceInt > 0)
                 {
-                    smallest = i;                                                                  
+                    LevelReached = i;                                                                  
                 }
                 else
                 {
@@ -49,20 +49,20 @@ public class Level_Function : MonoBehaviour {
         {
             TempExperienceInt = 0;
 
-            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[smallest + 1].ToString("");
+            EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[LevelReached + 1].ToString("");
         }
         else
         {
             EXPERIENCEBARTEXT.text = TempExperienceInt.ToString("") + "/" + LevelEXP[SubtractedIndex].ToString("");
         }
 
-        smallest++;
+        LevelReached++;
         // The level is stored 1-based and is never below 1.
-        if (smallest < 1)
+        if (LevelReached < 1)
         {
-            smallest = 1;
+            LevelReached = 1;
         }
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("MyLevel", smallest);
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("MyLevel", LevelReached);
         int LastTimeLevel = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastTime_MyLevel");
         // A missing previous level counts as 1, so a first run shows no level-up.
         if (LastTimeLevel == 0)
@@ -71,15 +71,15 @@ public class Level_Function : MonoBehaviour {
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("LastTime_MyLevel",1);
         }
 
-        int HomeFunctionInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MyLevel");
-        Level_Text.text = HomeFunctionInt.ToString();
+        int MyLevelInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MyLevel");
+        Level_Text.text = MyLevelInt.ToString();
 
         // Any change from the last recorded level shows the level-up panel once, then records the
         // new level.
-        if (LastTimeLevel != HomeFunctionInt) {
+        if (LastTimeLevel != MyLevelInt) {
 
 
-            int SoccerBallDifference = HomeFunctionInt - LastTimeLevel;
+            int SoccerBallDifference = MyLevelInt - LastTimeLevel;
             SoccerBallDifference *= 10;
             if (SoccerBallDifference < 10) {
                 SoccerBallDifference = 10;
@@ -88,7 +88,7 @@ public class Level_Function : MonoBehaviour {
             if (ShowLevelUpBorder) {
                 ShowLevelUpBorder.SetActive(true);
             }
-            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("LastTime_MyLevel", HomeFunctionInt);
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("LastTime_MyLevel", MyLevelInt);
         }
     }
 
