@@ -24,19 +24,19 @@ public class SnapScript : MonoBehaviour
         // 1. A single element divides by zero.
         float StepCount = 1.0f / (UI_Elements.Length - 1);
         // With five elements the transition steps come out at 1/6, 2/6 and so on up to 5/6.
-        float StepCount2 = 1.0f / (UI_Elements.Length + 1);
+        float TransitionStep = 1.0f / (UI_Elements.Length + 1);
 
         for (int j = 0; j < UI_Elements.Length; j++)
         {
             MySnapSteps.Add(j * StepCount);
         }
 
-        float Boi = 0.0f;
+        float TransitionPos = 0.0f;
 
         for (int t = 0; t < UI_Elements.Length; t++)
         {
-            Boi += StepCount2;
-            MyTransitionSteps.Add(Boi);
+            TransitionPos += TransitionStep;
+            MyTransitionSteps.Add(TransitionPos);
         }
 
         // The starting page depends on the saved "CH_T_Play" flag: page 2 when it is zero,

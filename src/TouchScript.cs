@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TouchScript : MonoBehaviour
 {
-    Vector2 directionAttack;
+    Vector2 SwipeDirection;
     float minDistanceY;
     float minDistanceX;
     public GameObject ExitGO;
@@ -12,7 +12,7 @@ public class TouchScript : MonoBehaviour
     float SwipeTimer;
     Touch touch;
     Vector2 StartVector2;
-    Vector2 ScreenScaleV2;
+    Vector2 TouchPosV2;
     Vector2 EndVector2;
     public SnapScript My_ScrollScript;
     public int OldInt;
@@ -37,7 +37,7 @@ public class TouchScript : MonoBehaviour
     {
         // A rightward swipe, with x over 0.65 and |y| under 0.64 after normalizing, moves one page
         // back, clamped at 0.
-        if (EndVector2.x > minDistanceX && directionAttack.x > 0.65f  && directionAttack.y < 0.64f && directionAttack.y > -0.64f && StartBool)
+        if (EndVector2.x > minDistanceX && SwipeDirection.x > 0.65f  && SwipeDirection.y < 0.64f && SwipeDirection.y > -0.64f && StartBool)
         {
             My_ScrollScript.SwipeLeftBool = true;
             My_ScrollScript.smallestInt = My_ScrollScript.smallestInt - 1;
@@ -49,7 +49,7 @@ public class TouchScript : MonoBehaviour
         }
 
         // A leftward swipe moves one page forward, clamped to the last element.
-        if (EndVector2.x > minDistanceX && directionAttack.y < 0.64f && directionAttack.y > -0.64f  && directionAttack.x < -0.65f && StartBool)
+        if (EndVector2.x > minDistanceX && SwipeDirection.y < 0.64f && SwipeDirection.y > -0.64f  && SwipeDirection.x < -0.65f && StartBool)
         {
             My_ScrollScript.SwipeRightBool = true;
             My_ScrollScript.smallestInt = My_ScrollScript.smallestInt + 1;
@@ -99,27 +99,27 @@ public class TouchScript : MonoBehaviour
                     My_ScrollScript.SwipeRightBool = false;
                     StartBool = true;
                     EndVector2 = Vector2.zero;
-                    directionAttack = Vector2.zero;
-                    ScreenScaleV2 = Input.GetTouch(i).position;
+                    SwipeDirection = Vector2.zero;
+                    TouchPosV2 = Input.GetTouch(i).position;
                     StartVector2 = Input.GetTouch(i).position;
                 }
 
                 if (Input.GetTouch(i).phase == TouchPhase.Moved)
                 {
-                    ScreenScaleV2 = Input.GetTouch(i).position;
+                    TouchPosV2 = Input.GetTouch(i).position;
 
-                    EndVector2 = ScreenScaleV2 - StartVector2;
+                    EndVector2 = TouchPosV2 - StartVector2;
                 }
 
                 if (Input.GetTouch(i).phase == TouchPhase.Ended)
                 {
                     // Uses the last Moved position. A tap without movement gives a zero delta.
-                    EndVector2 = ScreenScaleV2 - StartVector2;
+                    EndVector2 = TouchPosV2 - StartVector2;
 
-                    directionAttack = EndVector2;
-                    directionAttack.Normalize();
+                    SwipeDirection = EndVector2;
+                    SwipeDirection.Normalize();
 
-                    // EndVector2 becomes absolute distance here, while directionAttack keeps the
+                    // EndVector2 becomes absolute distance here, while SwipeDirection keeps the
                     // sign.
                     if (EndVector2.x < 0)
                     {
@@ -142,7 +142,7 @@ public class TouchScript : MonoBehaviour
                     {
                         if (EndVector2.magnitude > MinDrag)
                         {
-                            if (directionAttack.x > 0.65f && directionAttack.y < 0.64f && directionAttack.y > -0.64f)
+                            if (SwipeDirection.x > 0.65f && SwipeDirection.y < 0.64f && SwipeDirection.y > -0.64f)
                             {
                                 My_ScrollScript.smallestInt = My_ScrollScript.smallestInt - 1;
                                 if (My_ScrollScript.smallestInt < 0)
@@ -151,7 +151,7 @@ public class TouchScript : MonoBehaviour
                                 }
                             }
 
-                            if (EndVector2.x > minDistanceX && directionAttack.y < 0.64f && directionAttack.y > -0.64f && directionAttack.x < -0.65f)
+                            if (EndVector2.x > minDistanceX && SwipeDirection.y < 0.64f && SwipeDirection.y > -0.64f && SwipeDirection.x < -0.65f)
                             {
                                 My_ScrollScript.SwipeRightBool = true;
                                 My_ScrollScript.smallestInt = My_ScrollScript.smallestInt + 1;
