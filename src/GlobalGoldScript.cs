@@ -67,13 +67,13 @@ public class GlobalGoldScript : MonoBehaviour
 		// Both strings are built by appending, so they must be cleared before each rebuild.
 		GoldString=string.Empty;
 		showGold=string.Empty;
-		int Corn_Total=ObscuredPrefs.GetInt("Gold");
-		Corn_Total-=Gold_Cost;
+		int Gold_Total=ObscuredPrefs.GetInt("Gold");
+		Gold_Total-=Gold_Cost;
 		
 		// The new total is saved before the text is rebuilt.
-		ObscuredPrefs.SetInt("Gold",Corn_Total);
+		ObscuredPrefs.SetInt("Gold",Gold_Total);
 		
-		GoldString=Corn_Total.ToString();
+		GoldString=Gold_Total.ToString();
 		
 		StringINt=GoldString.Length;
 		

@@ -58,10 +58,10 @@ public class ShowAndHide : MonoBehaviour
         StartCoroutine(DelayHideTheShowGOS(TimerF));
     }
 
-    IEnumerator DelayHideTheShowGOS(float Timer2)
+    IEnumerator DelayHideTheShowGOS(float TimerF)
     {
         // Uses scaled time, so the delay pauses while Time.timeScale is zero.
-        yield return new WaitForSeconds(Timer2);
+        yield return new WaitForSeconds(TimerF);
 
         for (int i = 0; i < Show.Length; i++)
         {

@@ -16,20 +16,20 @@ public GameObject FindGO;
 public void ReCalcSound()
 {
 
-	float F1 = ObscuredPrefs.GetFloat ("Volume");
+	float Volume = ObscuredPrefs.GetFloat ("Volume");
 
 	if (ObscuredPrefs.GetInt ("MusicSettings") == 1) {
 		if (FindGO) {
 			FindGO.GetComponent<AudioSource> ().mute = true;
 						// Volume is still applied while muted, so unmuting later restores the
 						// saved level.
-						FindGO.GetComponent<AudioSource> ().volume = F1;
+						FindGO.GetComponent<AudioSource> ().volume = Volume;
 						
 				} 
 	} else {
 		if (FindGO) {
 			FindGO.GetComponent<AudioSource> ().mute = false;
-			FindGO.GetComponent<AudioSource> ().volume = F1;
+			FindGO.GetComponent<AudioSource> ().volume = Volume;
 				}
 	}
 
@@ -52,7 +52,7 @@ public void ReCalcSound()
 			for (int i = 0; i < AudioSouces.Count; i++) {
 
 				AudioSouces [i].GetComponent<AudioSource> ().mute = false;
-				AudioSouces[i].volume = F1 ;
+				AudioSouces[i].volume = Volume ;
 			}
 
 	}
