@@ -13,7 +13,7 @@ public class FirstTimeCustomization : MonoBehaviour {
         // Counts visits: the slide-in panel shows on the first two starts only, since the counter
         // stops being saved once it passes two.
         int FirstTimeCustomizationINT = ObscuredPrefs.GetInt("FirstTimeCustomization");
-        FirstTimeCustomizationINT = FirstTimeCustomizationINT += 1;
+        FirstTimeCustomizationINT += 1;
 
         if (FirstTimeCustomizationINT <= 2)
         {

@@ -113,8 +113,7 @@ public class Ingame_Login : MonoBehaviour {
 
                 if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("GplayNameDataBase") == string.Empty)
                 {
-                    string GetID = PlayGamesPlatform.Instance.GetUserId();
-                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("GplayNameDataBase", GetID);
+                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("GplayNameDataBase", PlayGamesPlatform.Instance.GetUserId());
                 }
 
                 if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("GplayName") == string.Empty)
