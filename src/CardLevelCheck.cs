@@ -357,17 +357,17 @@ public class CardLevelCheck : MonoBehaviour {
 	/// </summary>
 	public void UpgradeCard(GameObject Card_PlayerPref) {
 		Debug.Log("UpgradeCard");
-		int intgeter = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Gold");
+		int GoldInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Gold");
 		// Level and count are reloaded from disk so the checks below use saved values, not the
 		// fields left over from an earlier card.
 		CurrentLevelInt = ES2.Load<int>(Card_PlayerPref.name + ".txt?tag=CurrentLevel");
 		CardsInt = ES2.Load<int>(Card_PlayerPref.name + ".txt?tag=Cards");
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().CommonBool) {
-			if (intgeter >= Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
+			if (GoldInt >= Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
 				if (Common_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
-					intgeter = intgeter - Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-					GoldText.text = intgeter.ToString();
+					GoldInt = GoldInt - Common_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", GoldInt);
+					GoldText.text = GoldInt.ToString();
 					StartCoroutine (PlayAnim ());
 					audioS.PlayOneShot(UpgradeSound);
 					CardsInt = CardsInt - Common_Cards_UnlockLevel[CurrentLevelInt];
@@ -386,11 +386,11 @@ public class CardLevelCheck : MonoBehaviour {
 			}
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().RareBool) {
-			if (intgeter >= Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
+			if (GoldInt >= Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
 				if (Rare_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
-					intgeter = intgeter - Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-					GoldText.text = intgeter.ToString();
+					GoldInt = GoldInt - Rare_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", GoldInt);
+					GoldText.text = GoldInt.ToString();
 					CardsInt = CardsInt - Rare_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());
@@ -405,11 +405,11 @@ public class CardLevelCheck : MonoBehaviour {
 			}
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().EpicBool) {
-			if (intgeter >= Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
+			if (GoldInt >= Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
 				if (Epic_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
-					intgeter = intgeter - Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-					GoldText.text = intgeter.ToString();
+					GoldInt = GoldInt - Epic_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", GoldInt);
+					GoldText.text = GoldInt.ToString();
 					CardsInt = CardsInt - Epic_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());
@@ -424,11 +424,11 @@ public class CardLevelCheck : MonoBehaviour {
 			}
 		}
 		if (Card_PlayerPref.GetComponent<PlayerInfo>().LegendaryBool) {
-			if (intgeter >= Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
+			if (GoldInt >= Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt]) {
 				if (Legendary_Cards_UnlockLevel[CurrentLevelInt] <= CardsInt) {
-					intgeter = intgeter - Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
-					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", intgeter);
-					GoldText.text = intgeter.ToString();
+					GoldInt = GoldInt - Legendary_Cards_Upgrade_Gold_Cost[CurrentLevelInt];
+					CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", GoldInt);
+					GoldText.text = GoldInt.ToString();
 					CardsInt = CardsInt - Legendary_Cards_UnlockLevel[CurrentLevelInt];
 					ES2.Save(CardsInt, Card_PlayerPref.name + ".txt?tag=Cards");
 					StartCoroutine (PlayAnim ());

@@ -102,32 +102,32 @@ public class LoadAllCards : MonoBehaviour {
 		CurveText.text = Mathf.RoundToInt(cardlevelcheck_Script.CurveF).ToString ("0");
 		AgressionText.text = Mathf.RoundToInt(cardlevelcheck_Script.DefenseF).ToString ("0");
 		// PlayerInfo
-		int I = -1;
+		int PlayerIndex = -1;
 		for (int i = 0; i < AvaiblePlayers.Count; i++) {
 			if (AvaiblePlayers [i] == PlayerInfoGameObject) {
-				I = i;
+				PlayerIndex = i;
 			}
 		}
-		if (I != -1) {
-			ALL_LevelText [I].text = "LEVEL " + cardlevelcheck_Script.CurrentLevelInt;
+		if (PlayerIndex != -1) {
+			ALL_LevelText [PlayerIndex].text = "LEVEL " + cardlevelcheck_Script.CurrentLevelInt;
 			if(Player_Cards_Text)
 			{
 			Player_Cards_Text.text = cardlevelcheck_Script.CardsInt + "/" + cardlevelcheck_Script.Card_To_Upgrade;
 			}
 
 			if (cardlevelcheck_Script.CardsInt >= cardlevelcheck_Script.Card_To_Upgrade) {
-				ALL_Bars [I].sprite = GreenBar;
-				ALL_Arrows [I].sprite = GreenArrow;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [I].rectTransform.sizeDelta.y);
+				ALL_Bars [PlayerIndex].sprite = GreenBar;
+				ALL_Arrows [PlayerIndex].sprite = GreenArrow;
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
 			} else {
 				// This hides every upgrade button, not only the one for this row.
 				UpgradeRemove ();
-				ALL_Bars [I].sprite = BlueBar;
-				ALL_Arrows [I].sprite = BlueArrow;
+				ALL_Bars [PlayerIndex].sprite = BlueBar;
+				ALL_Arrows [PlayerIndex].sprite = BlueArrow;
 				// The same scale as the grid build: for example, 200 / 10 = 20 per card, so 4
 				// cards give a width of 80.
 				float BarSizeCalc = StartArrowSizeF / cardlevelcheck_Script.Card_To_Upgrade;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (BarSizeCalc * cardlevelcheck_Script.CardsInt, ALL_Bars [I].rectTransform.sizeDelta.y);
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (BarSizeCalc * cardlevelcheck_Script.CardsInt, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
 			}
 			// The max state is checked last so it replaces the green or blue look set just above.
 			if (cardlevelcheck_Script.MaximumReachedInt == 1) {
@@ -136,9 +136,9 @@ public class LoadAllCards : MonoBehaviour {
 				{
 					Player_Cards_Text.text = "MAX.";
 				}
-				ALL_Bars [I].sprite = RedBar;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [I].rectTransform.sizeDelta.y);
-				ALL_Arrows [I].sprite = BallSprite;
+				ALL_Bars [PlayerIndex].sprite = RedBar;
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
+				ALL_Arrows [PlayerIndex].sprite = BallSprite;
 				UpgradeRemove ();
 			}
 		}

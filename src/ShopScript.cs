@@ -45,22 +45,22 @@ public class ShopScript : MonoBehaviour {
     /// A negative amount lowers the stored total, and nothing stops it from going below zero.
     /// </summary>
     public void AddGems(int Gems){
-        int Gold = ObscuredPrefs.GetInt("Gems");
+        int PlayerGems = ObscuredPrefs.GetInt("Gems");
 
-        Gold = Gold + Gems;
+        PlayerGems = PlayerGems + Gems;
 
-        ObscuredPrefs.SetInt("Gems", Gold);
+        ObscuredPrefs.SetInt("Gems", PlayerGems);
 
-        GemsText.text = Gold.ToString();
+        GemsText.text = PlayerGems.ToString();
     }
 
     public void AddGold(int Gold){
-        int Gold2 = ObscuredPrefs.GetInt("Gold");
+        int PlayerGold = ObscuredPrefs.GetInt("Gold");
 
-        Gold2 = Gold2 + Gold;
+        PlayerGold = PlayerGold + Gold;
 
-        ObscuredPrefs.SetInt("Gold", Gold2);
+        ObscuredPrefs.SetInt("Gold", PlayerGold);
 
-        GoldText.text = Gold2.ToString();
+        GoldText.text = PlayerGold.ToString();
     }
 }
