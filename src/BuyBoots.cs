@@ -216,8 +216,8 @@ public class BuyBoots : MonoBehaviour {
 
 		ChangeBootsMaterial[CurrenINT].SetTexture("_MainTex", Resources.Load("Boots/" + SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().TextureName) as Texture);
 
-		Ball_Accuracy_Text[CurrenINT].text = ("Curve: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().GetComponent<SuperBall>().CurveInt).ToString("") + " %");
-		Ball_Power_Text[CurrenINT].text = ("Power: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().GetComponent<SuperBall>().Speed).ToString("") + " %");
+		Ball_Accuracy_Text[CurrenINT].text = ("Curve: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
+		Ball_Power_Text[CurrenINT].text = ("Power: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 
 
 
@@ -270,8 +270,8 @@ public class BuyBoots : MonoBehaviour {
 			}
 			ChangeBootsMaterial[CurrenINT].SetTexture("_MainTex", Resources.Load("Boots/" + SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().TextureName) as Texture);
 
-			Ball_Accuracy_Text[CurrenINT].text = ("Curve: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().GetComponent<SuperBall>().CurveInt).ToString("") + " %");
-			Ball_Power_Text[CurrenINT].text = ("Power: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().GetComponent<SuperBall>().Speed).ToString("") + " %");
+			Ball_Accuracy_Text[CurrenINT].text = ("Curve: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt).ToString("") + " %");
+			Ball_Power_Text[CurrenINT].text = ("Power: "+(SwipeList[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed).ToString("") + " %");
 
 
 

@@ -391,7 +391,7 @@ public class LoadAllCards : MonoBehaviour {
 			if (ShowPlayerInt > 1) {
 				// The voice clip is loaded from Resources under Voices/ plus the player's display
 				// Name. If no clip exists, nothing plays.
-				AudioClip clip = Resources.Load<AudioClip> ("Voices/" + PlayerInfoGameObject.GetComponent<PlayerInfo> ().Name) as AudioClip;
+				AudioClip clip = Resources.Load<AudioClip> ("Voices/" + PlayerInfoGameObject.GetComponent<PlayerInfo> ().Name);
 				if (clip) {
 					if (NoSoundNow == false) {
 						this.GetComponent<AudioSource> ().PlayOneShot (clip);
@@ -429,7 +429,7 @@ public class LoadAllCards : MonoBehaviour {
 	private void CheckSpecialOffensiv(bool PlayerSpecialAbility, int UnlockLevel, Sprite SpecialSprite, string SpecialString) {
 		if (PlayerSpecialAbility == true) {
 			// INSTANTIATE
-			GameObject Instantiat_AvaibleOffensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy) as GameObject;
+			GameObject Instantiat_AvaibleOffensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy);
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos> ().SpecialSprite = SpecialSprite;
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos> ().UnlockLevelInt = UnlockLevel;
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos>().Special_Text_String = SpecialString;
@@ -448,7 +448,7 @@ public class LoadAllCards : MonoBehaviour {
 	private void CheckSpecialDefensiv(bool PlayerSpecialAbility, int UnlockLevel, Sprite SpecialSprite, string SpecialString) {
 		if (PlayerSpecialAbility == true) {
 
-			GameObject Instantiat_AvaibleDefensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy) as GameObject;
+			GameObject Instantiat_AvaibleDefensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy);
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos> ().SpecialSprite = SpecialSprite;
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos> ().UnlockLevelInt = UnlockLevel;
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos>().Special_Text_String = SpecialString;
