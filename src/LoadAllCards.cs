@@ -102,32 +102,32 @@ public class LoadAllCards : MonoBehaviour {
 		CurveText.text = Mathf.RoundToInt(cardlevelcheck_Script.CurveF).ToString ("0");
 		AgressionText.text = Mathf.RoundToInt(cardlevelcheck_Script.DefenseF).ToString ("0");
 		// PlayerInfo
-		int I = -1;
+		int PlayerIndex = -1;
 		for (int i = 0; i < AvaiblePlayers.Count; i++) {
 			if (AvaiblePlayers [i] == PlayerInfoGameObject) {
-				I = i;
+				PlayerIndex = i;
 			}
 		}
-		if (I != -1) {
-			ALL_LevelText [I].text = "LEVEL " + cardlevelcheck_Script.CurrentLevelInt;
+		if (PlayerIndex != -1) {
+			ALL_LevelText [PlayerIndex].text = "LEVEL " + cardlevelcheck_Script.CurrentLevelInt;
 			if(Player_Cards_Text)
 			{
 			Player_Cards_Text.text = cardlevelcheck_Script.CardsInt + "/" + cardlevelcheck_Script.Card_To_Upgrade;
 			}
 
 			if (cardlevelcheck_Script.CardsInt >= cardlevelcheck_Script.Card_To_Upgrade) {
-				ALL_Bars [I].sprite = GreenBar;
-				ALL_Arrows [I].sprite = GreenArrow;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [I].rectTransform.sizeDelta.y);
+				ALL_Bars [PlayerIndex].sprite = GreenBar;
+				ALL_Arrows [PlayerIndex].sprite = GreenArrow;
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
 			} else {
 				// This hides every upgrade button, not only the one for this row.
 				UpgradeRemove ();
-				ALL_Bars [I].sprite = BlueBar;
-				ALL_Arrows [I].sprite = BlueArrow;
+				ALL_Bars [PlayerIndex].sprite = BlueBar;
+				ALL_Arrows [PlayerIndex].sprite = BlueArrow;
 				// The same scale as the grid build: for example, 200 / 10 = 20 per card, so 4
 				// cards give a width of 80.
 				float BarSizeCalc = StartArrowSizeF / cardlevelcheck_Script.Card_To_Upgrade;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (BarSizeCalc * cardlevelcheck_Script.CardsInt, ALL_Bars [I].rectTransform.sizeDelta.y);
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (BarSizeCalc * cardlevelcheck_Script.CardsInt, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
 			}
 			// The max state is checked last so it replaces the green or blue look set just above.
 			if (cardlevelcheck_Script.MaximumReachedInt == 1) {
@@ -136,9 +136,9 @@ public class LoadAllCards : MonoBehaviour {
 				{
 					Player_Cards_Text.text = "MAX.";
 				}
-				ALL_Bars [I].sprite = RedBar;
-				ALL_Bars [I].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [I].rectTransform.sizeDelta.y);
-				ALL_Arrows [I].sprite = BallSprite;
+				ALL_Bars [PlayerIndex].sprite = RedBar;
+				ALL_Bars [PlayerIndex].rectTransform.sizeDelta = new Vector2 (StartArrowSizeF, ALL_Bars [PlayerIndex].rectTransform.sizeDelta.y);
+				ALL_Arrows [PlayerIndex].sprite = BallSprite;
 				UpgradeRemove ();
 			}
 		}
@@ -391,7 +391,7 @@ public class LoadAllCards : MonoBehaviour {
 			if (ShowPlayerInt > 1) {
 				// The voice clip is loaded from Resources under Voices/ plus the player's display
 				// Name. If no clip exists, nothing plays.
-				AudioClip clip = Resources.Load<AudioClip> ("Voices/" + PlayerInfoGameObject.GetComponent<PlayerInfo> ().Name) as AudioClip;
+				AudioClip clip = Resources.Load<AudioClip> ("Voices/" + PlayerInfoGameObject.GetComponent<PlayerInfo> ().Name);
 				if (clip) {
 					if (NoSoundNow == false) {
 						this.GetComponent<AudioSource> ().PlayOneShot (clip);
@@ -429,7 +429,7 @@ public class LoadAllCards : MonoBehaviour {
 	private void CheckSpecialOffensiv(bool PlayerSpecialAbility, int UnlockLevel, Sprite SpecialSprite, string SpecialString) {
 		if (PlayerSpecialAbility == true) {
 			// INSTANTIATE
-			GameObject Instantiat_AvaibleOffensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy) as GameObject;
+			GameObject Instantiat_AvaibleOffensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy);
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos> ().SpecialSprite = SpecialSprite;
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos> ().UnlockLevelInt = UnlockLevel;
 			Instantiat_AvaibleOffensiv_SpecialInfo.GetComponent<SpecialInfos>().Special_Text_String = SpecialString;
@@ -448,7 +448,7 @@ public class LoadAllCards : MonoBehaviour {
 	private void CheckSpecialDefensiv(bool PlayerSpecialAbility, int UnlockLevel, Sprite SpecialSprite, string SpecialString) {
 		if (PlayerSpecialAbility == true) {
 
-			GameObject Instantiat_AvaibleDefensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy) as GameObject;
+			GameObject Instantiat_AvaibleDefensiv_SpecialInfo = GameObject.Instantiate (SpecialInfoDUmmy);
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos> ().SpecialSprite = SpecialSprite;
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos> ().UnlockLevelInt = UnlockLevel;
 			Instantiat_AvaibleDefensiv_SpecialInfo.GetComponent<SpecialInfos>().Special_Text_String = SpecialString;
