@@ -54,14 +54,14 @@ public class GlassesCustom : MonoBehaviour
 
 		// A saved pick that is no longer unlocked throws here.
 		if (AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ()) {
-			Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
-			GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+			Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
+			GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 		} else {
 			GlasseMesh.SetActive (false);
 		}
 		if (AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ()) {
-			Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
-			GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+			Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
+			GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 		} else {
 			GlasseMesh_Female.SetActive (false);
 		}
@@ -82,8 +82,8 @@ public class GlassesCustom : MonoBehaviour
 			} else {
 				if (AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ()) {
 					GlasseMesh.SetActive (true);
-					Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
-					GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+					Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
+					GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 				}
 			}
 
@@ -108,8 +108,8 @@ public class GlassesCustom : MonoBehaviour
 				GlasseMesh_Female.SetActive (false);
 			} else {
 				GlasseMesh_Female.SetActive (true);
-				Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
-				GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+				Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
+				GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 			}
 			ObscuredPrefs.SetInt ("GlassFemaleCustomization", GlassCounterFemale);
 			ObscuredPrefs.SetInt ("GlassFemale", 0);
@@ -136,8 +136,8 @@ public class GlassesCustom : MonoBehaviour
 					GlasseMesh.SetActive (false);
 				} else {
 					GlasseMesh.SetActive (true);
-					Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
-					GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+					Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounter].GetComponent<ClothScript> ().ClothName)as Texture;
+					GlasseMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 				}
 
 				ObscuredPrefs.SetInt ("Glass", 0);
@@ -161,8 +161,8 @@ public class GlassesCustom : MonoBehaviour
 					GlasseMesh_Female.SetActive (false);
 				} else {
 					GlasseMesh_Female.SetActive (true);
-					Texture LoadSelectededSkin = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
-					GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", LoadSelectededSkin);
+					Texture GlassesTexture = Resources.Load ("Glasses/" + AvaibleGlasses [GlassCounterFemale].GetComponent<ClothScript> ().ClothName)as Texture;
+					GlasseMesh_Female.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", GlassesTexture);
 				}
 				ObscuredPrefs.SetInt ("GlassFemaleCustomization", GlassCounterFemale);
 				ObscuredPrefs.SetInt ("GlassFemale", 0);
