@@ -6,8 +6,8 @@ using CodeStage.AntiCheat.Storage;
 
 public class GenderSwitchScript : MonoBehaviour
 {
-    Vector3 StartRotatioN;
-    Vector3 StartRotatioN2;
+    Vector3 StartRotationMale;
+    Vector3 StartRotationFemale;
 
     public GameObject FemaleGO;
     public GameObject MaleGO;
@@ -18,8 +18,8 @@ public class GenderSwitchScript : MonoBehaviour
     {
         // Keeps both models' first rotation so that switching gender undoes any spin the player
         // applied.
-        StartRotatioN = MaleGO.transform.eulerAngles;
-        StartRotatioN2 = FemaleGO.transform.eulerAngles;
+        StartRotationMale = MaleGO.transform.eulerAngles;
+        StartRotationFemale = FemaleGO.transform.eulerAngles;
         BootsSwipe.BootSwap_L();
         BootsSwipe.BootSwap_R();
     }
@@ -36,8 +36,8 @@ public class GenderSwitchScript : MonoBehaviour
         BootsSwipe.BootSwap_L();
         BootsSwipe.BootSwap_R();
         slider.value = 1;
-        MaleGO.transform.eulerAngles = StartRotatioN;
-        FemaleGO.transform.eulerAngles = StartRotatioN2;
+        MaleGO.transform.eulerAngles = StartRotationMale;
+        FemaleGO.transform.eulerAngles = StartRotationFemale;
     }
 
     public void ShowFemaleGO()
@@ -48,7 +48,7 @@ public class GenderSwitchScript : MonoBehaviour
         BootsSwipe.BootSwap_L();
         BootsSwipe.BootSwap_R();
         slider.value = 1;
-        MaleGO.transform.eulerAngles = StartRotatioN;
-        FemaleGO.transform.eulerAngles = StartRotatioN2;
+        MaleGO.transform.eulerAngles = StartRotationMale;
+        FemaleGO.transform.eulerAngles = StartRotationFemale;
     }
 }
