@@ -22,8 +22,8 @@ public class GetPlayerProfileGplayID : MonoBehaviour {
 
   
 	string PlayerDLString;
-    string successLogin4;
-    string PlayerPrefsValue4;
+    string CurrentField;
+    string FieldValue;
     int counter;
 
 
@@ -56,7 +56,7 @@ public class GetPlayerProfileGplayID : MonoBehaviour {
             PlayerDLString = w4.text;
             // The buffer is only reset when there was no error; a failed request parses nothing,
             // so text left over from an earlier download is not shown again.
-            successLogin4 = string.Empty;
+            CurrentField = string.Empty;
         }
 
         if (w4.isDone && w4.error == null && PlayerDLString != null)
@@ -65,14 +65,14 @@ public class GetPlayerProfileGplayID : MonoBehaviour {
             for (int i = 0; i < PlayerDLString.Length; i++)
             {
 
-                successLogin4 += PlayerDLString[i];
+                CurrentField += PlayerDLString[i];
                 if (PlayerDLString[i] == '@')
                 {
-                    PlayerPrefsValue4 = successLogin4;
+                    FieldValue = CurrentField;
                     // The buffer still holds the name after this, so the first '/' field starts
                     // with the name and the '@'; that is one reason odd fields are dropped.
-                    PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@", string.Empty);
-                    GplayName.text = PlayerPrefsValue4;
+                    FieldValue = FieldValue.Replace("@", string.Empty);
+                    GplayName.text = FieldValue;
                 }
 
 
@@ -81,52 +81,52 @@ public class GetPlayerProfileGplayID : MonoBehaviour {
 
                     counter = counter + 1;
 
-                    PlayerPrefsValue4 = successLogin4;
-                    PlayerPrefsValue4 = PlayerPrefsValue4.Replace("/", string.Empty);
-                    int PlayerPrefsINT;
+                    FieldValue = CurrentField;
+                    FieldValue = FieldValue.Replace("/", string.Empty);
+                    int FieldInt;
                     // Text that is not a number parses as 0.
-                    int.TryParse(PlayerPrefsValue4, out PlayerPrefsINT);
+                    int.TryParse(FieldValue, out FieldInt);
 
 
                     if (counter == 2)
                     {
-                        GamesPlayed_Text.text = PlayerPrefsINT.ToString();
+                        GamesPlayed_Text.text = FieldInt.ToString();
                     }
                     if (counter == 4)
                     {
-                        CardsCollected_text.text = (PlayerPrefsINT).ToString() + " / 48";
+                        CardsCollected_text.text = FieldInt.ToString() + " / 48";
                     }
                     if (counter == 6)
                     {
-                        Level_text.text = PlayerPrefsINT.ToString();
+                        Level_text.text = FieldInt.ToString();
                     }
                     if (counter == 8)
                     {
-                        Score_Text.text = PlayerPrefsINT.ToString();
+                        Score_Text.text = FieldInt.ToString();
                     }
                     if (counter == 10)
                     {
-                        HighScore_Text.text = PlayerPrefsINT.ToString();
+                        HighScore_Text.text = FieldInt.ToString();
                     }
                     if (counter == 12)
                     {
-                        Wins_Text.text = PlayerPrefsINT.ToString();
+                        Wins_Text.text = FieldInt.ToString();
                     }
 
 					if (counter == 14)
 					{
 						// A daily rank of 0 means there is no rank, so a slash is shown instead.
-						if(PlayerPrefsINT == 0)
+						if(FieldInt == 0)
 						{
 							DailyRanK_Text.text = "/";
 						}
 						else
 						{
-							DailyRanK_Text.text =PlayerPrefsINT.ToString();
+							DailyRanK_Text.text =FieldInt.ToString();
 						}
 					}
 
-                        successLogin4 = string.Empty;
+                        CurrentField = string.Empty;
                 }
             }
             GplayInfoBorderGO.SetActive(true);

@@ -19,8 +19,8 @@ public class GplayIDInfos : MonoBehaviour
         }
         else
         {
-            string Name = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("GplayNameDataBase");
-            gplayScript.ShowLeaderBoard(Name);
+            string GooglePlayID = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("GplayNameDataBase");
+            gplayScript.ShowLeaderBoard(GooglePlayID);
         }
     }
 }

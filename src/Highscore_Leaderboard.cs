@@ -31,7 +31,7 @@ public class Highscore_Leaderboard : MonoBehaviour
 
     private int DL_Counter;
 
-    private string successLogin4, PlayerPrefsValue4, PlayerDLString;
+    private string CurrentField, FieldValue, PlayerDLString;
 
     public void Daily_Leaderboard_Btn()
     {
@@ -140,7 +140,7 @@ public class Highscore_Leaderboard : MonoBehaviour
         if (w1.error == null)
         {
             PlayerDLString = w1.text;
-            successLogin4 = string.Empty;
+            CurrentField = string.Empty;
         }
 
         if (w1.isDone && w1.error == null)
@@ -154,7 +154,7 @@ public class Highscore_Leaderboard : MonoBehaviour
 
             for (int i = 0; i < PlayerDLString.Length; i++)
             {
-                successLogin4 = successLogin4 + PlayerDLString[i];
+                CurrentField = CurrentField + PlayerDLString[i];
 
                 if (PlayerDLString[i] == '@')
                 {
@@ -162,23 +162,21 @@ public class Highscore_Leaderboard : MonoBehaviour
 
                     if (counter == 1)
                     {
-                        PlayerPrefsValue4 = successLogin4;
-                        PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@", string.Empty);
+                        FieldValue = CurrentField;
+                        FieldValue = FieldValue.Replace("@", string.Empty);
 
-                        string saveString = PlayerPrefsValue4;
+                        string PlayerName = FieldValue;
 
-                        string orginalString = saveString;
-
-                        string result = (Regex.Replace(orginalString, "[^0-9]", string.Empty));
+                        string result = Regex.Replace(PlayerName, "[^0-9]", string.Empty);
 
                         if (result != string.Empty) // then you found numbers
                         {
-                            saveString = saveString.Replace(result, string.Empty);
+                            PlayerName = PlayerName.Replace(result, string.Empty);
                         }
 
-                        Names_Text[DL_Counter].text = saveString; // servername
+                        Names_Text[DL_Counter].text = PlayerName; // servername
                         
-                        if(saveString != GplayName)
+                        if(PlayerName != GplayName)
                         {
                             Names_Text[DL_Counter].color = Color.white;                         
                         }
@@ -188,30 +186,30 @@ public class Highscore_Leaderboard : MonoBehaviour
                         }
                        
 
-                        successLogin4 = string.Empty;
+                        CurrentField = string.Empty;
                     }
 
                     if (counter == 2)
                     {
-                        PlayerPrefsValue4 = successLogin4;
-                        PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@", string.Empty);
+                        FieldValue = CurrentField;
+                        FieldValue = FieldValue.Replace("@", string.Empty);
 
                         int res;
-                        int.TryParse(PlayerPrefsValue4, out res);
+                        int.TryParse(FieldValue, out res);
                         HighScore_Text[DL_Counter].text = res.ToString(); // highscore
-                        successLogin4 = string.Empty;
+                        CurrentField = string.Empty;
                     }
 
                     if (counter == 3)
                     {
-                        PlayerPrefsValue4 = successLogin4;
-                        PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@", string.Empty);
+                        FieldValue = CurrentField;
+                        FieldValue = FieldValue.Replace("@", string.Empty);
 
-                        string s = PlayerPrefsValue4;
+                        string PlayerPic = FieldValue;
 
-                        if(s != string.Empty)
+                        if(PlayerPic != string.Empty)
                         {
-                            Sprite IconSprite = Resources.Load("Cards/" + s, typeof(Sprite)) as Sprite;
+                            Sprite IconSprite = Resources.Load("Cards/" + PlayerPic, typeof(Sprite)) as Sprite;
 
                             GPlayImageSprite[DL_Counter].sprite = IconSprite;
                         }
@@ -222,18 +220,18 @@ public class Highscore_Leaderboard : MonoBehaviour
                             GPlayImageSprite[DL_Counter].sprite = IconSprite;
                         }
                         //URL IMG
-                        successLogin4 = string.Empty;
+                        CurrentField = string.Empty;
                     }
 
                     if (counter == 4)
                     {
-                        PlayerPrefsValue4 = successLogin4;
-                        PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@", string.Empty); // gplayid
+                        FieldValue = CurrentField;
+                        FieldValue = FieldValue.Replace("@", string.Empty); // gplayid
 
-                        HighscoreLeaderBoard[DL_Counter].GetComponent<GplayIDInfos>().GpLayID = PlayerPrefsValue4;
+                        HighscoreLeaderBoard[DL_Counter].GetComponent<GplayIDInfos>().GpLayID = FieldValue;
 
                         counter = 0;
-                        successLogin4 = string.Empty;
+                        CurrentField = string.Empty;
                         DL_Counter++;
                     }
                 }

@@ -21,9 +21,9 @@ public class LederboardRanking : MonoBehaviour {
 	public List<GameObject> RankScoreLeaderBoard = new List<GameObject>();
 	
 	//Temp
-	private string successLogin4;
+	private string CurrentField;
 	
-	private string PlayerPrefsValue4;
+	private string FieldValue;
 	
 	private string PlayerDLString;
 	
@@ -144,7 +144,7 @@ public class LederboardRanking : MonoBehaviour {
 		{
 			PlayerDLString = w1.text;
 			
-			 successLogin4 = String.Empty;
+			 CurrentField = String.Empty;
 		}
 		
 		if(w1.isDone && w1.error == null)
@@ -156,12 +156,12 @@ public class LederboardRanking : MonoBehaviour {
 			 counter = 0;
 			
 			//Current Player
-			string CP = ObscuredPrefs.GetString("GplayName");
+			string GplayName = ObscuredPrefs.GetString("GplayName");
 	
 			// Characters after the last '@' never complete a field and are dropped.
 			for (int i = 0; i < PlayerDLString.Length; i++)
 			{
-				successLogin4 = successLogin4 + PlayerDLString[i];
+				CurrentField = CurrentField + PlayerDLString[i];
 						
 			
 				if (PlayerDLString[i] == '@')
@@ -170,11 +170,11 @@ public class LederboardRanking : MonoBehaviour {
 					
 					if (counter == 1)
 					{
-						PlayerPrefsValue4 = successLogin4;
+						FieldValue = CurrentField;
 						
-						PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@",String.Empty);
+						FieldValue = FieldValue.Replace("@",String.Empty);
 						
-						string Names = PlayerPrefsValue4;
+						string Names = FieldValue;
 						
 						// Digits are removed only when contiguous: "Ann7" becomes "Ann", but
 						// "A1b2" stays as is.
@@ -189,7 +189,7 @@ public class LederboardRanking : MonoBehaviour {
 						
 						// Compared after digit stripping, so the local row is highlighted only if
 						// the stored name loses no digits.
-						if (Names != CP)
+						if (Names != GplayName)
 						{
 							Names_Text[DL_Counter].color = Color.white;
 						}
@@ -200,33 +200,33 @@ public class LederboardRanking : MonoBehaviour {
 						
 						Debug.Log(Names);
 						
-						successLogin4 = String.Empty;
+						CurrentField = String.Empty;
 						
 					}
 					
 					if (counter == 2)
 					{
-						PlayerPrefsValue4 = successLogin4;
+						FieldValue = CurrentField;
 						
-						PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@",String.Empty);
+						FieldValue = FieldValue.Replace("@",String.Empty);
 						
 						int RankS;
 						
 						// An unparsable score shows as 0.
-						int.TryParse(PlayerPrefsValue4, out RankS);
+						int.TryParse(FieldValue, out RankS);
 						
 						RankScore_Text[DL_Counter].text =  RankS.ToString();
 						
-						successLogin4 = String.Empty;
+						CurrentField = String.Empty;
 					}
 					
 					if (counter == 3)
 					{
-						PlayerPrefsValue4 = successLogin4;
+						FieldValue = CurrentField;
 						
-						PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@",String.Empty);
+						FieldValue = FieldValue.Replace("@",String.Empty);
 						
-						string PlayerPic = PlayerPrefsValue4;
+						string PlayerPic = FieldValue;
 			
 						// An empty picture field falls back to the "ZNo Card" sprite.
 						if (PlayerPic != String.Empty)
@@ -246,20 +246,20 @@ public class LederboardRanking : MonoBehaviour {
 							
 						}
 						
-						successLogin4 = String.Empty;
+						CurrentField = String.Empty;
 					}
 					
 					if (counter == 4)
 					{
-						PlayerPrefsValue4 = successLogin4;
+						FieldValue = CurrentField;
 						
-						PlayerPrefsValue4 = PlayerPrefsValue4.Replace("@",String.Empty);
+						FieldValue = FieldValue.Replace("@",String.Empty);
 						
-						RankScoreLeaderBoard[DL_Counter].GetComponent<GplayIDInfos>().GpLayID = PlayerPrefsValue4;
+						RankScoreLeaderBoard[DL_Counter].GetComponent<GplayIDInfos>().GpLayID = FieldValue;
 						
 						counter = 0;
 		
-						successLogin4 = String.Empty;
+						CurrentField = String.Empty;
 						
 						DL_Counter++;
 					}

@@ -68,7 +68,7 @@ public class TopTenDailyEvent : MonoBehaviour
                 int StringCounter = 0;
 
                 string TempString = string.Empty;
-                string TempString2 = string.Empty;
+                string FieldValue = string.Empty;
 
                 // The reply is a sequence of fields, each ending in '/', five fields per row:
                 // name, score, gold, card, id. For example, "Ann/1200/35/Card1/abc/" fills row 0.
@@ -79,20 +79,20 @@ public class TopTenDailyEvent : MonoBehaviour
                     if (AllDL[i] == '/')
                     {
                         SlashCounter++;
-                        TempString2 = TempString;
-                        TempString2 = TempString2.Replace("/", string.Empty);
+                        FieldValue = TempString;
+                        FieldValue = FieldValue.Replace("/", string.Empty);
 
                         // Empty fields are skipped by this block, but they still count toward the
                         // five-field row.
-                        if (TempString2 != string.Empty)
+                        if (FieldValue != string.Empty)
                         {
                             if (SlashCounter == 1)
                             {
                                 // The local player's own name is shown in yellow and every other
                                 // name in white.
-                                GooglePlayNames_Text[StringCounter].text = TempString2;
+                                GooglePlayNames_Text[StringCounter].text = FieldValue;
 
-                                if (TempString2 != MyNameString)
+                                if (FieldValue != MyNameString)
                                 {
                                     GooglePlayNames_Text[StringCounter].color = Color.white;
                                 }
@@ -106,25 +106,25 @@ public class TopTenDailyEvent : MonoBehaviour
                             {
                                 // A score that fails to parse shows as 0. "N0" adds group
                                 // separators, so 1200 shows as "1,200" depending on culture.
-                                int.TryParse(TempString2, out int HighInt);
+                                int.TryParse(FieldValue, out int HighInt);
                                 HighScores_Text[StringCounter].text = HighInt.ToString("N0");
                             }
 
                             if (SlashCounter == 3)
                             {
-                                int.TryParse(TempString2, out int GoldInt);
+                                int.TryParse(FieldValue, out int GoldInt);
                                 Gold_Text[StringCounter].text = GoldInt.ToString("N0");
                             }
 
                             if (SlashCounter == 4)
                             {
-                                if (TempString2 != string.Empty)
+                                if (FieldValue != string.Empty)
                                 {
                                     // A card of "dummy" marks an empty slot. Its row shows "-"
                                     // placeholders and the "ZNo Card" sprite.
-                                    if (TempString2 != "dummy")
+                                    if (FieldValue != "dummy")
                                     {
-                                        Sprite PicSprite = Resources.Load("Cards/" + TempString2, typeof(Sprite)) as Sprite;
+                                        Sprite PicSprite = Resources.Load("Cards/" + FieldValue, typeof(Sprite)) as Sprite;
                                         PictureUrl[StringCounter].sprite = PicSprite;
                                     }
                                     else
@@ -160,9 +160,9 @@ public class TopTenDailyEvent : MonoBehaviour
                         // starts. More than the list sizes of rows would index past the end.
                         if (SlashCounter == 5)
                         {
-                            if (TempString2 != "dummy")
+                            if (FieldValue != "dummy")
                             {
-                                TopTenGOs[StringCounter].GetComponent<GplayIDInfos>().GpLayID = TempString2;
+                                TopTenGOs[StringCounter].GetComponent<GplayIDInfos>().GpLayID = FieldValue;
                             }
 
                             StringCounter++;
