@@ -193,8 +193,8 @@ public class DailyEvent : MonoBehaviour
 
             WWWForm f = new WWWForm();
 
-            string DL_GooglePlayName = ObscuredPrefs.GetString("GplayNameDataBase");
-            f.AddField("GooglePlayID", DL_GooglePlayName);
+            string DL_GooglePlayID = ObscuredPrefs.GetString("GplayNameDataBase");
+            f.AddField("GooglePlayID", DL_GooglePlayID);
             WWW w2 = new WWW("http://www.event-server.example/SoccerKids/Rank.php", f);
             StartCoroutine(YourGoldAndPos(w2));
 
@@ -310,14 +310,14 @@ public class DailyEvent : MonoBehaviour
                 ObscuredPrefs.SetInt("ParticipateDailyEvent", 1);
                 ObscuredPrefs.SetInt("ParticipatedOnEvent", 1);
 
-                WWWForm f6 = new WWWForm();
+                WWWForm f = new WWWForm();
 
 
 
                 int GoldTopServer = (int)(EntyFeeGold * 0.8F);
 
-                f6.AddField("EntyFee", GoldTopServer);
-                WWW w6 = new WWW("http://www.event-server.example/SoccerKids/dailypricepot.php", f6);
+                f.AddField("EntyFee", GoldTopServer);
+                WWW w = new WWW("http://www.event-server.example/SoccerKids/dailypricepot.php", f);
                 Refresh();
 
                 GetComponent<AudioSource>().PlayOneShot(CashRegisterSound);
@@ -343,7 +343,7 @@ public class DailyEvent : MonoBehaviour
                 ObscuredPrefs.SetInt("ParticipateDailyEvent", 1);
                 ObscuredPrefs.SetInt("ParticipatedOnEvent", 1);
 
-                WWWForm f6 = new WWWForm();
+                WWWForm f = new WWWForm();
 
                 int GemsTop = 800;
 
@@ -357,8 +357,8 @@ public class DailyEvent : MonoBehaviour
                 }
 
 
-                f6.AddField("EntyFee", GemsTop);
-                WWW w6 = new WWW("http://www.event-server.example/SoccerKids/dailypricepot.php", f6);
+                f.AddField("EntyFee", GemsTop);
+                WWW w = new WWW("http://www.event-server.example/SoccerKids/dailypricepot.php", f);
                 Refresh();
 
                 GetComponent<AudioSource>().PlayOneShot(CashRegisterSound);
@@ -421,8 +421,7 @@ public class DailyEvent : MonoBehaviour
 
 
         GooglePlayID = ObscuredPrefs.GetString("GplayNameDataBase");
-        int LoosingInt22 = ObscuredPrefs.GetInt("DailyEventLoosingCounter");
-        if (LoosingInt22 > 0)
+        if (ObscuredPrefs.GetInt("DailyEventLoosingCounter") > 0)
         {
             ObscuredPrefs.SetInt("ParticipatedOnEvent", 1);
         }

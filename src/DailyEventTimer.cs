@@ -116,18 +116,18 @@ public class DailyEventTimer : MonoBehaviour {
             string PictureUrl = ObscuredPrefs.GetString("CurrentPlayer");
 
 
-            WWWForm f2 = new WWWForm();
-            f2.AddField("GooglePlayID", DL_GooglePlayID);
+            WWWForm f = new WWWForm();
+            f.AddField("GooglePlayID", DL_GooglePlayID);
 
-            f2.AddField("HighScore", DayliPoints);
-            f2.AddField("PictureUrl", PictureUrl);
+            f.AddField("HighScore", DayliPoints);
+            f.AddField("PictureUrl", PictureUrl);
 
             string DL_GooglePlayName = ObscuredPrefs.GetString("GplayName");
 
-            f2.AddField("GooglePlayName", DL_GooglePlayName);
+            f.AddField("GooglePlayName", DL_GooglePlayName);
 
 
-            WWW w2 = new WWW("http://www.event-server.example/SoccerKids/dailyhighscore.php", f2);
+            WWW w = new WWW("http://www.event-server.example/SoccerKids/dailyhighscore.php", f);
 
             updateServerOnce = true;
         }
@@ -215,13 +215,13 @@ public class DailyEventTimer : MonoBehaviour {
     void GetServerRewardInfos(bool ResetDay)
     {
         string DL_GooglePlayID = ObscuredPrefs.GetString("GplayNameDataBase");
-        WWWForm f2 = new WWWForm();
+        WWWForm f = new WWWForm();
 
-        f2.AddField("GooglePlayID", DL_GooglePlayID);
+        f.AddField("GooglePlayID", DL_GooglePlayID);
 
 
-        WWW w2 = new WWW("http://www.event-server.example/SoccerKids/claimReward.php", f2);
-        StartCoroutine(GetServerInfos(w2, ResetDay));
+        WWW w = new WWW("http://www.event-server.example/SoccerKids/claimReward.php", f);
+        StartCoroutine(GetServerInfos(w, ResetDay));
     }
 
     public void ClaimEventBtn()
