@@ -49,11 +49,11 @@ public class My_Download : MonoBehaviour {
 	public void StartDownload()
 	{
 		foreach (string SubFolder in SubFolderOnServer) Directory.CreateDirectory(Application.persistentDataPath + "/ChallengeSeq/" + SubFolder);
-		StartCoroutine(Test());
+		StartCoroutine(DownloadNextFile());
 	}
 
 
-	IEnumerator Test()
+	IEnumerator DownloadNextFile()
 	{
 		Texture2D tex;
 		tex = new Texture2D(4, 4, TextureFormat.ETC2_RGB, false);
@@ -84,7 +84,7 @@ public class My_Download : MonoBehaviour {
 			DownloadingInt = 0;
 		}
 		else{
-			StartCoroutine(Test());
+			StartCoroutine(DownloadNextFile());
 		}
 
 		// When the folder counter passes the last subfolder, the start button is shown instead of
@@ -95,7 +95,7 @@ public class My_Download : MonoBehaviour {
 
 		}
 		else if(DownloadingInt == 0){
-			StartCoroutine(Test());
+			StartCoroutine(DownloadNextFile());
 		}
 		
 	}

@@ -122,8 +122,8 @@ public class My_Reward_Server_System : MonoBehaviour
 				Debug.Log ("CURRENT VERSION " + Version.ToString());
 				if (PicCreated == Version) 
 				{
-                    int Int = ObscuredPrefs.GetInt("RewardShowCounter_Local");
-                    if (Int == StartRewardShowUp || Int % RewardRepeat == 0 ) 
+                    int ShowCounter = ObscuredPrefs.GetInt("RewardShowCounter_Local");
+                    if (ShowCounter == StartRewardShowUp || ShowCounter % RewardRepeat == 0 ) 
                     {
                         if (Video == "true") 
                         {
@@ -137,8 +137,8 @@ public class My_Reward_Server_System : MonoBehaviour
                         }
                     }
 
-                    Int++;
-                    ObscuredPrefs.SetInt("RewardShowCounter_Local", Int);
+                    ShowCounter++;
+                    ObscuredPrefs.SetInt("RewardShowCounter_Local", ShowCounter);
                 } 
 				else 
 				{
@@ -251,47 +251,47 @@ public class My_Reward_Server_System : MonoBehaviour
 		yield return www;
 
 		string Reward_String = www.text;
-		string DummyString = string.Empty;
+		string FieldString = string.Empty;
 		for (int i = 0; i < Reward_String.Length; i++) 
 		{
-			DummyString = DummyString + Reward_String [i];
+			FieldString = FieldString + Reward_String [i];
 			if (Reward_String [i] == '@') 
 			{
-				DummyString = DummyString.Replace ("@", string.Empty);
+				FieldString = FieldString.Replace ("@", string.Empty);
 					
 				DownloadCounterInt++;
 
 				if (DownloadCounterInt == 1) {
-					PictureLink = DummyString;
+					PictureLink = FieldString;
 				}
 				if (DownloadCounterInt == 2) {
 					int intFromStr;
-					int.TryParse (DummyString, out intFromStr);
+					int.TryParse (FieldString, out intFromStr);
 					Version = intFromStr;
 				}
 				if (DownloadCounterInt == 3) {
-					GameLink = DummyString;
+					GameLink = FieldString;
 				}
 				if (DownloadCounterInt == 4) {
-					Video = DummyString;
+					Video = FieldString;
 				}
 				if (DownloadCounterInt == 5) {
 					int intFromStr;
-					int.TryParse (DummyString, out intFromStr);
+					int.TryParse (FieldString, out intFromStr);
 					RewardGold = intFromStr;
 				}
 				if (DownloadCounterInt == 6) {
 					int intFromStr;
-					int.TryParse (DummyString, out intFromStr);
+					int.TryParse (FieldString, out intFromStr);
 					RewardRepeat = intFromStr;
 				}
 				if (DownloadCounterInt == 7) 
 				{
 					int intFromStr;
-					int.TryParse (DummyString, out intFromStr);
+					int.TryParse (FieldString, out intFromStr);
 					StartRewardShowUp = intFromStr;
 				}
-				DummyString = string.Empty;
+				FieldString = string.Empty;
 			}
 		}
 

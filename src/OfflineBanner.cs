@@ -39,7 +39,7 @@ public class OfflineBanner : MonoBehaviour
 		CommercialInt++;
 		// After the last banner the index starts over at the first.
 		if (CommercialInt > Banners.Length - 1) CommercialInt = 0;
-		gameObject.gameObject.GetComponent<UnityEngine.UI.Image> ().sprite = Banners [CommercialInt];
+		gameObject.GetComponent<UnityEngine.UI.Image> ().sprite = Banners [CommercialInt];
 		StartCoroutine (StartBannerLoop ());
 	}
 
